@@ -32,6 +32,10 @@ namespace SView5
             InitializeComponent();
         }
 
+        public unsafe void ShowDialogP(SVClass* svclass, string loadpath, string savepath, string diapath, string progdir, string atomstr, string iccdir, int logstart, int loglevel)
+        {
+        }
+
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)

@@ -444,9 +444,9 @@ namespace SView5
         {
 			DialogSVPreferences dialog = null;
             dialog = new DialogSVPreferences();
-            // The preferences dialog gets fixed zeros rather than this dialog's current values,
+            // The preferences dialog gets no image and zero area values rather than this dialog's values,
             // and its results are discarded.
-            dialog.ShowDialogP("SView5", this.progdir, this.envdir, this.envarcdir, 0, 0, 0, 0, 0, 0);
+            dialog.ShowDialogP("SView5", this.progdir, this.envdir, this.envarcdir, null, 0, 0, 0, 0, 0);
             ((IDisposable)dialog).Dispose();
         }
 	}

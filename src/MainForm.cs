@@ -4,6 +4,7 @@ namespace SView5
     using System.Runtime.InteropServices;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
+    using SVCore = global::Module1;
 
     public partial class Main : Form
     {

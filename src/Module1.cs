@@ -145,9 +145,6 @@ internal partial class Module1
     public static extern unsafe svpResize* up(svpResize* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void SVSUP_FreeGfxBuffer(SV_GfxBuffer* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint SVSUP_GetGfxBufferEndianess(SV_GfxBuffer* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -160,22 +157,7 @@ internal partial class Module1
     public static extern unsafe svpAnyTo24Bit* ur(svpAnyTo24Bit* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe uint IsHamBuffer(SV_GfxBuffer* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     public static extern ushort EqEndianWORD(ushort p0, byte p1, byte p2);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void FreeVec(void* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe Node* Remove(Node* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void AddTail(List* p0, Node* p1);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void* AllocVec(uint p0, uint p1);
     [DllImport(".", EntryPoint = "fread", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = CharSet.None, ExactSpelling = false)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -341,9 +323,6 @@ internal partial class Module1
     public static extern unsafe sbyte* yk(sbyte* p0, int p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe uint IsEhbBuffer(SV_GfxBuffer* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     public static extern unsafe SVClass* us(SVClass* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -357,9 +336,6 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* amOpen(byte* p0, byte* p1);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe sbyte* SVL_GetErrorString(uint p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void uv(svpAlphaBlend* p0);
@@ -445,9 +421,6 @@ internal partial class Module1
     public static extern unsafe uint SVSUP_AddControlPad(SV_ControlPad* p0, sbyte* p1, sbyte* p2, uint p3);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void CopyMem(void* p0, void* p1, uint p2);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint SVSUP_FindControlPadNoCase(SV_ControlPad* p0, sbyte* p1, sbyte** p2);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -530,9 +503,6 @@ internal partial class Module1
     public static extern unsafe void wa(SVClass* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void EndianWORD(void* p0, byte p1, byte p2);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void wb(svpAnyTo48Bit* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -552,9 +522,6 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe svpLeftToRight* wh(svpLeftToRight* p0, void* p1);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe uint SVSUP_AllocGfxBuffer(SV_GfxBuffer** p0, uint p1, uint p2, uint p3, uint p4);
     [DllImport(".", EntryPoint = "?_calloc_crt@@YIPAXI@Z", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = CharSet.None, ExactSpelling = false)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
