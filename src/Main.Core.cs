@@ -130,61 +130,6 @@ namespace SView5
             return rc;
         }
 
-        /// <summary>A stored setting of an operator or format; null when there is none.</summary>
-        internal string ReadSetting(string cpname, string name)
-        {
-            return null;
-        }
-
-        private void LoadProgramSettings()
-        {
-        }
-
-        /// <summary>Draws the given picture, or the image (the area while the area preview is on), into the preview box.</summary>
-        internal unsafe void UpdatePreview(int mode, Image picture)
-        {
-            var p = area != null && showAreaPreview ? area : SVCore.SV_GetGfxBuffer();
-            var old = pictureBoxPreview.Image;
-            pictureBoxPreview.Image = picture ?? (p != null ? PreviewBitmap(p) : null);
-            old?.Dispose();
-        }
-
-        /// <summary>The preview picture of a buffer: its alpha when Alpha is ticked.</summary>
-        internal unsafe Bitmap PreviewBitmap(SV_GfxBuffer* p)
-        {
-            return SVCore.SV_BufferToBitmap(p, checkBoxAlpha.Checked);
-        }
-
-        internal bool showAreaPreview;
-
-        /// <summary>Sets the labels to the image: file name, width x height x depth, sub-type and flags.</summary>
-        internal unsafe void UpdateImageInfo(SV_GfxBuffer* p, string fileName)
-        {
-            if (fileName != null)
-                labelFileName.Text = fileName;
-            if (p == null)
-            {
-                labelFileInfo.Text = "No graphics loaded.";
-                buttonMeta.Visible = false;
-                return;
-            }
-            labelFileInfo.Text = p->width + " x " + p->height + " x " + p->D;
-            var flags = "";
-            if (SVCore.IsHamBuffer(p) != 0) flags += "HAM ";
-            if (SVCore.IsEhbBuffer(p) != 0) flags += "EHB ";
-            if (p->D == 32 || p->D == 64) flags += "Alpha ";
-            labelFileFlags.Text = flags.Trim();
-            buttonMeta.Visible = SVCore.SV_GetMetaData() != null;
-        }
-
-        internal unsafe void AddUndoStep(SV_GfxBuffer* p)
-        {
-        }
-
-        internal void ClearUndo()
-        {
-        }
-
         /// <summary>Releases the image, the area, the undo steps and the metadata.</summary>
         internal unsafe void ReleaseResources()
         {

@@ -6,6 +6,14 @@ namespace SView5
 
     public partial class Main
     {
+        internal unsafe void AddUndoStep(SV_GfxBuffer* p)
+        {
+        }
+
+        internal void ClearUndo()
+        {
+        }
+
         private void buttonToggle_Click(object sender, EventArgs e)
         {
             ShowError(SVOperators.NotSupported);

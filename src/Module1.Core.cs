@@ -215,11 +215,6 @@ internal partial class Module1
         return svclassInstance;
     }
 
-    internal static unsafe uint SVSUP_ApplyCMSProfile(SV_GfxBuffer* p, int intent, int flags, int outProfileLen, int profileLen, byte* profile, int outProfile)
-    {
-        return 14;
-    }
-
     /// <summary>The savers by name with their sub-formats; SV_InitFormats builds svoWrite from it.</summary>
     internal static readonly string[][] SaveFormats =
     {
