@@ -6,6 +6,21 @@ namespace SView5
 
     public partial class Main
     {
+        private void cropToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowError(SVOperators.NotSupported);
+        }
+
+        private void cutToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            ShowError(SVOperators.NotSupported);
+        }
+
+        private void cutInverseToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowError(SVOperators.NotSupported);
+        }
+
         internal unsafe void AddUndoStep(SV_GfxBuffer* p)
         {
         }

@@ -11,21 +11,6 @@ namespace SView5
             ShowError(SVOperators.NotSupported);
         }
 
-        private void cropToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            ShowError(SVOperators.NotSupported);
-        }
-
-        private void cutInverseToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            ShowError(SVOperators.NotSupported);
-        }
-
-        private void cutToolStripMenuItem1_Click(object sender, EventArgs e)
-        {
-            ShowError(SVOperators.NotSupported);
-        }
-
         private void doubleSizeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ShowError(SVOperators.NotSupported);

@@ -1,7 +1,6 @@
 /// <summary>The operators of the geometry group.</summary>
 internal static unsafe partial class SVOperators
 {
-    private static uint Crop(SVPContext c) => NotSupported;
     private static uint Rotate(SVPContext c) => NotSupported;
     private static uint RotateFree(SVPContext c) => NotSupported;
     private static uint Resize(SVPContext c) => NotSupported;
@@ -11,5 +10,4 @@ internal static unsafe partial class SVOperators
     private static uint Mirror(SVPContext c) => NotSupported;
     private static uint TopToBottom(SVPContext c) => NotSupported;
     private static uint MirrorCopy(SVPContext c) => NotSupported;
-    private static uint Erase(SVPContext c) => NotSupported;
 }
