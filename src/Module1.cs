@@ -344,15 +344,6 @@ internal partial class Module1
     public static extern unsafe svpAlphaBlend* uw(svpAlphaBlend* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe uint SVSUP_FreeControlPad(SV_ControlPad* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe uint SVSUP_LoadControlPad(sbyte* p0, SV_ControlPad** p1);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe uint SVSUP_FindControlPad(SV_ControlPad* p0, sbyte* p1, sbyte** p2);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void ux(svpAutoBorder* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -406,22 +397,10 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint amDeleteFile(byte* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe uint SVSUP_SaveControlPad(sbyte* p0, SV_ControlPad* p1);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe uint SVSUP_ModifyControlPad(SV_ControlPad* p0, sbyte* p1, sbyte* p2, uint p3);
     [DllImport(".", EntryPoint = "atol", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = CharSet.None, ExactSpelling = false)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int atol(sbyte* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe uint SVSUP_AddControlPad(SV_ControlPad* p0, sbyte* p1, sbyte* p2, uint p3);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe uint SVSUP_FindControlPadNoCase(SV_ControlPad* p0, sbyte* p1, sbyte** p2);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void vn(svpPaletteDither* p0);
