@@ -39,7 +39,7 @@ internal partial class Module1
         string[] lines;
         try
         {
-            lines = File.ReadAllLines(_chartostring(filename), Encoding.Default);
+            lines = File.ReadAllLines(_chartostring(filename));
         }
         catch (Exception)
         {
@@ -136,7 +136,7 @@ internal partial class Module1
             var dir = Path.GetDirectoryName(file);
             if (!string.IsNullOrEmpty(dir))
                 Directory.CreateDirectory(dir);
-            File.WriteAllText(file, text.ToString(), Encoding.Default);
+            File.WriteAllText(file, text.ToString());
         }
         catch (Exception)
         {
@@ -156,5 +156,39 @@ internal partial class Module1
             pad = next;
         }
         return 0;
+    }
+
+    /// <summary>The pad of the file, or null when it cannot be read.</summary>
+    internal static unsafe SV_ControlPad* SV_LoadPad(string file)
+    {
+        SV_ControlPad* pad;
+        var name = _stringtochar(file);
+        SVSUP_LoadControlPad(name, &pad);
+        FreeVec(name);
+        return pad;
+    }
+
+    /// <summary>The settings file in force for cpname: the user's when there is one, else the global one; null when neither.</summary>
+    internal static unsafe SV_ControlPad* SV_LoadSettings(string envdir, string envarcdir, string cpname)
+    {
+        var pad = SV_LoadPad(Path.Combine(envdir, cpname + ".controlpad"));
+        return pad != null ? pad : SV_LoadPad(Path.Combine(envarcdir, cpname + ".controlpad"));
+    }
+
+    /// <summary>The content of the entry (name compared without case) as a string; null when there is none.</summary>
+    internal static unsafe string SV_FindSetting(SV_ControlPad* pad, sbyte* name)
+    {
+        sbyte* content;
+        return SVSUP_FindControlPadNoCase(pad, name, &content) == 0 ? _chartostring(content) : null;
+    }
+
+    /// <summary>The fields of a .cpinfo entry: KIND, MIN, MAX, DEFAULT, DESCRIPTION, EXTRA (missing ones empty).</summary>
+    internal static string[] SV_CPInfoFields(string content)
+    {
+        var f = (content ?? "").Split(new[] { '|' }, 6);
+        Array.Resize(ref f, 6);
+        for (var i = 0; i < 6; i++)
+            f[i] = f[i] ?? "";
+        return f;
     }
 }

@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 namespace SView5.Tests
@@ -10,6 +12,24 @@ namespace SView5.Tests
             var dir = Path.Combine(Path.GetTempPath(), "sv5set" + Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        /// <summary>A main window whose user and global settings folders are new temporary ones.</summary>
+        private static Main NewMain(string dir)
+        {
+            var main = TestApp.NewMain();
+            main.envdir = Path.Combine(dir, "user");
+            main.envarcdir = Path.Combine(dir, "global");
+            Directory.CreateDirectory(main.envdir);
+            return main;
+        }
+
+        /// <summary>Picks the entry of the open preferences dialog and runs Modify, answering the dialog of its kind.</summary>
+        private static void Modify<T>(DialogSVPreferences p, string entry, Action<T> answer) where T : Form
+        {
+            TestApp.Field<ListBox>(p, "listBoxCP").SelectedItem = entry;
+            TestApp.WhenShown<T>(answer);
+            TestApp.Click(p, "listBoxCP_DoubleClick");
         }
 
         private static unsafe string Find(SV_ControlPad* pad, string name, bool nocase)
@@ -46,6 +66,89 @@ namespace SView5.Tests
             Assert.Equal(0u, Module1.SVSUP_AddControlPad(pad, Module1._stringtochar("Depth"), Module1._stringtochar("8"), 0));
             Assert.Equal("8", Find(pad, "Depth", false));
             Module1.SVSUP_FreeControlPad(pad);
+        }
+    
+
+        [Fact]
+        public void ProgramSettingsAreKeptAndReadAtTheNextStart()
+        {
+            var dir = TempDir();
+            var main = NewMain(dir);
+            TestApp.WhenShown<DialogOptions>(d =>
+            {
+                TestApp.Field<NumericUpDown>(d, "numericUnDoLimit").Value = 42;
+                TestApp.Field<CheckBox>(d, "checkBoxCompressUnDo").Checked = true;
+                TestApp.Click(d, "buttonOK_Click");
+            });
+            TestApp.Click(main, "settingsToolStripMenuItem_Click");
+            Assert.Equal(10, main.undolimit);
+            main.Close();
+            main = NewMain(dir);
+            TestApp.Call(main, "LoadProgramSettings");
+            Assert.Equal(42, main.undolimit);
+            Assert.Equal(1, main.undocomp);
+            Assert.Equal(6, main.undocomplevel);
+            main.Close();
+        }
+
+        [Fact]
+        public void TheFormatButtonSetsTheJpegQualityAndDisableGivesItsDefaultBack()
+        {
+            var dir = TempDir();
+            var main = NewMain(dir);
+            TestApp.Field<ComboBox>(main, "comboBoxFormat").SelectedItem = "JPEG";
+            TestApp.WhenShown<DialogSVPreferences>(p =>
+            {
+                Modify<DialogCPSlider>(p, "Quality", s =>
+                {
+                    TestApp.Field<NumericUpDown>(s, "numericUpDownCont").Value = 50;
+                    TestApp.Click(s, "buttonOK_Click");
+                });
+                TestApp.Click(p, "buttonOK_Click");
+            });
+            TestApp.Click(main, "buttonConfig_Click");
+            Assert.Equal("Quality=50\n", File.ReadAllText(Path.Combine(dir, "user", "svoJPEG.controlpad")));
+            Assert.Equal("50", main.ReadSetting("svoJPEG", "Quality"));
+
+            TestApp.WhenShown<DialogSVPreferences>(p =>
+            {
+                TestApp.Field<ListBox>(p, "listBoxCP").SelectedItem = "Quality";
+                TestApp.Click(p, "buttonDisable_Click");
+                TestApp.Click(p, "buttonCancel_Click");
+            });
+            TestApp.Click(main, "buttonConfig_Click");
+            Assert.Equal("90", main.ReadSetting("svoJPEG", "Quality"));
+            main.Close();
+        }
+
+        [Fact]
+        public void LoaderSaverDefaultsKeepAGlobalChoiceThatTheUsersFileOverrides()
+        {
+            var dir = TempDir();
+            var main = NewMain(dir);
+            TestApp.WhenShown<DialogSVOList>(l =>
+            {
+                TestApp.Field<ListBox>(l, "listBoxSVO").SelectedItem = "svoRAW_Import";
+                TestApp.WhenShown<DialogSVPreferences>(p =>
+                {
+                    Modify<DialogCPListView>(p, "Depth", c =>
+                    {
+                        TestApp.Field<ListBox>(c, "listBoxCP").SelectedItem = "48";
+                        TestApp.Click(c, "buttonOK_Click");
+                    });
+                    TestApp.Click(p, "buttonOKGlobal_Click");
+                });
+                TestApp.Click(l, "buttonSettings_Click");
+                l.Close();
+            });
+            TestApp.Click(main, "sVObjectDefaultsToolStripMenuItem_Click");
+            Assert.Equal("48", main.ReadSetting("svoRAW_Import", "Depth"));
+            File.WriteAllText(Path.Combine(dir, "user", "svoRAW_Import.controlpad"), "depth=8\n");
+            Assert.Equal("8", main.ReadSetting("svoRAW_Import", "Depth"));
+            File.WriteAllText(Path.Combine(dir, "user", "svoRAW_Import.controlpad"), "Width=8\n");
+            Assert.Equal("24", main.ReadSetting("svoRAW_Import", "Depth"));
+            Assert.Null(main.ReadSetting("svoRAW_Import", "Nothing"));
+            main.Close();
         }
     }
 }
