@@ -150,5 +150,32 @@ namespace SView5.Tests
             Assert.Null(main.ReadSetting("svoRAW_Import", "Nothing"));
             main.Close();
         }
+    
+
+        [Fact]
+        public void AColourSettingIsPickedWithTheColourDialog()
+        {
+            var dir = TempDir();
+            var main = NewMain(dir);
+            main.progdir = dir;
+            File.WriteAllText(Path.Combine(dir, "svoTest.cpinfo"), "Pen=COLOR|0|0|0,0,0|Pen colour\n");
+            TestApp.WhenShown<DialogSVOList>(l =>
+            {
+                TestApp.WhenShown<DialogSVPreferences>(p =>
+                {
+                    Modify<DialogCPColor>(p, "Pen", c =>
+                    {
+                        c._R = 10; c._G = 20; c._B = 30;
+                        TestApp.Click(c, "buttonOK_Click");
+                    });
+                    TestApp.Click(p, "buttonOK_Click");
+                });
+                TestApp.Click(l, "buttonSettings_Click");
+                l.Close();
+            });
+            TestApp.Click(main, "sVObjectDefaultsToolStripMenuItem_Click");
+            Assert.Equal("10,20,30", main.ReadSetting("svoTest", "Pen"));
+            main.Close();
+        }
     }
 }
