@@ -510,7 +510,7 @@ namespace SView5
                             undoskip = 1;
                             // Region90 holds an orientation code. Values 0 and 1 are filtered out
                             // by the check above, and subtracting 2 maps codes 2 to 8 onto cases 0
-                            // to 6. For example, code 6 becomes case 4, a 270 degree rotation.
+                            // to 6. For example, code 6 becomes case 4, a 90 degree (clockwise) rotation.
                             // Codes above 8 match no case, so the image is left as it is, but
                             // Region90 is still reset to 1 below.
                             num = (uint) p2->Region90;
@@ -536,7 +536,7 @@ namespace SView5
                                     break;
 
                                 case 4:
-                                    rotDeg270ToolStripMenuItem_Click(null, null);
+                                    rotDeg90ToolStripMenuItem_Click(null, null);
                                     break;
 
                                 case 5:
@@ -545,7 +545,7 @@ namespace SView5
                                     break;
 
                                 case 6:
-                                    rotDeg90ToolStripMenuItem_Click(null, null);
+                                    rotDeg270ToolStripMenuItem_Click(null, null);
                                     break;
                             }
                             // undoskip must be reset before returning, or every later operation
