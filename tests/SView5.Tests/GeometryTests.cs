@@ -119,19 +119,20 @@ namespace SView5.Tests
             main.Close();
         }
 
-        [Fact]
-        public void FixOrientationTurnsAnOrientation6ImageUprightInOneStep()
+        [Theory]
+        [InlineData(6, 0, 1)] // the top of the scene is at the left of the stored image: 90 degrees clockwise
+        [InlineData(8, 2, 0)] // the top is at the right: 270 degrees
+        public void FixOrientationTurnsTheImageUprightInOneStep(int orientation, int fromX, int fromY)
         {
             var main = TestApp.NewMain();
             Img.Make(24, 3, 2, V);
             Module1.SV_UnLinkMetaData();
-            Module1.SV_GetMetaData()->OrientInfo = 6;
+            Module1.SV_GetMetaData()->OrientInfo = orientation;
             TestApp.Field<CheckBox>(main, "checkBoxRotate").Checked = true;
             TestApp.Field<CheckBox>(main, "checkBoxMetaLoad").Checked = true;
             TestApp.Click(main, "fixOrientationToolStripMenuItem_Click");
-            // orientation 6: the top of the scene is at the left of the stored image -> 90 degrees clockwise
             Assert.Equal((2, 3), (Img.Now->W, Img.Now->H));
-            Assert.Equal(V(0, 1, 0), Img.Get(Img.Now, 0, 0, 0));
+            Assert.Equal(V(fromX, fromY, 0), Img.Get(Img.Now, 0, 0, 0));
             Assert.Equal(1, Module1.SV_GetMetaData()->OrientInfo);
             Assert.Equal(0, main.undoskip);
             main.Close();
