@@ -5,7 +5,7 @@ using Xunit;
 namespace SView5.Tests
 {
     /// <summary>Small images made in memory for the geometry and colour tests.</summary>
-    internal static unsafe class Img
+    internal static unsafe class GcImg
     {
         /// <summary>A w x h image of the depth; component i of pixel x, y is v(x, y, i) (times 257 at 16 bit); palette entry k is k, 2k, 3k.</summary>
         public static SV_GfxBuffer* Make(int depth, int w, int h, Func<int, int, int, int> v)
@@ -72,21 +72,21 @@ namespace SView5.Tests
         public void RotationsTurnClockwiseOnEveryDepthKeepingPaletteAndAlpha(int depth)
         {
             var main = TestApp.NewMain();
-            Img.Make(depth, 3, 2, V);
+            GcImg.Make(depth, 3, 2, V);
             TestApp.Click(main, "rotDeg90ToolStripMenuItem_Click");
-            var p = Img.Now;
+            var p = GcImg.Now;
             Assert.Equal((2, 3, depth), (p->W, p->H, p->D));
-            Assert.Equal(V(0, 1, 0), Img.Get(p, 0, 0, 0)); // the bottom left corner comes to the top left
-            Assert.Equal(V(2, 0, 0), Img.Get(p, 1, 2, 0));
+            Assert.Equal(V(0, 1, 0), GcImg.Get(p, 0, 0, 0)); // the bottom left corner comes to the top left
+            Assert.Equal(V(2, 0, 0), GcImg.Get(p, 1, 2, 0));
             if (depth == 4) Assert.Equal(9, p->palette[3 * 4 + 2]);
-            if (depth % 32 == 0) Assert.Equal(V(0, 1, 0), Img.Get(p, 0, 0, 3));
-            Img.Make(depth, 3, 2, V);
+            if (depth % 32 == 0) Assert.Equal(V(0, 1, 0), GcImg.Get(p, 0, 0, 3));
+            GcImg.Make(depth, 3, 2, V);
             TestApp.Click(main, "rotDeg180ToolStripMenuItem_Click");
-            Assert.Equal(V(2, 1, 0), Img.Get(Img.Now, 0, 0, 0));
-            Img.Make(depth, 3, 2, V);
+            Assert.Equal(V(2, 1, 0), GcImg.Get(GcImg.Now, 0, 0, 0));
+            GcImg.Make(depth, 3, 2, V);
             TestApp.Click(main, "rotDeg270ToolStripMenuItem_Click");
-            Assert.Equal((2, 3), (Img.Now->W, Img.Now->H));
-            Assert.Equal(V(2, 0, 0), Img.Get(Img.Now, 0, 0, 0));
+            Assert.Equal((2, 3), (GcImg.Now->W, GcImg.Now->H));
+            Assert.Equal(V(2, 0, 0), GcImg.Get(GcImg.Now, 0, 0, 0));
             Assert.Equal("2 x 3 x " + depth, TestApp.Field<Label>(main, "labelFileInfo").Text);
             main.Close();
         }
@@ -110,11 +110,11 @@ namespace SView5.Tests
             };
             foreach (var (handler, from) in cases)
             {
-                Img.Make(24, 3, 3, V);
+                GcImg.Make(24, 3, 3, V);
                 TestApp.Click(main, handler);
                 for (var y = 0; y < 3; y++)
                     for (var x = 0; x < 3; x++)
-                        Assert.True(V(from(x, y).Item1, from(x, y).Item2, 0) == Img.Get(Img.Now, x, y, 1), handler + " " + x + "," + y);
+                        Assert.True(V(from(x, y).Item1, from(x, y).Item2, 0) == GcImg.Get(GcImg.Now, x, y, 1), handler + " " + x + "," + y);
             }
             main.Close();
         }
@@ -125,14 +125,14 @@ namespace SView5.Tests
         public void FixOrientationTurnsTheImageUprightInOneStep(int orientation, int fromX, int fromY)
         {
             var main = TestApp.NewMain();
-            Img.Make(24, 3, 2, V);
+            GcImg.Make(24, 3, 2, V);
             Module1.SV_UnLinkMetaData();
             Module1.SV_GetMetaData()->OrientInfo = orientation;
             TestApp.Field<CheckBox>(main, "checkBoxRotate").Checked = true;
             TestApp.Field<CheckBox>(main, "checkBoxMetaLoad").Checked = true;
             TestApp.Click(main, "fixOrientationToolStripMenuItem_Click");
-            Assert.Equal((2, 3), (Img.Now->W, Img.Now->H));
-            Assert.Equal(V(fromX, fromY, 0), Img.Get(Img.Now, 0, 0, 0));
+            Assert.Equal((2, 3), (GcImg.Now->W, GcImg.Now->H));
+            Assert.Equal(V(fromX, fromY, 0), GcImg.Get(GcImg.Now, 0, 0, 0));
             Assert.Equal(1, Module1.SV_GetMetaData()->OrientInfo);
             Assert.Equal(0, main.undoskip);
             main.Close();
@@ -142,16 +142,16 @@ namespace SView5.Tests
         public void HalveDoubleAndFreeScaling()
         {
             var main = TestApp.NewMain();
-            Img.Make(24, 4, 2, (x, y, i) => x < 2 ? 10 * (x + 2 * y) : 200);
+            GcImg.Make(24, 4, 2, (x, y, i) => x < 2 ? 10 * (x + 2 * y) : 200);
             TestApp.Click(main, "halfSizeToolStripMenuItem_Click");
-            Assert.Equal((2, 1), (Img.Now->W, Img.Now->H));
-            Assert.Equal((0 + 10 + 20 + 30) / 4, Img.Get(Img.Now, 0, 0, 0)); // area average
-            Img.Make(8, 2, 1, (x, y, i) => 5 * x + 1);
+            Assert.Equal((2, 1), (GcImg.Now->W, GcImg.Now->H));
+            Assert.Equal((0 + 10 + 20 + 30) / 4, GcImg.Get(GcImg.Now, 0, 0, 0)); // area average
+            GcImg.Make(8, 2, 1, (x, y, i) => 5 * x + 1);
             TestApp.Click(main, "doubleSizeToolStripMenuItem_Click");
-            Assert.Equal(new[] { 1, 1, 6, 6 }, new[] { Img.Get(Img.Now, 0, 1, 0), Img.Get(Img.Now, 1, 1, 0), Img.Get(Img.Now, 2, 0, 0), Img.Get(Img.Now, 3, 1, 0) });
-            Assert.Equal(18, Img.Now->palette[6 * 4 + 2]);
+            Assert.Equal(new[] { 1, 1, 6, 6 }, new[] { GcImg.Get(GcImg.Now, 0, 1, 0), GcImg.Get(GcImg.Now, 1, 1, 0), GcImg.Get(GcImg.Now, 2, 0, 0), GcImg.Get(GcImg.Now, 3, 1, 0) });
+            Assert.Equal(18, GcImg.Now->palette[6 * 4 + 2]);
             // Free Scaling to 50 % by DDA stepping: every second pixel
-            Img.Make(48, 4, 4, V);
+            GcImg.Make(48, 4, 4, V);
             TestApp.WhenShown<DialogSVOResize>(d =>
             {
                 TestApp.Field<CheckBox>(d, "checkBoxDDA").Checked = true;
@@ -159,11 +159,11 @@ namespace SView5.Tests
                 TestApp.Click(d, "buttonOK_Click");
             });
             TestApp.Click(main, "resizeFreelyToolStripMenuItem_Click");
-            Assert.Equal((2, 2, 48), (Img.Now->W, Img.Now->H, Img.Now->D));
-            Assert.Equal(V(2, 2, 0), Img.Get(Img.Now, 1, 1, 0));
+            Assert.Equal((2, 2, 48), (GcImg.Now->W, GcImg.Now->H, GcImg.Now->D));
+            Assert.Equal(V(2, 2, 0), GcImg.Get(GcImg.Now, 1, 1, 0));
             TestApp.WhenShown<DialogSVOResize>(d => TestApp.Click(d, "buttonCancel_Click"));
             TestApp.Click(main, "resizeFreelyToolStripMenuItem_Click");
-            Assert.Equal(2, Img.Now->W);
+            Assert.Equal(2, GcImg.Now->W);
             main.Close();
         }
 
@@ -171,18 +171,18 @@ namespace SView5.Tests
         public void RotateFreelyHoldsTheWholeTurnedImageAndCancelLeavesIt()
         {
             var main = TestApp.NewMain();
-            Img.Make(32, 10, 10, (x, y, i) => 255);
-            Img.Slider(45);
+            GcImg.Make(32, 10, 10, (x, y, i) => 255);
+            GcImg.Slider(45);
             TestApp.Click(main, "rotateFreelyToolStripMenuItem_Click");
-            Assert.Equal((15, 15, 32), (Img.Now->W, Img.Now->H, Img.Now->D)); // 10 * sqrt 2 = 14.1
-            Assert.Equal((0, 0, 255, 255), (Img.Get(Img.Now, 0, 0, 3), Img.Get(Img.Now, 14, 14, 0), Img.Get(Img.Now, 7, 1, 0), Img.Get(Img.Now, 7, 7, 3)));
-            Img.Make(24, 3, 2, V);
-            Img.Slider(90);
+            Assert.Equal((15, 15, 32), (GcImg.Now->W, GcImg.Now->H, GcImg.Now->D)); // 10 * sqrt 2 = 14.1
+            Assert.Equal((0, 0, 255, 255), (GcImg.Get(GcImg.Now, 0, 0, 3), GcImg.Get(GcImg.Now, 14, 14, 0), GcImg.Get(GcImg.Now, 7, 1, 0), GcImg.Get(GcImg.Now, 7, 7, 3)));
+            GcImg.Make(24, 3, 2, V);
+            GcImg.Slider(90);
             TestApp.Click(main, "rotateFreelyToolStripMenuItem_Click");
-            Assert.Equal((2, 3, V(0, 1, 0)), (Img.Now->W, Img.Now->H, Img.Get(Img.Now, 0, 0, 0)));
-            Img.Slider(new int?[] { null });
+            Assert.Equal((2, 3, V(0, 1, 0)), (GcImg.Now->W, GcImg.Now->H, GcImg.Get(GcImg.Now, 0, 0, 0)));
+            GcImg.Slider(new int?[] { null });
             TestApp.Click(main, "rotateFreelyToolStripMenuItem_Click");
-            Assert.Equal((2, 3), (Img.Now->W, Img.Now->H));
+            Assert.Equal((2, 3), (GcImg.Now->W, GcImg.Now->H));
             main.Close();
         }
 
@@ -190,15 +190,15 @@ namespace SView5.Tests
         public void AutoBorderStripsTheCornerColourAndAddBorderFrames()
         {
             var main = TestApp.NewMain();
-            Img.Make(8, 6, 5, (x, y, i) => x >= 2 && x <= 3 && y == 2 ? 7 : 3);
+            GcImg.Make(8, 6, 5, (x, y, i) => x >= 2 && x <= 3 && y == 2 ? 7 : 3);
             TestApp.Click(main, "autoBorderToolStripMenuItem_Click");
-            Assert.Equal((2, 1, 7), (Img.Now->W, Img.Now->H, Img.Get(Img.Now, 1, 0, 0)));
-            Img.Make(64, 3, 2, V);
+            Assert.Equal((2, 1, 7), (GcImg.Now->W, GcImg.Now->H, GcImg.Get(GcImg.Now, 1, 0, 0)));
+            GcImg.Make(64, 3, 2, V);
             TestApp.Click(main, "toolStripMenuItemAddBorder8_Click");
-            Assert.Equal((19, 18), (Img.Now->W, Img.Now->H));
-            Assert.Equal((0, V(0, 0, 3), V(2, 1, 0)), (Img.Get(Img.Now, 0, 0, 3), Img.Get(Img.Now, 8, 8, 3), Img.Get(Img.Now, 10, 9, 0)));
+            Assert.Equal((19, 18), (GcImg.Now->W, GcImg.Now->H));
+            Assert.Equal((0, V(0, 0, 3), V(2, 1, 0)), (GcImg.Get(GcImg.Now, 0, 0, 3), GcImg.Get(GcImg.Now, 8, 8, 3), GcImg.Get(GcImg.Now, 10, 9, 0)));
             TestApp.Click(main, "toolStripMenuItemAddBorder64_Click");
-            Assert.Equal(147, Img.Now->W);
+            Assert.Equal(147, GcImg.Now->W);
             main.Close();
         }
     }
