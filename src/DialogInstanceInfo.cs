@@ -34,6 +34,17 @@ namespace SView5
 
         public unsafe void ShowDialogP(SVClass* svclass, string loadpath, string savepath, string diapath, string progdir, string atomstr, string iccdir, int logstart, int loglevel)
         {
+            listBoxTags.Items.Clear();
+            listBoxTags.Items.Add("Program folder:   " + progdir);
+            listBoxTags.Items.Add("Load path:        " + loadpath);
+            listBoxTags.Items.Add("Save path:        " + savepath);
+            listBoxTags.Items.Add("Slide show path:  " + diapath);
+            listBoxTags.Items.Add("Instance name:    " + atomstr);
+            listBoxTags.Items.Add("ICC folder:       " + iccdir);
+            listBoxTags.Items.Add("Logging:          " + (logstart != 0 ? "on" : "off") + ", level " + loglevel);
+            listBoxTags.Items.Add("Library instance: " + (svclass != null ? Module1._chartostring(svclass->name) + " " + svclass->version + "." + svclass->revision : "none"));
+            max_index = listBoxTags.Items.Count;
+            ShowDialog();
         }
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
