@@ -30,7 +30,7 @@ namespace SView5
             {
                 "File name:      " + fileName,
                 "File info:      " + fileInfo,
-                "Sub-type:       " + subType,
+                "Sub-type:       " + (subType ?? "").Replace("Subtype: ", ""),
                 "Width:          " + gfxb->width,
                 "Height:         " + gfxb->height,
                 "Depth:          " + gfxb->D + " bit",

@@ -59,7 +59,7 @@ namespace SView5
             checkBoxCompDetails.Checked = checkBoxCompDetails.Enabled = _info->CompInfo != null;
             labelCompDetails.Text = _info->CompInfo != null ? Module1._chartostring(_info->CompInfo) : "no information";
 
-            var orient = Math.Max(0, Math.Min(8, _info->OrientInfo));
+            var orient = _info->OrientInfo >= 0 && _info->OrientInfo <= 8 ? _info->OrientInfo : 0;
             checkBoxOrient.Checked = checkBoxOrient.Enabled = _info->OrientInfo != 0;
             labelOrient.Text = OrientNames[orient];
             // Setting the value in code would fire ValueChanged, which unlinks the metadata.
