@@ -28,7 +28,7 @@ namespace SView5
             buttonSet.Click += buttonSet_Click;
             buttonOK = new Button { Text = "Done", Location = new Point(533, 345), Size = new Size(95, 22) };
             buttonOK.Click += (s, e) => Close();
-            labelHint = new Label { Location = new Point(8, 372), Size = new Size(620, 16), Text = "Select a tag to edit its value (text, or a whole number for numeric tags)." };
+            labelHint = new Label { Location = new Point(8, 372), Size = new Size(620, 16), Text = "Select a tag to edit its value: text, or for numeric tags numbers separated by commas (e.g. 48, 30, 12.5)." };
             ClientSize = new Size(636, 394);
             Controls.AddRange(new Control[] { listViewTags, textBoxValue, buttonSet, buttonOK, labelHint });
             FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -70,7 +70,7 @@ namespace SView5
             var rc = SetValue(id[0], id[1], textBoxValue.Text);
             if (rc != 0)
                 MessageBox.Show("Cannot set this value: " + Module1._chartostring(Module1.SVL_GetErrorString(rc)) +
-                    (rc == 14 ? " (only text and whole-number tags can be edited)" : ""), "SView5 Error");
+                    (rc == 14 ? " (only text and numeric tags can be edited)" : rc == 13 ? " (give text, or numbers separated by commas for numeric tags)" : ""), "SView5 Error");
         }
 
         /// <summary>Writes the value of tag in IFD ifd into the EXIF block of the unlinked record, then lists the block again.</summary>

@@ -39,6 +39,8 @@ internal partial class Module1
     [DllImport(LibExif)] internal static extern unsafe sbyte* exif_tag_get_name_in_ifd(ExifTag tag, int ifd);
     [DllImport(LibExif)] public static extern unsafe void exif_set_short(byte* p0, ExifByteOrder p1, ushort p2);
     [DllImport(LibExif)] public static extern unsafe void exif_set_long(byte* p0, ExifByteOrder p1, uint p2);
+    [DllImport(LibExif)] public static extern unsafe void exif_set_sshort(byte* p0, ExifByteOrder p1, short p2);
+    [DllImport(LibExif)] public static extern unsafe void exif_set_slong(byte* p0, ExifByteOrder p1, int p2);
     [DllImport(LibExif)] internal static extern unsafe ushort exif_get_short(byte* b, ExifByteOrder order);
     [DllImport(LibExif)] internal static extern unsafe uint exif_get_long(byte* b, ExifByteOrder order);
     [DllImport("libc.so.6", EntryPoint = "malloc")] private static extern unsafe byte* c_malloc(uint size);
@@ -92,7 +94,8 @@ internal partial class Module1
 
     /// <summary>
     /// Sets (or adds) the entry with this tag in IFD ifd to the value given as text: ASCII
-    /// entries take the text, BYTE/SHORT/LONG entries a whole number, new entries are ASCII.
+    /// entries take the text, numeric entries (BYTE, SHORT, LONG, RATIONAL and the signed ones)
+    /// a comma-separated list of numbers (e.g. "48, 30, 12.5"), new entries are ASCII.
     /// Returns 13 when the text does not fit the entry's format, 14 for other formats.
     /// </summary>
     internal static unsafe uint SV_ExifSetValue(ExifDataRec* d, int ifd, int tag, string text)
@@ -100,28 +103,44 @@ internal partial class Module1
         var e = SV_ExifEntry(d, ifd, tag);
         var format = e != null ? e->format : 2;
         var order = exif_data_get_byte_order((_ExifData*)d);
-        byte[] bytes;
         if (format == 2)
         {
             var s = System.Text.Encoding.Default.GetBytes(text);
-            bytes = new byte[s.Length + 1];
-            s.CopyTo(bytes, 0);
+            var ascii = new byte[s.Length + 1];
+            s.CopyTo(ascii, 0);
+            return SV_ExifSetEntry(d, ifd, tag, format, (uint)ascii.Length, ascii);
         }
-        else if (format == 1 || format == 3 || format == 4)
-        {
-            if (!uint.TryParse(text.Trim(), out var v) || (format == 1 && v > 255) || (format == 3 && v > 65535))
-                return 13;
-            bytes = new byte[format == 1 ? 1 : format == 3 ? 2 : 4];
-            fixed (byte* b = bytes)
-            {
-                if (format == 1) b[0] = (byte)v;
-                else if (format == 3) exif_set_short(b, order, (ushort)v);
-                else exif_set_long(b, order, v);
-            }
-        }
-        else
+        // Bytes per component of BYTE(1), SHORT(3), LONG(4), RATIONAL(5), SSHORT(8), SLONG(9), SRATIONAL(10).
+        var size = format == 1 ? 1 : format == 3 || format == 8 ? 2 : format == 4 || format == 9 ? 4 : format == 5 || format == 10 ? 8 : 0;
+        if (size == 0)
             return 14;
-        return SV_ExifSetEntry(d, ifd, tag, format, (uint)(format == 2 ? bytes.Length : 1), bytes);
+        var parts = text.Split(',');
+        var bytes = new byte[parts.Length * size];
+        fixed (byte* b = bytes)
+            for (var i = 0; i < parts.Length; i++)
+            {
+                if (!double.TryParse(parts[i].Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var v))
+                    return 13;
+                var signed = format >= 8;
+                var whole = v == Math.Floor(v);
+                double max = format == 1 ? 255 : size == 2 ? (signed ? 32767 : 65535) : (signed ? int.MaxValue : uint.MaxValue);
+                if ((!signed && v < 0) || (size < 8 && (!whole || v > max || v < -max - 1)) || (size == 8 && Math.Abs(v) > (signed ? 214748 : 429496)))
+                    return 13;
+                var q = b + i * size;
+                if (format == 1) q[0] = (byte)v;
+                else if (format == 3) exif_set_short(q, order, (ushort)v);
+                else if (format == 8) exif_set_sshort(q, order, (short)v);
+                else if (format == 4) exif_set_long(q, order, (uint)v);
+                else if (format == 9) exif_set_slong(q, order, (int)v);
+                else
+                {
+                    var den = whole ? 1 : 10000;
+                    if (format == 5) exif_set_long(q, order, (uint)Math.Round(v * den));
+                    else exif_set_slong(q, order, (int)Math.Round(v * den));
+                    exif_set_long(q + 4, order, (uint)den);
+                }
+            }
+        return SV_ExifSetEntry(d, ifd, tag, format, (uint)parts.Length, bytes);
     }
 
     /// <summary>Stores raw bytes (in the block's byte order) as the entry's data, adding the entry when it is missing.</summary>

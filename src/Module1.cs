@@ -230,12 +230,6 @@ internal partial class Module1
     public static extern unsafe void exif_content_remove_entry(_ExifContent* p0, _ExifEntry* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void exif_set_slong(byte* p0, ExifByteOrder p1, int p2);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void exif_set_sshort(byte* p0, ExifByteOrder p1, short p2);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void exif_set_srational(byte* p0, ExifByteOrder p1, ExifSRational p2);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]

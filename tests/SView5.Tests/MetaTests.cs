@@ -176,7 +176,7 @@ namespace SView5.Tests
             var main = NewMainWithImage();
             var link = MetaRecord.Make(true);
             string[] exif = null, iptc = null;
-            uint setOk = 1, setBad = 0;
+            uint setOk = 1, setGps = 1, setBad = 0;
             string xmpShown = null, saved = null;
             var xmpIn = Path.GetTempFileName();
             var xmpOut = Path.GetTempFileName();
@@ -187,6 +187,7 @@ namespace SView5.Tests
                 {
                     exif = x.listViewTags.Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray();
                     setOk = x.SetValue(0, 0x10f, "OtherCam");
+                    setGps = x.SetValue(3, 2, "48, 31, 0.5");
                     setBad = x.SetValue(0, 0x112, "right");
                     x.Close();
                 });
@@ -214,7 +215,7 @@ namespace SView5.Tests
             Assert.Contains("IFD0|0x010f|Make|TestCam", exif);
             Assert.Contains("IFD0|0x0112|Orientation|Right-top", exif);
             Assert.Contains(exif, l => l.StartsWith("GPS|0x0002|GPSLatitude|48, 30, 30"));
-            Assert.Equal(0u, setOk);
+            Assert.Equal(new[] { 0u, 0u }, new[] { setOk, setGps });
             Assert.Equal(13u, setBad);
             Assert.Equal(new[] { "2:005|Object Name|Title", "2:120|Caption/Abstract|Cap" }, iptc);
             Assert.Equal("<x:xmpmeta xmlns:x=\"adobe:ns:meta/\"><dc>Hello</dc></x:xmpmeta>", xmpShown);
@@ -223,6 +224,8 @@ namespace SView5.Tests
             Assert.Equal("Exif\0\0", Marshal.PtrToStringAnsi((IntPtr)info->ExifInfo, 6));
             Assert.Contains("IFD0|271|Make|OtherCam", Module1.SV_ExifList(info->ExifInfo, info->ExifLen).Select(t => $"{Module1.ExifIfdNames[t.ifd]}|{t.tag}|{t.name}|{t.value}"));
             Assert.Contains("IFD0|271|Make|TestCam", Module1.SV_ExifList(link->ExifInfo, link->ExifLen).Select(t => $"{Module1.ExifIfdNames[t.ifd]}|{t.tag}|{t.name}|{t.value}"));
+            Assert.True(Module1.SV_ExifGetGPS(info->ExifInfo, info->ExifLen, out var lat, out var lon));
+            Assert.Equal(48.516806, lat, 5);
             Assert.Equal("<x:xmpmeta>Loaded</x:xmpmeta>", Encoding.UTF8.GetString(Module1.SV_GetXmp(info)));
             File.Delete(xmpIn);
             File.Delete(xmpOut);
