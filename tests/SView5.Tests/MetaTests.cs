@@ -148,6 +148,8 @@ namespace SView5.Tests
                 TestApp.Field<TextBox>(d, "textBoxAuth").Text = "New author";
                 TestApp.Click(d, "buttonSetAuth_Click");
                 TestApp.Field<NumericUpDown>(d, "numericOrientation").Value = 1;
+                MetaRecord.WhenTitled("SView5 Request", f => f.DialogResult = DialogResult.Yes);
+                TestApp.Field<CheckBox>(d, "checkBoxIptc").Checked = false;
                 d.Close();
             });
             TestApp.Click(main, "showEXIFIPTCToolStripMenuItem_Click");
@@ -164,6 +166,7 @@ namespace SView5.Tests
             Assert.True(info != link);
             Assert.Equal("New author", Module1._chartostring(info->MetaAuthor));
             Assert.Equal(1, info->OrientInfo);
+            Assert.True(info->IptcInfo == null && link->IptcInfo != null);
             Assert.Equal("An author", Module1._chartostring(link->MetaAuthor));
             Assert.Equal(6, link->OrientInfo);
             File.Delete(gpx);
