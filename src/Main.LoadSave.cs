@@ -110,6 +110,7 @@ namespace SView5
             }
             if (rc != 0)
             {
+                progressBar1.Value = 0;
                 ShowError(rc);
                 return rc;
             }
@@ -158,7 +159,10 @@ namespace SView5
             if (rc == 0)
                 labelStatus.Text = "Saved " + Path.GetFileName(path) + " (" + format + ").";
             else
+            {
+                progressBar1.Value = 0;
                 ShowError(rc);
+            }
             return rc;
         }
 
@@ -211,7 +215,7 @@ namespace SView5
                 return;
             }
             // Mono's X11 clipboard hands a Bitmap on only as a DataObject of its own type.
-            Clipboard.SetDataObject(new DataObject(SVCore.SV_BufferToBitmap(p, true)), true);
+            Clipboard.SetDataObject(new DataObject(SVCore.SV_BufferToFileBitmap(p, false, true)), true);
             labelStatus.Text = "Image copied to the clipboard.";
         }
 

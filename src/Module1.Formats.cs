@@ -283,7 +283,7 @@ internal partial class Module1
                 if (kind == null)
                     return 7;
                 var ms = new MemoryStream();
-                using (var bmp = SaveBitmap(p, format))
+                using (var bmp = SV_BufferToFileBitmap(p, format == "BMP" || format == "PNG" || format == "GIF", format == "PNG" || format == "TIFF" || format == "GIF"))
                 {
                     Progress(50);
                     if (kind == ImageFormat.Jpeg)
@@ -320,10 +320,11 @@ internal partial class Module1
         return 0;
     }
 
-    /// <summary>The bitmap to hand to the encoder: indexed for palette images where the format holds them.</summary>
-    private static unsafe Bitmap SaveBitmap(SV_GfxBuffer* p, string format)
+    /// <summary>A bitmap of the depth of the buffer: indexed for palette images (when asked), ARGB
+    /// with alpha (when asked), otherwise 24 bit; as handed to an encoder or the clipboard.</summary>
+    internal static unsafe Bitmap SV_BufferToFileBitmap(SV_GfxBuffer* p, bool indexed, bool withAlpha)
     {
-        if (p->D <= 8 && (format == "BMP" || format == "PNG" || format == "GIF"))
+        if (p->D <= 8 && indexed)
         {
             var pf = p->D == 1 ? PixelFormat.Format1bppIndexed : p->D <= 4 ? PixelFormat.Format4bppIndexed : PixelFormat.Format8bppIndexed;
             var ib = new Bitmap(p->width, p->height, pf);
@@ -345,8 +346,7 @@ internal partial class Module1
             ib.UnlockBits(data);
             return ib;
         }
-        var alpha = (p->D == 32 || p->D == 64) && format != "JPEG" && format != "BMP";
-        if (alpha)
+        if ((p->D == 32 || p->D == 64) && withAlpha)
             return SV_BufferToBitmap(p, true);
         var rgb = new Bitmap(p->width, p->height, PixelFormat.Format24bppRgb);
         var locked = rgb.LockBits(new Rectangle(0, 0, p->width, p->height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);

@@ -14,6 +14,7 @@ namespace SView5
         internal readonly PictureBox Box = new PictureBox { Dock = DockStyle.Fill };
         private readonly Func<Image> next;
         private readonly Timer timer = new Timer();
+        private readonly bool fit;
 
         internal ViewWindow(Image image, PictureBoxSizeMode mode, bool fullScreen, bool borderless, Size fixedSize, Func<Image> next, int seconds)
         {
@@ -37,7 +38,8 @@ namespace SView5
             else if (!fixedSize.IsEmpty)
                 ClientSize = fixedSize;
             else
-                ClientSize = new Size(Math.Min(image.Width, screen.Width), Math.Min(image.Height, screen.Height));
+                fit = true;
+            FitTo(image);
             KeyDown += (s, e) => Advance(e.KeyCode == Keys.Escape);
             Box.Click += (s, e) => Advance(false);
             if (next != null && seconds > 0)
@@ -61,6 +63,15 @@ namespace SView5
             }
             Box.Image = image;
             old?.Dispose();
+            FitTo(image);
+        }
+
+        /// <summary>Without full screen or fixed size the window takes the picture's size (as far as the screen allows).</summary>
+        private void FitTo(Image image)
+        {
+            var screen = Screen.PrimaryScreen.Bounds;
+            if (fit)
+                ClientSize = new Size(Math.Min(image.Width, screen.Width), Math.Min(image.Height, screen.Height));
         }
 
         protected override void Dispose(bool disposing)

@@ -326,13 +326,17 @@ namespace SView5.Tests
         [Fact]
         public void TheClipboardTakesTheImageAndGivesItBack()
         {
-            using (var bmp = Sample(PixelFormat.Format32bppArgb))
-                TestApp.SetImage(bmp);
-            var before = Colours(Image());
-            TestApp.Click(main, "copyToClipboardToolStripMenuItem_Click");
-            Module1.SV_SetGfxBuffer(null);
-            TestApp.Click(main, "openFromClipboardToolStripMenuItem_Click");
-            Assert.Equal(before, Colours(Image()));
+            foreach (var pf in new[] { PixelFormat.Format24bppRgb, PixelFormat.Format32bppArgb })
+            {
+                using (var bmp = Sample(pf))
+                    TestApp.SetImage(bmp);
+                var before = Colours(Image());
+                var depth = Image()->D;
+                TestApp.Click(main, "copyToClipboardToolStripMenuItem_Click");
+                Module1.SV_SetGfxBuffer(null);
+                TestApp.Click(main, "openFromClipboardToolStripMenuItem_Click");
+                Assert.Equal((depth, before), (Image()->D, Colours(Image())));
+            }
             Clipboard.Clear();
             var old = (IntPtr)Image();
             TestApp.Click(main, "openFromClipboardToolStripMenuItem_Click");
