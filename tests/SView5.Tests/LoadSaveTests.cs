@@ -335,7 +335,8 @@ namespace SView5.Tests
                 TestApp.Click(main, "copyToClipboardToolStripMenuItem_Click");
                 Module1.SV_SetGfxBuffer(null);
                 TestApp.Click(main, "openFromClipboardToolStripMenuItem_Click");
-                Assert.Equal((depth, before), (Image()->D, Colours(Image())));
+                Assert.Equal(depth, Image()->D);
+                Assert.Equal(before, Colours(Image()));
             }
             Clipboard.Clear();
             var old = (IntPtr)Image();
