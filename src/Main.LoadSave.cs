@@ -70,11 +70,13 @@ namespace SView5
             progressBar1.Update();
         }
 
-        /// <summary>Makes p the image, with meta (may be null) as the record of the loaded file.</summary>
+        /// <summary>Makes p the image, with meta (may be null) as the record of the loaded file. The old
+        /// record is freed, so the undo steps of the old image (which point to it) go too.</summary>
         private unsafe void SetNewImage(SV_GfxBuffer* p, SVOSpecialInfo* meta, string name, string type)
         {
             if (checkBoxArea.Checked)
                 checkBoxArea.Checked = false;
+            ClearUndo();
             SVCore.SV_SetGfxBuffer(p);
             if (SVCore.svi_copy != SVCore.svi_link)
                 SVCore.SV_FreeMetaData(SVCore.svi_copy);
@@ -156,8 +158,10 @@ namespace SView5
             {
                 SVCore.ProgressHook = null;
             }
+            var p = SVCore.SV_GetGfxBuffer();
             if (rc == 0)
-                labelStatus.Text = "Saved " + Path.GetFileName(path) + " (" + format + ").";
+                labelStatus.Text = "Saved " + Path.GetFileName(path) + " (" + format
+                    + (p->D > 32 && (format == "BMP" || format == "JPEG" || format == "GIF" || format == "TIFF") ? ", 8 bits per channel" : "") + ").";
             else
             {
                 progressBar1.Value = 0;

@@ -51,7 +51,7 @@ internal partial class Module1
         }
         Progress(10);
         uint rc;
-        if (data.Length > 28 && Starts(data, 0, "\x89PNG") && data[24] == 16)
+        if (data.Length > 28 && Starts(data, 0, "\x89PNG") && data[24] == 16 && data[28] == 0)
         {
             subtype = "PNG (16 bit)";
             rc = LoadPng16(data, result);
@@ -102,12 +102,12 @@ internal partial class Module1
         return r;
     }
 
-    /// <summary>A 16-bit PNG (grey, grey + alpha, RGB, RGBA; not interlaced) as a 48- or 64-bit buffer.</summary>
+    /// <summary>A 16-bit PNG (grey, grey + alpha, RGB, RGBA; not interlaced: libgdiplus reads those at 8 bits) as a 48- or 64-bit buffer.</summary>
     private static unsafe uint LoadPng16(byte[] d, SV_GfxBuffer** result)
     {
         int w = BE32(d, 16), h = BE32(d, 20), type = d[25];
         var ch = type == 0 ? 1 : type == 2 ? 3 : type == 4 ? 2 : type == 6 ? 4 : 0;
-        if (ch == 0 || d[28] != 0)
+        if (ch == 0)
             return 8;
         var idat = new MemoryStream();
         for (var pos = 8; pos + 8 <= d.Length; pos += 12 + BE32(d, pos))

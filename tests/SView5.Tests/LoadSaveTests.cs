@@ -104,8 +104,12 @@ namespace SView5.Tests
             var file = PathOf("four.bmp");
             using (var bmp = Sample(PixelFormat.Format4bppIndexed))
                 bmp.Save(file, ImageFormat.Bmp);
+            Box("checkBoxAutoView").Checked = true;
+            var viewed = 0;
+            TestApp.WhenShown<ViewWindow>(v => { viewed = v.Box.Image.Width; v.Close(); });
             WhenDialog(TestApp.Field<OpenFileDialog>(main, "openFileLoad"), file);
             TestApp.Click(main, "toolStripLoad_Click");
+            Assert.Equal(5, viewed);
             Assert.Equal(dir, main.loadRememberPath);
             Assert.Equal(4, Image()->D);
             Assert.Equal((74, 182, 253), (Image()->palette[8], Image()->palette[9], Image()->palette[10]));
