@@ -161,7 +161,7 @@ namespace SView5
             var p = SVCore.SV_GetGfxBuffer();
             if (rc == 0)
                 labelStatus.Text = "Saved " + Path.GetFileName(path) + " (" + format
-                    + (p->D > 32 && (format == "BMP" || format == "JPEG" || format == "GIF" || format == "TIFF") ? ", 8 bits per channel" : "") + ").";
+                    + (p != null && p->D > 32 && (format == "BMP" || format == "JPEG" || format == "GIF" || format == "TIFF") ? ", 8 bits per channel" : "") + ").";
             else
             {
                 progressBar1.Value = 0;
