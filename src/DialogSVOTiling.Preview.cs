@@ -5,8 +5,16 @@ namespace SView5
 
     public partial class DialogSVOTiling
     {
-        private void UpdatePreview()
+        /// <summary>Shows the middle of the picture tiled with the tile size on screen.</summary>
+        private unsafe void UpdatePreview()
         {
+            if (initimg == 0 || gfxb == null)
+                return;
+            var old = img;
+            img = SVOperators.PreviewOf(SVOperators.OpTiling, gfxb, pictureBoxPreview.Width, pictureBoxPreview.Height,
+                "Size", ((int)numericXOR.Value).ToString());
+            pictureBoxPreview.Image = img;
+            old?.Dispose();
         }
     }
 }

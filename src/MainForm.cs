@@ -112,14 +112,12 @@ namespace SView5
 
         private void toolStripMenuItemMosaic32_Click(object sender, EventArgs e)
         {
-            // The menu item names and the values passed do not line up (Mosaic32 passes 2, Mosaic2
-            // passes 32). Check what Mosaic expects before renumbering.
-            Mosaic(2);
+            Mosaic(32);
         }
 
         private void toolStripMenuItemMosaic16_Click(object sender, EventArgs e)
         {
-            Mosaic(4);
+            Mosaic(16);
         }
 
         private void toolStripMenuItemMosaic8_Click(object sender, EventArgs e)
@@ -129,12 +127,12 @@ namespace SView5
 
         private void toolStripMenuItemMosaic4_Click(object sender, EventArgs e)
         {
-            Mosaic(16);
+            Mosaic(4);
         }
 
         private void toolStripMenuItemMosaic2_Click(object sender, EventArgs e)
         {
-            Mosaic(32);
+            Mosaic(2);
         }
 
         private void gBRToolStripMenuItem_Click(object sender, EventArgs e)
