@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -265,6 +266,52 @@ namespace SView5.Tests
             });
             TestApp.Click(main, "sVOperatorDefaultsToolStripMenuItem_Click");
             Assert.Equal("svpSobel", opened);
+            main.Close();
+        }
+    
+        /// <summary>Answers the next file dialog with path, as a user types it and presses Save / Open.</summary>
+        private static void AnswerFileDialog(string path)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                if (form == null)
+                    return;
+                timer.Stop();
+                form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
+                form.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void AConvolutionMatrixIsSavedAsAControlPadAndLoadedAgain()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "filters-" + Guid.NewGuid().ToString("N") + ".controlpad");
+            var main = WithImage(6, 5, (x, y) => (10 * x + 10, 0, 0));
+            decimal[] loaded = null;
+            string name = null;
+            TestApp.WhenShown<DialogSVOConvolve>(d =>
+            {
+                var boxes = Enumerable.Range(1, 11).Select(i => TestApp.Field<NumericUpDown>(d, "numericUpDown" + i)).ToArray();
+                for (var i = 0; i < 11; i++)
+                    boxes[i].Value = i - 4;
+                AnswerFileDialog(file);
+                TestApp.Click(d, "buttonSave_Click");
+                foreach (var b in boxes)
+                    b.Value = 1;
+                AnswerFileDialog(file);
+                TestApp.Click(d, "buttonLoad_Click");
+                loaded = boxes.Select(b => b.Value).ToArray();
+                name = TestApp.Field<Label>(d, "labelMatrixName").Text;
+                d.Close();
+            });
+            TestApp.Click(main, "convolve3x3ToolStripMenuItem_Click");
+            Assert.Equal(Enumerable.Range(-4, 11).Select(i => (decimal)i), loaded);
+            Assert.Equal(Path.GetFileNameWithoutExtension(file), name);
+            Assert.Contains("P5=0", File.ReadAllLines(file));
+            File.Delete(file);
             main.Close();
         }
     }
