@@ -46,14 +46,16 @@ namespace SView5
         }
 
         /// <summary>Erases the area (or, inverse, all but it) of the image; asks for it when none is active.</summary>
-        private unsafe void EraseArea(bool inverse)
+        private unsafe uint EraseArea(bool inverse)
         {
             int l = areaL, t = areaT, w = areaW, h = areaH;
             if (area == null && !AskArea(out l, out t, out w, out h))
-                return;
+                return 2;
             var args = new List<string>(RectArgs(l, t, w, h)) { "Inverse", inverse ? "1" : "0" };
-            if (RunOnImage(SVOperators.OpErase, args.ToArray()) == 0)
+            var rc = RunOnImage(SVOperators.OpErase, args.ToArray());
+            if (rc == 0)
                 RefreshArea();
+            return rc;
         }
 
         /// <summary>
@@ -300,6 +302,7 @@ namespace SView5
             var grey = SVOperators.AlphaToGrey(p);
             SetClipboardImage(SVCore.SV_BufferToBitmap(grey, false));
             SVCore.SVSUP_FreeGfxBuffer(grey);
+            pasteAlphaToolStripMenuItem.Enabled = true;
             labelStatus.Text = "Alpha channel copied.";
         }
 
@@ -326,10 +329,9 @@ namespace SView5
                 return;
             }
             SetClipboardImage(SVCore.SV_BufferToBitmap(p, true));
-            if (area != null)
-                EraseArea(false);
-            else
-                RunOnImage(SVOperators.OpErase, RectArgs(0, 0, p->width, p->height));
+            var rc = area != null ? EraseArea(false) : RunOnImage(SVOperators.OpErase, RectArgs(0, 0, p->width, p->height));
+            if (rc == 0)
+                labelStatus.Text = "Cut to the clipboard.";
         }
 
         private void markToolStripMenuItem_Click(object sender, EventArgs e)
@@ -406,7 +408,7 @@ namespace SView5
             }
             UpdateImageInfo(SVCore.SV_GetGfxBuffer(), null);
             UpdatePreview(0, null);
-            labelStatus.Text = "Undone (" + undoSteps.Count + " steps left).";
+            labelStatus.Text = "Undone (" + undoSteps.Count + " left).";
         }
     }
 }

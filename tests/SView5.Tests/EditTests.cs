@@ -268,6 +268,7 @@ namespace SView5.Tests
             Img.Tick(m, "checkBoxArea", true);
             var want = Img.Px(3, 2);
             TestApp.Click(m, "cutToolStripMenuItem_Click");
+            Assert.Equal("Cut to the clipboard.", TestApp.Status(m));
             var clip = (Bitmap)Clipboard.GetDataObject().GetData(typeof(Bitmap));
             Assert.Equal(new Size(5, 5), clip.Size);
             Assert.Equal(want, Img.Px(clip, 1, 1));
@@ -367,6 +368,7 @@ namespace SView5.Tests
             var m = TestApp.NewMain();
             Img.Make(6, 4, 32);
             TestApp.Click(m, "copyAlphaToolStripMenuItem_Click");
+            Assert.True(TestApp.Field<ToolStripMenuItem>(m, "pasteAlphaToolStripMenuItem").Enabled);
             var clip = (Bitmap)Clipboard.GetDataObject().GetData(typeof(Bitmap));
             Assert.Equal(new[] { Img.V(5, 3, 3), Img.V(5, 3, 3), Img.V(5, 3, 3), 255 }, Img.Px(clip, 5, 3));
             var grey = new Bitmap(6, 4);
