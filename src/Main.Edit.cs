@@ -398,8 +398,14 @@ namespace SView5
                 return;
             }
             var step = undoSteps[undoSteps.Count - 1];
+            var image = Unpack(step.Image, step.Packed);
+            if (image == null)
+            {
+                ShowError(3);
+                return;
+            }
             undoSteps.RemoveAt(undoSteps.Count - 1);
-            SVCore.SV_SetGfxBuffer(Unpack(step.Image, step.Packed));
+            SVCore.SV_SetGfxBuffer(image);
             SVCore.svi_link = (SVOSpecialInfo*)step.Link;
             if (area != null && step.Area != null)
             {
