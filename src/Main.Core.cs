@@ -28,6 +28,8 @@ namespace SView5
         public unsafe Main()
         {
             InitializeComponent();
+            // The keys of Main_KeyDown work whichever control has the focus.
+            KeyPreview = true;
             progdir = AppDomain.CurrentDomain.BaseDirectory;
             envdir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SView5");
             envarcdir = Path.Combine(progdir, "envarc");

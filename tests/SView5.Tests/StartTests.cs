@@ -26,6 +26,25 @@ namespace SView5.Tests
         }
 
         [Fact]
+        public unsafe void KeysRotateScaleAndUndoWhicheverControlHasTheFocus()
+        {
+            var main = TestApp.NewMain();
+            TestApp.SetImage(new System.Drawing.Bitmap(4, 2));
+            Assert.True(main.KeyPreview);
+            void Key(Keys k) => TestApp.Call(main, "OnKeyDown", new KeyEventArgs(k));
+            Key(Keys.R);
+            Assert.Equal(2, Module1.SV_GetGfxBuffer()->width);
+            Key(Keys.Oemplus);
+            Assert.Equal(4, Module1.SV_GetGfxBuffer()->width);
+            Key(Keys.OemMinus);
+            Key(Keys.L);
+            Assert.Equal(4, Module1.SV_GetGfxBuffer()->width);
+            Key(Keys.Z | Keys.Control);
+            Assert.Equal(2, Module1.SV_GetGfxBuffer()->width);
+            main.Close();
+        }
+
+        [Fact]
         public void AHandlerWithNoImageSaysSoInTheStatusLine()
         {
             var main = TestApp.NewMain();
