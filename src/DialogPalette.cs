@@ -1,13 +1,116 @@
 namespace SView5
 {
     using System;
+    using System.Drawing;
     using System.Windows.Forms;
 
+    /// <summary>
+    /// The palette editor: shows the palette as a grid of colour cells, lets the user pick an
+    /// entry and change its colour, and on OK writes the changes into the image's palette.
+    /// </summary>
     public class DialogPalette : Form
     {
         public int _exit = 1;
+        private const int Cell = 18;
+        private unsafe SV_GfxBuffer* _gfxb;
+        private int[] entries = new int[0];
+        private int selected;
+        private Panel panelGrid;
+        private Label labelEntry;
+        private Button buttonChange, buttonOK, buttonCancel;
+
+        public DialogPalette()
+        {
+            panelGrid = new Panel { Location = new Point(10, 10), Size = new Size(16 * Cell + 1, 16 * Cell + 1), BackColor = SystemColors.Control };
+            labelEntry = new Label { Location = new Point(10, 16 * Cell + 18), Size = new Size(200, 16) };
+            buttonChange = new Button { Text = "Change...", Location = new Point(10, 16 * Cell + 40), Size = new Size(75, 23) };
+            buttonOK = new Button { Text = "OK", Location = new Point(16 * Cell - 140, 16 * Cell + 40), Size = new Size(65, 23) };
+            buttonCancel = new Button { Text = "Cancel", Location = new Point(16 * Cell - 64, 16 * Cell + 40), Size = new Size(65, 23) };
+            panelGrid.Paint += panelGrid_Paint;
+            panelGrid.MouseDown += panelGrid_MouseDown;
+            panelGrid.DoubleClick += buttonChange_Click;
+            buttonChange.Click += buttonChange_Click;
+            buttonOK.Click += buttonOK_Click;
+            buttonCancel.Click += buttonCancel_Click;
+            Controls.AddRange(new Control[] { panelGrid, labelEntry, buttonChange, buttonOK, buttonCancel });
+            ClientSize = new Size(16 * Cell + 21, 16 * Cell + 73);
+            FormBorderStyle = FormBorderStyle.Fixed3D;
+            Text = "Palette Editor";
+        }
+
+        /// <summary>Shows the palette of gfxb (paletteSize entries); OK writes the edited colours back (_exit 0).</summary>
         public unsafe void ShowDialogP(SV_GfxBuffer* gfxb)
         {
+            _exit = 1;
+            _gfxb = gfxb;
+            entries = new int[gfxb->paletteSize];
+            for (var i = 0; i < entries.Length; i++)
+                entries[i] = gfxb->palette[i * 4] << 16 | gfxb->palette[i * 4 + 1] << 8 | gfxb->palette[i * 4 + 2];
+            SelectEntry(0);
+            ShowDialog();
+        }
+
+        /// <summary>Makes entry index the selected one.</summary>
+        private void SelectEntry(int index)
+        {
+            if (index < 0 || index >= entries.Length)
+                return;
+            selected = index;
+            var c = entries[index];
+            labelEntry.Text = string.Format("Entry {0}: {1}, {2}, {3}", index, c >> 16 & 255, c >> 8 & 255, c & 255);
+            panelGrid.Invalidate();
+        }
+
+        /// <summary>Sets the colour of entry index (written to the image on OK).</summary>
+        private void SetEntry(int index, Color colour)
+        {
+            entries[index] = colour.R << 16 | colour.G << 8 | colour.B;
+            SelectEntry(index);
+        }
+
+        private void panelGrid_Paint(object sender, PaintEventArgs e)
+        {
+            for (var i = 0; i < entries.Length; i++)
+            {
+                var r = new Rectangle(i % 16 * Cell, i / 16 * Cell, Cell, Cell);
+                using (var brush = new SolidBrush(Color.FromArgb(255, Color.FromArgb(entries[i]))))
+                    e.Graphics.FillRectangle(brush, r);
+                e.Graphics.DrawRectangle(i == selected ? Pens.Red : Pens.Gray, r.X, r.Y, Cell - (i == selected ? 1 : 0), Cell - (i == selected ? 1 : 0));
+            }
+        }
+
+        private void panelGrid_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.X < 16 * Cell)
+                SelectEntry(e.Y / Cell * 16 + e.X / Cell);
+        }
+
+        private void buttonChange_Click(object sender, EventArgs e)
+        {
+            if (entries.Length == 0)
+                return;
+            using (var dialog = new ColorDialog { Color = Color.FromArgb(255, Color.FromArgb(entries[selected])), FullOpen = true })
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    SetEntry(selected, dialog.Color);
+        }
+
+        private unsafe void buttonOK_Click(object sender, EventArgs e)
+        {
+            // The colours go into the image's palette in place; the entries' alpha stays.
+            for (var i = 0; i < entries.Length; i++)
+            {
+                _gfxb->palette[i * 4] = (byte)(entries[i] >> 16);
+                _gfxb->palette[i * 4 + 1] = (byte)(entries[i] >> 8);
+                _gfxb->palette[i * 4 + 2] = (byte)entries[i];
+            }
+            _exit = 0;
+            Close();
+        }
+
+        private void buttonCancel_Click(object sender, EventArgs e)
+        {
+            _exit = 1;
+            Close();
         }
     }
 }

@@ -1,0 +1,269 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SView5.Tests
+{
+    public unsafe class DepthTests
+    {
+        /// <summary>A 64 x 48 24-bit colour gradient.</summary>
+        private static void SetGradient()
+        {
+            using (var bmp = new Bitmap(64, 48, PixelFormat.Format24bppRgb))
+            {
+                for (var y = 0; y < 48; y++)
+                    for (var x = 0; x < 64; x++)
+                        bmp.SetPixel(x, y, Color.FromArgb(x * 4, y * 5, 255 - x * 2));
+                TestApp.SetImage(bmp);
+            }
+        }
+
+        /// <summary>An image of the given depth, pixel i of the flat data set by fill (palette entry i: i*16, 255-i, i).</summary>
+        private delegate void Fill(SV_GfxBuffer* p);
+
+        private static SV_GfxBuffer* SetBuffer(int w, int h, int depth, Fill fill)
+        {
+            SV_GfxBuffer* p;
+            Assert.Equal(0U, Module1.SVSUP_AllocGfxBuffer(&p, (uint)w, (uint)h, (uint)depth, 0));
+            if (depth <= 8)
+                for (var i = 0; i < 256; i++)
+                    ((uint*)p->palette)[i] = (uint)((i * 16) & 255 | (255 - i) << 8 | i << 16 | 255 << 24);
+            fill(p);
+            Module1.SV_SetGfxBuffer(p);
+            return p;
+        }
+
+        private static SV_GfxBuffer* Image => Module1.SV_GetGfxBuffer();
+
+        private static int[] Rgb(SV_GfxBuffer* p)
+        {
+            var rgb = new int[p->width * p->height];
+            for (var i = 0; i < rgb.Length; i++)
+            {
+                Module1.SV_GetPixel(p, i % p->width, i / p->width, out var r, out var g, out var b, out _);
+                rgb[i] = r << 16 | g << 8 | b;
+            }
+            return rgb;
+        }
+
+        private static double Mean(int[] rgb, int shift) => rgb.Average(v => v >> shift & 255);
+
+        private static string Label(Form f, string name) => TestApp.Field<Label>(f, name).Text;
+
+        /// <summary>Closes the program's message box once it shows and keeps its caption.</summary>
+        private static void CloseMessage(Action<string> seen)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "SView5 Error");
+                if (box == null)
+                    return;
+                timer.Dispose();
+                seen(box.Text);
+                box.Close();
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void ConvertTo1BitDithersAlongTheHilbertCurveWithTheChosenColour0()
+        {
+            var main = TestApp.NewMain();
+            foreach (var black in new[] { true, false })
+            {
+                SetGradient();
+                var grey = Rgb(Image).Average(v => ((v >> 16) * 299 + (v >> 8 & 255) * 587 + (v & 255) * 114) / 1000.0);
+                TestApp.Click(main, black ? "backgroundBlackToolStripMenuItem_Click" : "backgroundWhiteToolStripMenuItem_Click");
+                Assert.Equal(1, Image->D);
+                Assert.Equal(2, Image->paletteSize);
+                Assert.Equal(black ? 0x000000U : 0xFFFFFFU, ((uint*)Image->palette)[0] & 0xFFFFFF);
+                Assert.Equal(black ? 0xFFFFFFU : 0x000000U, ((uint*)Image->palette)[1] & 0xFFFFFF);
+                var rgb = Rgb(Image);
+                Assert.True(rgb.All(v => v == 0 || v == 0xFFFFFF));
+                Assert.InRange(Mean(rgb, 0), grey - 2, grey + 2);
+                Assert.Equal("64 x 48 x 1", TestApp.Field<Label>(main, "labelFileInfo").Text);
+            }
+            main.Close();
+        }
+
+        [Fact]
+        public void BestPenAndFloydSteinbergMakeTwoToTheNColoursOfTheImage()
+        {
+            var main = TestApp.NewMain();
+            // An image of 4 colours keeps them all at 2 bit.
+            SetBuffer(8, 8, 24, p => { for (var i = 0; i < 64; i++) { p->pixelData[i * 3 + 1] = (byte)(i % 4 * 60); p->pixelData[i * 3 + 2] = (byte)(255 - i % 4 * 60); } });
+            var before = Rgb(Image);
+            TestApp.Click(main, "bitToolStripMenuItem1_Click");
+            Assert.Equal(2, Image->D);
+            Assert.Equal(4, Image->paletteSize);
+            Assert.Equal(before, Rgb(Image));
+            // A gradient at 3 bit: every pixel is its nearest pen.
+            SetGradient();
+            before = Rgb(Image);
+            TestApp.Click(main, "bitToolStripMenuItem2_Click");
+            Assert.Equal(3, Image->D);
+            Assert.Equal(8, Image->paletteSize);
+            var pal = Enumerable.Range(0, 8).Select(i => Image->palette[i * 4] << 16 | Image->palette[i * 4 + 1] << 8 | Image->palette[i * 4 + 2]).ToArray();
+            Assert.Equal(8, pal.Distinct().Count());
+            int Dist(int a, int b) => Enumerable.Range(0, 3).Sum(k => (a >> 8 * k & 255) - (b >> 8 * k & 255) is var d ? d * d : 0);
+            var after = Rgb(Image);
+            for (var i = 0; i < before.Length; i++)
+                Assert.Equal(pal.Min(c => Dist(c, before[i])), Dist(after[i], before[i]));
+            // Floyd-Steinberg at 1 bit on a grey ramp (pens about 64 and 191): columns 80..111 keep
+            // their mean of 95.5, where the best pen would give 64 throughout.
+            SetBuffer(256, 4, 24, p => { for (var i = 0; i < 256 * 4 * 3; i++) p->pixelData[i] = (byte)(i / 3 % 256); });
+            TestApp.Click(main, "bitToolStripMenuItem7_Click");
+            Assert.Equal(1, Image->D);
+            Assert.Equal(2, Image->paletteSize);
+            var part = Rgb(Image).Where((v, i) => i % 256 >= 80 && i % 256 < 112).ToArray();
+            Assert.InRange(Mean(part, 0), 90, 101);
+            // 8 bit of a 48-bit image.
+            SetBuffer(40, 30, 48, p => { for (var i = 0; i < 1200 * 3; i++) ((ushort*)p->pixelData)[i] = (ushort)(i * 97 % 65536); });
+            TestApp.Click(main, "bitToolStripMenuItem14_Click");
+            Assert.Equal(8, Image->D);
+            Assert.Equal(256, Image->paletteSize);
+            main.Close();
+        }
+
+        [Fact]
+        public void ReferenceImageLendsItsPaletteAndAMissingFileIsAnError()
+        {
+            var main = TestApp.NewMain();
+            var path = Path.Combine(Path.GetTempPath(), "depth-ref.png");
+            using (var bmp = new Bitmap(4, 4, PixelFormat.Format8bppIndexed))
+            {
+                var palette = bmp.Palette;
+                for (var i = 0; i < palette.Entries.Length; i++)
+                    palette.Entries[i] = i < 4 ? Color.FromArgb(i * 80, 0, 255 - i * 80) : Color.Black;
+                bmp.Palette = palette;
+                bmp.Save(path, ImageFormat.Png);
+            }
+            SetGradient();
+            Assert.Equal(0U, (uint)TestApp.Call(main, "PaletteDither", path));
+            Assert.Equal(8, Image->D);
+            Assert.Equal(Enumerable.Range(0, 4).Select(i => (uint)(i * 80 | (255 - i * 80) << 16)),
+                Enumerable.Range(0, 4).Select(i => ((uint*)Image->palette)[i] & 0xFFFFFF));
+            var before = Rgb(Image);
+            TestApp.Call(main, "PaletteDither", path + ".missing");
+            Assert.Equal("Error: Cannot open file", TestApp.Status(main));
+            Assert.Equal(before, Rgb(Image));
+            File.Delete(path);
+            main.Close();
+        }
+
+        [Fact]
+        public void AllOptionsOpensTheDitherSettingsThenConverts()
+        {
+            var main = TestApp.NewMain();
+            SetGradient();
+            string title = null;
+            TestApp.WhenShown<DialogSVPreferences>(d => { title = TestApp.Field<string>(d, "_cpname"); d.Close(); });
+            TestApp.Click(main, "allOptionsToolStripMenuItem_Click");
+            Assert.Equal("svpDither24Bit", title);
+            Assert.Equal(8, Image->D);
+            main.Close();
+        }
+
+        [Fact]
+        public void ConvertTo24And48BitKeepTheLookAndTheAlpha()
+        {
+            var main = TestApp.NewMain();
+            SetBuffer(16, 16, 8, p => { for (var i = 0; i < 256; i++) p->pixelData[i] = (byte)i; });
+            var before = Rgb(Image);
+            TestApp.Click(main, "convertTo48BitToolStripMenuItem_Click");
+            Assert.Equal(48, Image->D);
+            Assert.Equal(before, Rgb(Image));
+            Assert.Equal(0xF0F0, ((ushort*)Image->pixelData)[15 * 3]);
+            TestApp.Click(main, "convertTo24BitToolStripMenuItem_Click");
+            Assert.Equal(24, Image->D);
+            Assert.Equal(before, Rgb(Image));
+            SetBuffer(2, 1, 32, p => { for (var i = 0; i < 8; i++) p->pixelData[i] = (byte)(i * 30); });
+            TestApp.Click(main, "convertTo48BitToolStripMenuItem_Click");
+            Assert.Equal(64, Image->D);
+            Assert.Equal(new ushort[] { 0, 30 * 257, 60 * 257, 90 * 257, 120 * 257, 150 * 257, 180 * 257, 210 * 257 },
+                Enumerable.Range(0, 8).Select(i => ((ushort*)Image->pixelData)[i]));
+            TestApp.Click(main, "convertTo24BitToolStripMenuItem_Click");
+            Assert.Equal(32, Image->D);
+            Assert.Equal(210, Image->pixelData[7]);
+            main.Close();
+        }
+
+        [Fact]
+        public void PaletteEditorWritesTheChangedEntryOnOk()
+        {
+            var main = TestApp.NewMain();
+            SetBuffer(4, 4, 3, p => { for (var i = 0; i < 16; i++) p->pixelData[i] = (byte)(i % 8); });
+            TestApp.WhenShown<DialogPalette>(d =>
+            {
+                TestApp.Call(d, "SetEntry", 2, Color.FromArgb(1, 2, 3));
+                TestApp.Click(d, "buttonOK_Click");
+            });
+            TestApp.Click(main, "editPalToolStripMenuItem_Click");
+            Assert.Equal(0xFF030201U, ((uint*)Image->palette)[2]);
+            Assert.Equal(0x010203, Rgb(Image)[2]);
+            Assert.Equal(2, Image->pixelData[2]);
+            main.Close();
+        }
+
+        [Fact]
+        public void ColorAnalyzerShowsTheImageAndReadsTheClickedPixel()
+        {
+            var main = TestApp.NewMain();
+            SetBuffer(10, 10, 4, p => p->pixelData[55] = 9);
+            string[] labels = null;
+            void Peek(DialogCPColor d)
+            {
+                Assert.NotNull(TestApp.Field<PictureBox>(d, "pictureBoxPreview").Image);
+                var box = TestApp.Field<PictureBox>(d, "pictureBoxPreview");
+                TestApp.Call(d, "pictureBoxPreview_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, box.Width * 5 / 10 + 1, box.Height * 5 / 10 + 1, 0));
+                labels = new[] { "labelPixel", "labelColorIndex", "labelColorRGB", "labelTransparency" }.Select(n => Label(d, n)).ToArray();
+                d.Close();
+            }
+            TestApp.WhenShown<DialogCPColor>(Peek);
+            TestApp.Click(main, "colorAnalyzerToolStripMenuItem_Click");
+            Assert.Equal(new[] { "5, 5 (10, 10)", "9 (0..15)", "144, 246, 9 (#90, #F6, #09)", "255 (0..255)" }, labels);
+            // A 48-bit pixel in 8-bit values, no colour index.
+            SetBuffer(10, 10, 64, p => { var w = (ushort*)p->pixelData + 55 * 4; w[0] = 0x1234; w[1] = 0xFFFF; w[2] = 0; w[3] = 0x8000; });
+            TestApp.WhenShown<DialogCPColor>(Peek);
+            TestApp.Click(main, "colorAnalyzerToolStripMenuItem_Click");
+            Assert.Equal(new[] { "5, 5 (10, 10)", "- (TrueColor)", "18, 255, 0 (#12, #FF, #00)", "128 (0..255)" }, labels);
+            main.Close();
+        }
+
+        [Fact]
+        public void OptimizeAndInvertPaletteKeepTheLookOrThePixelsAndRefuseTrueColour()
+        {
+            var main = TestApp.NewMain();
+            // Entries 3, 5 and 9 used; 9 is a double of 3.
+            SetBuffer(3, 2, 4, p => { for (var i = 0; i < 6; i++) p->pixelData[i] = new byte[] { 3, 5, 9, 3, 9, 5 }[i]; ((uint*)p->palette)[9] = ((uint*)p->palette)[3]; });
+            var before = Rgb(Image);
+            TestApp.Click(main, "optimizePalette8BitToolStripMenuItem_Click");
+            Assert.Equal(1, Image->D);
+            Assert.Equal(2, Image->paletteSize);
+            Assert.Equal(new byte[] { 0, 1, 0 }, new[] { Image->pixelData[0], Image->pixelData[1], Image->pixelData[2] });
+            Assert.Equal(before, Rgb(Image));
+            var pal = Enumerable.Range(0, 16).Select(i => ((uint*)Image->palette)[i]).ToArray();
+            TestApp.Click(main, "invertColors8BitToolStripMenuItem_Click");
+            Assert.Equal(new[] { pal[1], pal[0] }, new[] { ((uint*)Image->palette)[0], ((uint*)Image->palette)[1] });
+            Assert.Equal(1, Image->pixelData[1]);
+            // True colour: the program's message, the image unchanged.
+            SetGradient();
+            before = Rgb(Image);
+            foreach (var handler in new[] { "optimizePalette8BitToolStripMenuItem_Click", "invertColors8BitToolStripMenuItem_Click" })
+            {
+                string caption = null;
+                CloseMessage(c => caption = c);
+                TestApp.Click(main, handler);
+                Assert.Equal("SView5 Error", caption);
+                Assert.Equal(24, Image->D);
+                Assert.Equal(before, Rgb(Image));
+            }
+            main.Close();
+        }
+    }
+}
