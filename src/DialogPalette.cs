@@ -46,6 +46,12 @@ namespace SView5
             entries = new int[gfxb->paletteSize];
             for (var i = 0; i < entries.Length; i++)
                 entries[i] = gfxb->palette[i * 4] << 16 | gfxb->palette[i * 4 + 1] << 8 | gfxb->palette[i * 4 + 2];
+            // The grid holds as many rows of 16 cells as the palette needs.
+            var rows = Math.Max(1, (entries.Length + 15) / 16);
+            panelGrid.Height = rows * Cell + 1;
+            labelEntry.Top = rows * Cell + 18;
+            buttonChange.Top = buttonOK.Top = buttonCancel.Top = rows * Cell + 40;
+            ClientSize = new Size(ClientSize.Width, rows * Cell + 73);
             SelectEntry(0);
             ShowDialog();
         }
