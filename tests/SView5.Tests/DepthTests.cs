@@ -110,7 +110,7 @@ namespace SView5.Tests
             Assert.Equal(8, Image->paletteSize);
             var pal = Enumerable.Range(0, 8).Select(i => Image->palette[i * 4] << 16 | Image->palette[i * 4 + 1] << 8 | Image->palette[i * 4 + 2]).ToArray();
             Assert.Equal(8, pal.Distinct().Count());
-            int Dist(int a, int b) => Enumerable.Range(0, 3).Sum(k => (a >> 8 * k & 255) - (b >> 8 * k & 255) is var d ? d * d : 0);
+            int Dist(int a, int b) => Enumerable.Range(0, 3).Sum(k => ((a >> 8 * k & 255) - (b >> 8 * k & 255)) * ((a >> 8 * k & 255) - (b >> 8 * k & 255)));
             var after = Rgb(Image);
             for (var i = 0; i < before.Length; i++)
                 Assert.Equal(pal.Min(c => Dist(c, before[i])), Dist(after[i], before[i]));
@@ -131,7 +131,7 @@ namespace SView5.Tests
         }
 
         [Fact]
-        public void ReferenceImageLendsItsPaletteAndAMissingFileIsAnError()
+        public void ReferenceImageLendsItsPaletteAndAMissingOrBadFileIsAnError()
         {
             var main = TestApp.NewMain();
             var path = Path.Combine(Path.GetTempPath(), "depth-ref.png");
@@ -151,6 +151,9 @@ namespace SView5.Tests
             var before = Rgb(Image);
             TestApp.Call(main, "PaletteDither", path + ".missing");
             Assert.Equal("Error: Cannot open file", TestApp.Status(main));
+            File.WriteAllText(path, "not an image");
+            TestApp.Call(main, "PaletteDither", path);
+            Assert.Equal("Error: Unknown file format", TestApp.Status(main));
             Assert.Equal(before, Rgb(Image));
             File.Delete(path);
             main.Close();
