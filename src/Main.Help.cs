@@ -1,99 +1,358 @@
 namespace SView5
 {
     using System;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Drawing;
+    using System.Drawing.Printing;
+    using System.IO;
+    using System.Runtime.InteropServices;
     using System.Windows.Forms;
     using SVCore = global::Module1;
 
     public partial class Main
     {
+        // The program's pages (placeholder addresses) and its local documents (progdir/docs).
+        internal const string WebSite = "https://www.example.com/sview5/";
+        internal string DocPath(string name) => Path.Combine(progdir, "docs", name);
+
+        /// <summary>A setting of the acquisition and import pages, or its default while none is stored.</summary>
+        internal string Setting(string cpname, string name)
+        {
+            var value = ReadSetting(cpname, name);
+            if (!string.IsNullOrEmpty(value))
+                return value;
+            switch (cpname + "." + name)
+            {
+                case "svoScanner.Device": return "test";
+                case "svoCamera.Command": return "sview5-camera";
+                case "svoDCRAW.Path": return "/usr/bin/dcraw";
+                case "svoRAW_Import.Width": return "640";
+                case "svoRAW_Import.Height": return "480";
+                case "svoRAW_Import.Depth": return "24";
+                default: return "0";
+            }
+        }
+
+        /// <summary>
+        /// Hands a document or an address to the desktop's opener (the browser). Mono 6.6 and later
+        /// fail to shell-execute an address on Linux (they never reach xdg-open, mono/mono#19836),
+        /// so there xdg-open gets it directly. Returns null, or the error.
+        /// </summary>
+        internal static string OpenInBrowser(string address)
+        {
+            try
+            {
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    Process.Start(new ProcessStartInfo("xdg-open", Quote(address)) { UseShellExecute = false })?.Dispose();
+                else
+                    Process.Start(address);
+                return null;
+            }
+            catch (Win32Exception ex)
+            {
+                return ex.Message;
+            }
+        }
+
+        private void OpenPage(string address)
+        {
+            var error = OpenInBrowser(address);
+            labelStatus.Text = error == null ? "Opened " + address : "Error: " + error;
+        }
+
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ShowError(SVOperators.NotSupported);
-        }
-
-        private void cameraToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            ShowError(SVOperators.NotSupported);
-        }
-
-        private void checkForAddOnsToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            ShowError(SVOperators.NotSupported);
-        }
-
-        private void contentsToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            ShowError(SVOperators.NotSupported);
-        }
-
-        private void creditsToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            ShowError(SVOperators.NotSupported);
-        }
-
-        private void dCRAWextToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            ShowError(SVOperators.NotSupported);
-        }
-
-        private void featuresToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            ShowError(SVOperators.NotSupported);
-        }
-
-        private void historyToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            ShowError(SVOperators.NotSupported);
-        }
-
-        private void onlineSupportToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            ShowError(SVOperators.NotSupported);
-        }
-
-        private void onlineUpdateToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            ShowError(SVOperators.NotSupported);
+            MessageBox.Show(this.Text, "About SView5");
         }
 
         private void pictureBox2_Click(object sender, EventArgs e)
         {
-            ShowError(SVOperators.NotSupported);
+            aboutToolStripMenuItem_Click(sender, e);
         }
 
-        private void printPreviewToolStripMenuItem_Click(object sender, EventArgs e)
+        private void usageToolStripMenuItem_Click(object sender, EventArgs e) => OpenPage(DocPath("usage.txt"));
+        private void featuresToolStripMenuItem_Click(object sender, EventArgs e) => OpenPage(DocPath("features.txt"));
+        private void creditsToolStripMenuItem_Click(object sender, EventArgs e) => OpenPage(DocPath("credits.txt"));
+        private void historyToolStripMenuItem_Click(object sender, EventArgs e) => OpenPage(DocPath("history.txt"));
+        private void contentsToolStripMenuItem_Click(object sender, EventArgs e) => OpenPage(WebSite + "manual");
+        private void onlineUpdateToolStripMenuItem_Click(object sender, EventArgs e) => OpenPage(WebSite + "update");
+        private void checkForAddOnsToolStripMenuItem_Click(object sender, EventArgs e) => OpenPage(WebSite + "addons");
+        private void onlineSupportToolStripMenuItem_Click(object sender, EventArgs e) => OpenPage(WebSite + "support");
+        private void visitAuthorWebsiteToolStripMenuItem_Click(object sender, EventArgs e) => OpenPage(WebSite);
+
+        // Printing: one page with the image, scaled to fit the margins.
+        private bool printPageWired;
+
+        private PrintDocument PrintDocumentImage()
         {
-            ShowError(SVOperators.NotSupported);
+            if (!printPageWired)
+                printDocumentFile.PrintPage += printDocumentFile_PrintPage;
+            printPageWired = true;
+            printDocumentFile.DocumentName = labelFileName.Text;
+            return printDocumentFile;
+        }
+
+        /// <summary>The largest rectangle of the image's aspect inside bounds, centred.</summary>
+        internal static Rectangle FitRectangle(int width, int height, Rectangle bounds)
+        {
+            var scale = Math.Min((double)bounds.Width / width, (double)bounds.Height / height);
+            int w = (int)(width * scale), h = (int)(height * scale);
+            return new Rectangle(bounds.X + (bounds.Width - w) / 2, bounds.Y + (bounds.Height - h) / 2, w, h);
+        }
+
+        private unsafe void printDocumentFile_PrintPage(object sender, PrintPageEventArgs e)
+        {
+            var p = SVCore.SV_GetGfxBuffer();
+            if (p == null)
+            {
+                e.Cancel = true;
+                return;
+            }
+            using (var bmp = SVCore.SV_BufferToBitmap(p, true))
+                e.Graphics.DrawImage(bmp, FitRectangle(bmp.Width, bmp.Height, e.MarginBounds));
+        }
+
+        /// <summary>Runs a print dialog or job on the image; printer faults go to the status line.</summary>
+        private unsafe void PrintAction(Action action)
+        {
+            if (SVCore.SV_GetGfxBuffer() == null)
+            {
+                ShowError(9);
+                return;
+            }
+            try
+            {
+                action();
+            }
+            catch (Exception ex) when (ex is InvalidPrinterException || ex is Win32Exception || ex is DllNotFoundException)
+            {
+                labelStatus.Text = "Error: " + ex.Message;
+            }
         }
 
         private void printSetupToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ShowError(SVOperators.NotSupported);
+            PrintAction(() => { printDialogSetup.Document = PrintDocumentImage(); printDialogSetup.ShowDialog(); });
+        }
+
+        private void printPreviewToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            PrintAction(() => { printPreviewDialogFile.Document = PrintDocumentImage(); printPreviewDialogFile.ShowDialog(); });
         }
 
         private void printToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ShowError(SVOperators.NotSupported);
+            // Mono's preview leaves its own controller on the document: print through the printer's.
+            PrintAction(() => { printDocumentFile.PrintController = new StandardPrintController(); PrintDocumentImage().Print(); labelStatus.Text = "Printed."; });
         }
 
-        private void rAWToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            ShowError(SVOperators.NotSupported);
-        }
-
+        // Acquisition and decoding through outside programs: their output is an image on stdout.
         private void scannerToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ShowError(SVOperators.NotSupported);
+            var device = Setting("svoScanner", "Device");
+            Acquire("scanimage", "-d " + Quote(device) + " --format=pnm", "Scanner " + device);
         }
 
-        private void usageToolStripMenuItem_Click(object sender, EventArgs e)
+        private void cameraToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ShowError(SVOperators.NotSupported);
+            Acquire("/bin/sh", "-c " + Quote(Setting("svoCamera", "Command")), "Camera");
         }
 
-        private void visitAuthorWebsiteToolStripMenuItem_Click(object sender, EventArgs e)
+        private void dCRAWextToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ShowError(SVOperators.NotSupported);
+            var file = AskFile("DCRAW: camera RAW file");
+            if (file != null)
+                Acquire(Setting("svoDCRAW", "Path"), "-c -w " + Quote(file), file);
+        }
+
+        private static string Quote(string s) => "\"" + s.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
+
+        private string AskFile(string title)
+        {
+            using (var dialog = new OpenFileDialog { Title = title, InitialDirectory = loadRememberPath })
+                return dialog.ShowDialog() == DialogResult.OK ? dialog.FileName : null;
+        }
+
+        /// <summary>Runs the program, and makes the image it writes to stdout the current image.</summary>
+        private void Acquire(string program, string args, string name)
+        {
+            labelStatus.Text = "Reading from " + name + "...";
+            labelStatus.Refresh();
+            var output = new MemoryStream();
+            string error;
+            try
+            {
+                var info = new ProcessStartInfo(program, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+                using (var proc = Process.Start(info))
+                {
+                    var stderr = proc.StandardError.ReadToEndAsync();
+                    proc.StandardOutput.BaseStream.CopyTo(output);
+                    proc.WaitForExit();
+                    error = proc.ExitCode == 0 ? null : stderr.Result.Trim();
+                    if (error == "")
+                        error = program + " failed (exit code " + proc.ExitCode + ")";
+                }
+            }
+            catch (Win32Exception ex)
+            {
+                error = program + ": " + ex.Message;
+            }
+            if (error != null)
+                labelStatus.Text = "Error: " + error.Split('\n')[0];
+            else
+                ShowError(LoadImageData(output.ToArray(), name));
+        }
+
+        /// <summary>Makes an image from file data (PNM, or what System.Drawing reads) the current image.</summary>
+        internal unsafe uint LoadImageData(byte[] data, string name)
+        {
+            SV_GfxBuffer* p = null;
+            uint rc;
+            if (data.Length > 1 && data[0] == 'P' && data[1] >= '1' && data[1] <= '6')
+                rc = DecodePNM(data, &p);
+            else
+                try
+                {
+                    using (var bmp = new Bitmap(new MemoryStream(data)))
+                        rc = SVCore.SV_BitmapToBuffer(bmp, &p);
+                }
+                catch (ArgumentException)
+                {
+                    rc = 7;
+                }
+            if (rc == 0)
+                SetLoadedImage(p, name);
+            return rc;
+        }
+
+        private unsafe void SetLoadedImage(SV_GfxBuffer* p, string name)
+        {
+            SVCore.SV_SetGfxBuffer(p);
+            UpdateImageInfo(p, name);
+            UpdatePreview(0, null);
+            labelStatus.Text = "Done.";
+        }
+
+        /// <summary>
+        /// Decodes PNM (P2/P5 grey, P3/P6 colour; 8 or 16 bits a sample): grey becomes 8 bit with a
+        /// grey palette, colour 24 bit; 16-bit samples become 48 bit.
+        /// </summary>
+        internal static unsafe uint DecodePNM(byte[] d, SV_GfxBuffer** result)
+        {
+            *result = null;
+            var kind = d[1];
+            if (kind != '2' && kind != '3' && kind != '5' && kind != '6')
+                return 8;
+            var pos = 2;
+            int Next()
+            {
+                while (pos < d.Length && (d[pos] <= ' ' || d[pos] == '#'))
+                    if (d[pos] == '#')
+                        while (pos < d.Length && d[pos] != '\n') pos++;
+                    else
+                        pos++;
+                var start = pos;
+                var v = 0;
+                while (pos < d.Length && d[pos] >= '0' && d[pos] <= '9')
+                    v = v * 10 + d[pos++] - '0';
+                if (pos == start)
+                    throw new FormatException();
+                return v;
+            }
+            int w, h, max;
+            try
+            {
+                w = Next(); h = Next(); max = Next();
+            }
+            catch (FormatException)
+            {
+                return 7;
+            }
+            pos++;
+            bool text = kind == '2' || kind == '3', wide = max > 255;
+            int channels = kind == '3' || kind == '6' ? 3 : 1, top = wide ? 65535 : 255;
+            SV_GfxBuffer* p;
+            var rc = SVCore.SVSUP_AllocGfxBuffer(&p, (uint)w, (uint)h, wide ? 48U : channels == 3 ? 24U : 8U, 0);
+            if (rc != 0)
+                return rc;
+            if (p->D == 8)
+                for (var i = 0; i < 256; i++)
+                    p->palette[i * 4] = p->palette[i * 4 + 1] = p->palette[i * 4 + 2] = p->palette[i * 4 + 3] = (byte)i;
+            var s = new int[3];
+            try
+            {
+                for (var i = 0; i < w * h; i++)
+                {
+                    for (var c = 0; c < channels; c++)
+                    {
+                        var v = text ? Next() : wide ? d[pos++] << 8 | d[pos++] : d[pos++];
+                        s[c] = max == top ? v : (int)((long)v * top / max);
+                    }
+                    for (var c = 0; c < 3; c++)
+                        if (p->D == 48)
+                            ((ushort*)p->pixelData)[i * 3 + c] = (ushort)s[channels == 3 ? c : 0];
+                        else if (c < channels)
+                            p->pixelData[i * channels + c] = (byte)s[c];
+                }
+            }
+            catch (Exception ex) when (ex is IndexOutOfRangeException || ex is FormatException)
+            {
+                SVCore.SVSUP_FreeGfxBuffer(p);
+                return 5;
+            }
+            *result = p;
+            return 0;
+        }
+
+        // File > Import > Image Data > RAW...: the layout settings first, then the file.
+        private void rAWToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            unsafe
+            {
+                using (var prefs = new DialogSVPreferences())
+                    prefs.ShowDialogP("svoRAW_Import", progdir, envdir, envarcdir, null, 0, 0, 0, 0, 0);
+            }
+            var file = AskFile("RAW image data (layout: Width, Height, Depth, Header of svoRAW_Import)");
+            if (file != null)
+                ShowError(ImportRaw(file));
+        }
+
+        /// <summary>
+        /// Loads raw pixel bytes laid out as the buffer stores them (after Header bytes): 1..8 bit
+        /// one byte an index into a grey palette, 24 RGB, 32 RGBA, 48/64 16-bit samples.
+        /// </summary>
+        internal unsafe uint ImportRaw(string file)
+        {
+            if (!uint.TryParse(Setting("svoRAW_Import", "Width"), out var w) || !uint.TryParse(Setting("svoRAW_Import", "Height"), out var h)
+                || !uint.TryParse(Setting("svoRAW_Import", "Depth"), out var depth) || !int.TryParse(Setting("svoRAW_Import", "Header"), out var header))
+                return 13;
+            byte[] data;
+            try
+            {
+                data = File.ReadAllBytes(file);
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                return 4;
+            }
+            SV_GfxBuffer* p;
+            var rc = SVCore.SVSUP_AllocGfxBuffer(&p, w, h, depth, 0);
+            if (rc != 0)
+                return rc;
+            if (header < 0 || data.Length - header < p->dataSize)
+            {
+                SVCore.SVSUP_FreeGfxBuffer(p);
+                return 5;
+            }
+            Marshal.Copy(data, header, (IntPtr)p->pixelData, (int)p->dataSize);
+            for (var i = 0; depth <= 8 && i < p->paletteSize; i++)
+            {
+                p->palette[i * 4] = p->palette[i * 4 + 1] = p->palette[i * 4 + 2] = (byte)(i * 255 / (p->paletteSize - 1));
+                p->palette[i * 4 + 3] = 255;
+            }
+            SetLoadedImage(p, file);
+            return 0;
         }
     }
 }

@@ -3,5 +3,6 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 . tools/env.sh
+export PATH="$PWD/stubs:$PATH" # stand-ins (xdg-open, sview5-camera) come first
 dotnet build SView5.csproj -nologo -v q
 with_display "$MONO32/bin/mono-sgen" --config /etc/mono/config bin/Debug/net48/SView5.exe "$@"

@@ -3,6 +3,7 @@
 set -uo pipefail
 cd "$(dirname "$0")/.."
 . tools/env.sh
+export PATH="$PWD/stubs:$PATH" # stand-ins (xdg-open, sview5-camera) come first
 dotnet build SView5.csproj -nologo -v q || exit 1
 dotnet build tests/SView5.Tests/SView5.Tests.csproj -nologo -v q || exit 1
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
