@@ -89,7 +89,6 @@ namespace SView5
             if (!printPageWired)
                 printDocumentFile.PrintPage += printDocumentFile_PrintPage;
             printPageWired = true;
-            printDocumentFile.DocumentName = labelFileName.Text;
             return printDocumentFile;
         }
 
@@ -113,10 +112,10 @@ namespace SView5
                 e.Graphics.DrawImage(bmp, FitRectangle(bmp.Width, bmp.Height, e.MarginBounds));
         }
 
-        /// <summary>Runs a print dialog or job on the image; printer faults go to the status line.</summary>
-        private unsafe void PrintAction(Action action)
+        /// <summary>Runs a print dialog or job (on the image when image is set); printer faults go to the status line.</summary>
+        private unsafe void PrintAction(bool image, Action action)
         {
-            if (SVCore.SV_GetGfxBuffer() == null)
+            if (image && SVCore.SV_GetGfxBuffer() == null)
             {
                 ShowError(9);
                 return;
@@ -133,18 +132,18 @@ namespace SView5
 
         private void printSetupToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            PrintAction(() => { printDialogSetup.Document = PrintDocumentImage(); printDialogSetup.ShowDialog(); });
+            PrintAction(false, () => { printDialogSetup.Document = PrintDocumentImage(); printDialogSetup.ShowDialog(); });
         }
 
         private void printPreviewToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            PrintAction(() => { printPreviewDialogFile.Document = PrintDocumentImage(); printPreviewDialogFile.ShowDialog(); });
+            PrintAction(true, () => { printPreviewDialogFile.Document = PrintDocumentImage(); printPreviewDialogFile.ShowDialog(); });
         }
 
         private void printToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Mono's preview leaves its own controller on the document: print through the printer's.
-            PrintAction(() => { printDocumentFile.PrintController = new StandardPrintController(); PrintDocumentImage().Print(); labelStatus.Text = "Printed."; });
+            PrintAction(true, () => { printDocumentFile.PrintController = new StandardPrintController(); PrintDocumentImage().Print(); labelStatus.Text = "Printed."; });
         }
 
         // Acquisition and decoding through outside programs: their output is an image on stdout.
@@ -277,8 +276,7 @@ namespace SView5
             if (rc != 0)
                 return rc;
             if (p->D == 8)
-                for (var i = 0; i < 256; i++)
-                    p->palette[i * 4] = p->palette[i * 4 + 1] = p->palette[i * 4 + 2] = p->palette[i * 4 + 3] = (byte)i;
+                GreyPalette(p);
             var s = new int[3];
             try
             {
@@ -346,13 +344,20 @@ namespace SView5
                 return 5;
             }
             Marshal.Copy(data, header, (IntPtr)p->pixelData, (int)p->dataSize);
-            for (var i = 0; depth <= 8 && i < p->paletteSize; i++)
+            if (depth <= 8)
+                GreyPalette(p);
+            SetLoadedImage(p, file);
+            return 0;
+        }
+
+        /// <summary>Fills the palette with grey levels from black to white.</summary>
+        private static unsafe void GreyPalette(SV_GfxBuffer* p)
+        {
+            for (var i = 0; i < p->paletteSize; i++)
             {
                 p->palette[i * 4] = p->palette[i * 4 + 1] = p->palette[i * 4 + 2] = (byte)(i * 255 / (p->paletteSize - 1));
                 p->palette[i * 4 + 3] = 255;
             }
-            SetLoadedImage(p, file);
-            return 0;
         }
     }
 }

@@ -60,9 +60,15 @@ namespace SView5.Tests
                 System.Threading.Thread.Sleep(50);
             var opened = File.ReadAllLines(log);
             Assert.Equal(handlers.Length, opened.Length);
-            Assert.All(opened.Take(4), d => Assert.StartsWith("SView5 - ", File.ReadAllText(d)));
-            Assert.All(opened.Skip(4), a => Assert.StartsWith("https://www.example.com/sview5/", a));
-            Assert.Equal(5, opened.Skip(4).Distinct().Count());
+            var docs = opened.Where(d => d.StartsWith("/")).ToArray();
+            Assert.Equal(4, docs.Distinct().Count());
+            Assert.All(docs, d => Assert.StartsWith("SView5 - ", File.ReadAllText(d)));
+            Assert.Equal(5, opened.Where(a => a.StartsWith("https://www.example.com/sview5/")).Distinct().Count());
+            var path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", "/nonexistent");
+            TestApp.Click(main, "contentsToolStripMenuItem_Click");
+            Environment.SetEnvironmentVariable("PATH", path);
+            Assert.StartsWith("Error: ", TestApp.Status(main));
             foreach (var h in new[] { "aboutToolStripMenuItem_Click", "pictureBox2_Click" })
             {
                 string text = null;
@@ -71,6 +77,7 @@ namespace SView5.Tests
                 Assert.Equal(main.Text, text);
             }
             main.Close();
+            Environment.SetEnvironmentVariable("SVIEW5_BROWSER_LOG", null);
             File.Delete(log);
         }
 
