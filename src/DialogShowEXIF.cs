@@ -764,8 +764,9 @@ namespace SView5
 			// GPSText is expected to already be a query string for this service. Each map button
 			// uses its own prepared string, GPSText, GPSText2 or GPSText3.
 			text = "http://www.openstreetmap.org/index.html?"+GPSText;
-			// Process.Start with a URL hands it to the default browser through the shell.
-			System.Diagnostics.Process.Start(text);
+			// The program's opener hands the URL to the default browser (Mono's Process.Start
+			// cannot shell-execute a URL).
+			Main.OpenInBrowser(text);
 
 		}
 
@@ -774,7 +775,7 @@ namespace SView5
 			String text;
 
 			text = "http://maps.google.com/maps?"+GPSText2;
-			System.Diagnostics.Process.Start(text);
+			Main.OpenInBrowser(text);
 		}
 
 		private void showGPS3_Click(object sender, System.EventArgs e)
@@ -782,7 +783,7 @@ namespace SView5
 			String text;
 
 			text = "http://maps.live.de/LiveSearch.LocalLive?"+GPSText3;
-			System.Diagnostics.Process.Start(text);
+			Main.OpenInBrowser(text);
 		}
 
 		private unsafe void ShowEXIF_Click(object sender, System.EventArgs e)

@@ -14,7 +14,7 @@ apt-get install -y -q xvfb xauth libmono-system-windows-forms4.0-cil libmono-sys
   libjpeg62-turbo:i386 libpango-1.0-0:i386 libpangocairo-1.0-0:i386 libpng16-16:i386 libtiff6:i386 \
   libx11-6:i386 libgssapi-krb5-2:i386 zlib1g:i386 libiptcdata0:i386 liblcms2-2:i386 \
   libc6:i386 libstdc++6:i386 libgcc-s1:i386 \
-  dcraw sane-utils cups-client fonts-dejavu-core
+  libcups2:i386 dcraw sane-utils cups cups-client printer-driver-cups-pdf fonts-dejavu-core
 if [ ! -x "$P/bin/mono-sgen" ]; then
   work=$(mktemp -d)
   (cd "$work" && apt-get download mono-runtime-sgen:i386 mono-runtime-common:i386 libgdiplus:i386 mono-devel)
@@ -27,5 +27,10 @@ if [ ! -x "$P/bin/mono-sgen" ]; then
   for f in /usr/lib/mono/4.5/*; do [ -e "$P/lib/mono/4.5/$(basename "$f")" ] || ln -s "$f" "$P/lib/mono/4.5/"; done
   for f in /usr/lib/mono/gac/*; do [ -e "$P/lib/mono/gac/$(basename "$f")" ] || ln -s "$f" "$P/lib/mono/gac/"; done
   rm -rf "$work"
+fi
+# A virtual PDF printer (pages land in ~/PDF/); without a running CUPS, Print says there is no printer.
+if ! lpstat -p PDF >/dev/null 2>&1; then
+  (pgrep -x cupsd >/dev/null || cupsd) && sleep 1 &&
+    lpadmin -p PDF -v cups-pdf:/ -E -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd && lpadmin -d PDF || true
 fi
 echo "32-bit mono ready in $P"

@@ -135,6 +135,8 @@ namespace SView5.Tests
             double lat = 0, lon = 0;
             string gps2 = null;
             bool unlinkedByShowing = true;
+            var browserLog = Path.GetTempFileName();
+            Environment.SetEnvironmentVariable("SVIEW5_BROWSER_LOG", browserLog);
             TestApp.WhenShown<DialogShowEXIF>(d =>
             {
                 unlinkedByShowing = Module1.svi_copy != null;
@@ -144,6 +146,7 @@ namespace SView5.Tests
                 lat = TestApp.Field<double>(d, "Latitude");
                 lon = TestApp.Field<double>(d, "Longitude");
                 gps2 = TestApp.Field<string>(d, "GPSText2");
+                TestApp.Click(d, "showGPS3_Click");
                 TestApp.Call(d, "SaveGPX", gpx);
                 TestApp.Field<TextBox>(d, "textBoxAuth").Text = "New author";
                 TestApp.Click(d, "buttonSetAuth_Click");
@@ -155,6 +158,10 @@ namespace SView5.Tests
             TestApp.Click(main, "showEXIFIPTCToolStripMenuItem_Click");
 
             Assert.False(unlinkedByShowing);
+            for (var i = 0; i < 100 && new FileInfo(browserLog).Length == 0; i++)
+                System.Threading.Thread.Sleep(50);
+            Assert.StartsWith("http://maps.live.de/LiveSearch.LocalLive?cp=48.50", File.ReadAllText(browserLog));
+            Environment.SetEnvironmentVariable("SVIEW5_BROWSER_LOG", null);
             Assert.Equal(new[] { "A comment", "An author", "", "JPEG quality 90", "6: rotated 90 degrees" }, texts);
             Assert.All(boxes, Assert.True);
             Assert.Equal(6, orient);
