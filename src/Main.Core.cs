@@ -83,6 +83,7 @@ namespace SView5
                 for (var i = 0; i + 1 < svpargs.Length; i += 2)
                     context.Args[svpargs[i]] = svpargs[i + 1];
             var onArea = p == area;
+            var lastStep = undoSteps.Count > 0 ? undoSteps[undoSteps.Count - 1] : null;
             if (checkBoxUndo.Checked && undoskip == 0)
                 AddUndoStep(SVCore.SV_GetGfxBuffer());
             labelStatus.Text = op.Description + "...";
@@ -100,7 +101,12 @@ namespace SView5
             if (rc == 0)
                 labelStatus.Text = "Done.";
             else
+            {
+                // A failed operator changed nothing: its undo step goes again.
+                if (undoSteps.Count > 0 && undoSteps[undoSteps.Count - 1] != lastStep)
+                    undoSteps.RemoveAt(undoSteps.Count - 1);
                 ShowError(rc);
+            }
             UpdateImageInfo(SVCore.SV_GetGfxBuffer(), null);
             UpdatePreview(0, null);
             return rc;

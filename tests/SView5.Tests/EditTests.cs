@@ -160,6 +160,17 @@ namespace SView5.Tests
         }
 
         [Fact]
+        public unsafe void AFailedOperatorLeavesNoUndoStep()
+        {
+            var m = TestApp.NewMain();
+            Img.Make(3, 3, 24);
+            Assert.Equal(15U, m.DoOperation(Module1.SV_GetGfxBuffer(), SVOperators.OpExtractAlpha));
+            TestApp.Click(m, "undoToolStripMenuItem_Click");
+            Assert.Equal("Nothing to undo.", TestApp.Status(m));
+            m.Close();
+        }
+
+        [Fact]
         public void FixOrientationIsOneUndoStep()
         {
             var m = TestApp.NewMain();
