@@ -221,15 +221,13 @@ namespace SView5
                     rc = 7;
                 }
             if (rc == 0)
-                SetLoadedImage(p, name);
+                SetLoadedImage(p, name, data[0] == 'P' ? "PNM" : "N/A");
             return rc;
         }
 
-        private unsafe void SetLoadedImage(SV_GfxBuffer* p, string name)
+        private unsafe void SetLoadedImage(SV_GfxBuffer* p, string name, string type)
         {
-            SVCore.SV_SetGfxBuffer(p);
-            UpdateImageInfo(p, name);
-            UpdatePreview(0, null);
+            SetNewImage(p, null, name, type);
             labelStatus.Text = "Done.";
         }
 
@@ -346,7 +344,7 @@ namespace SView5
             Marshal.Copy(data, header, (IntPtr)p->pixelData, (int)p->dataSize);
             if (depth <= 8)
                 GreyPalette(p);
-            SetLoadedImage(p, file);
+            SetLoadedImage(p, file, "RAW");
             return 0;
         }
 

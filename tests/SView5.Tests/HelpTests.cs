@@ -116,6 +116,7 @@ namespace SView5.Tests
             TestApp.Click(main, "scannerToolStripMenuItem_Click");
             Assert.Equal("Done.", TestApp.Status(main));
             Assert.EndsWith(" x 8", Info(main));
+            Assert.Equal("Subtype: PNM", TestApp.Field<Label>(main, "labelSubType").Text);
             Assert.Equal(Color.Black.ToArgb(), Pixel(5, 5).ToArgb());
             TestApp.Click(main, "cameraToolStripMenuItem_Click");
             Assert.Equal("160 x 120 x 24", Info(main));
