@@ -153,28 +153,27 @@ namespace SView5.Tests
     
 
         [Fact]
-        public void AColourSettingIsPickedWithTheColourDialog()
+        public void AColourSettingIsPickedFromTheLoadedImage()
         {
             var dir = TempDir();
             var main = NewMain(dir);
             main.progdir = dir;
-            File.WriteAllText(Path.Combine(dir, "svoTest.cpinfo"), "Pen=COLOR|0|0|0,0,0|Pen colour\n");
-            TestApp.WhenShown<DialogSVOList>(l =>
+            File.WriteAllText(Path.Combine(dir, "svpDither24Bit.cpinfo"), "Pen=COLOR|0|0|0,0,0|Pen colour\n");
+            var bmp = new System.Drawing.Bitmap(2, 1);
+            bmp.SetPixel(1, 0, System.Drawing.Color.FromArgb(10, 20, 30));
+            TestApp.SetImage(bmp);
+            TestApp.WhenShown<DialogSVPreferences>(p =>
             {
-                TestApp.WhenShown<DialogSVPreferences>(p =>
+                Modify<DialogCPColor>(p, "Pen", c =>
                 {
-                    Modify<DialogCPColor>(p, "Pen", c =>
-                    {
-                        c._R = 10; c._G = 20; c._B = 30;
-                        TestApp.Click(c, "buttonOK_Click");
-                    });
-                    TestApp.Click(p, "buttonOK_Click");
+                    var box = TestApp.Field<PictureBox>(c, "pictureBoxPreview");
+                    TestApp.Call(c, "pictureBoxPreview_MouseDown", box, new MouseEventArgs(MouseButtons.Left, 1, box.Width * 3 / 4, 1, 0));
+                    TestApp.Click(c, "buttonOK_Click");
                 });
-                TestApp.Click(l, "buttonSettings_Click");
-                l.Close();
+                TestApp.Click(p, "buttonOK_Click");
             });
-            TestApp.Click(main, "sVObjectDefaultsToolStripMenuItem_Click");
-            Assert.Equal("10,20,30", main.ReadSetting("svoTest", "Pen"));
+            TestApp.Click(main, "allOptionsToolStripMenuItem_Click");
+            Assert.Equal("10,20,30", main.ReadSetting("svpDither24Bit", "Pen"));
             main.Close();
         }
     }
