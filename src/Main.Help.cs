@@ -16,23 +16,8 @@ namespace SView5
         internal const string WebSite = "https://www.example.com/sview5/";
         internal string DocPath(string name) => Path.Combine(progdir, "docs", name);
 
-        /// <summary>A setting of the acquisition and import pages, or its default while none is stored.</summary>
-        internal string Setting(string cpname, string name)
-        {
-            var value = ReadSetting(cpname, name);
-            if (!string.IsNullOrEmpty(value))
-                return value;
-            switch (cpname + "." + name)
-            {
-                case "svoScanner.Device": return "test";
-                case "svoCamera.Command": return "sview5-camera";
-                case "svoDCRAW.Path": return "/usr/bin/dcraw";
-                case "svoRAW_Import.Width": return "640";
-                case "svoRAW_Import.Height": return "480";
-                case "svoRAW_Import.Depth": return "24";
-                default: return "0";
-            }
-        }
+        /// <summary>A setting of the acquisition and import pages (its .cpinfo default while none is stored); "" when there is none.</summary>
+        internal string Setting(string cpname, string name) => ReadSetting(cpname, name) ?? "";
 
         /// <summary>
         /// Hands a document or an address to the desktop's opener (the browser). Mono 6.6 and later
