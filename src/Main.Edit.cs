@@ -412,6 +412,8 @@ namespace SView5
                 SVCore.SVSUP_FreeGfxBuffer(area);
                 area = Unpack(step.Area, step.Packed);
             }
+            else
+                RefreshArea(); // the area was chosen after the step: it shows the image as it is again
             UpdateImageInfo(SVCore.SV_GetGfxBuffer(), null);
             UpdatePreview(0, null);
             labelStatus.Text = "Undone (" + undoSteps.Count + " left).";

@@ -117,7 +117,6 @@ namespace SView5
                 return rc;
             }
             SetNewImage(p, meta, path, type);
-            labelStatus.Text = "Loaded " + Path.GetFileName(path) + ".";
             undoskip = 1;
             try
             {
@@ -135,7 +134,14 @@ namespace SView5
                 undoskip = 0;
             }
             if (meta != null && meta->OrientInfo > 1 && checkBoxRotate.Checked)
+            {
                 fixOrientationToolStripMenuItem_Click(null, null);
+                // The turn belongs to the loading, as the Auto conversions do: an undo step of it would
+                // bring back the sideways pixels under a record that says upright.
+                ClearUndo();
+            }
+            if (!labelStatus.Text.StartsWith("Error"))
+                labelStatus.Text = "Loaded " + Path.GetFileName(path) + ".";
             if (checkBoxAutoView.Checked)
                 toolStripView_Click(null, null);
             return 0;

@@ -229,6 +229,19 @@ namespace SView5.Tests
         }
 
         [Fact]
+        public void UndoOfAStepBeforeTheAreaTakesTheAreaAfreshFromTheImage()
+        {
+            var m = TestApp.NewMain();
+            Img.Make(10, 8, 32);
+            TestApp.Click(m, "invertAlphaToolStripMenuItem_Click");
+            Img.PickArea(2, 1, 3, 2);
+            Img.Tick(m, "checkBoxArea", true);
+            TestApp.Click(m, "undoToolStripMenuItem_Click");
+            Assert.Equal(Img.V(2, 1, 3), Img.Px(m.area, 0, 0)[3]);
+            m.Close();
+        }
+
+        [Fact]
         public void CropButtonMakesTheChangedAreaTheImage()
         {
             var m = TestApp.NewMain();
