@@ -414,6 +414,8 @@ namespace SView5
             }
             else
                 RefreshArea(); // the area was chosen after the step: it shows the image as it is again
+            if (area == null && checkBoxArea.Checked)
+                checkBoxArea.Checked = false; // the area lies outside the image brought back
             UpdateImageInfo(SVCore.SV_GetGfxBuffer(), null);
             UpdatePreview(0, null);
             labelStatus.Text = "Undone (" + undoSteps.Count + " left).";

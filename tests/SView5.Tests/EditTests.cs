@@ -238,6 +238,12 @@ namespace SView5.Tests
             Img.Tick(m, "checkBoxArea", true);
             TestApp.Click(m, "undoToolStripMenuItem_Click");
             Assert.Equal(Img.V(2, 1, 3), Img.Px(m.area, 0, 0)[3]);
+            Img.Tick(m, "checkBoxArea", false);
+            TestApp.Click(m, "doubleSizeToolStripMenuItem_Click");
+            Img.PickArea(12, 10, 3, 2);
+            Img.Tick(m, "checkBoxArea", true);
+            TestApp.Click(m, "undoToolStripMenuItem_Click");
+            Assert.False(TestApp.Field<CheckBox>(m, "checkBoxArea").Checked);
             m.Close();
         }
 
