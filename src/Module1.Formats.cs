@@ -66,6 +66,9 @@ internal partial class Module1
                     Progress(50);
                     rc = SV_BitmapToBuffer(bmp, result);
                 }
+                // libgdiplus hands grey PNGs and interlaced 16-bit ones over with an alpha channel the file has not.
+                if (rc == 0 && subtype == "PNG" && (data[25] == 0 || data[25] == 2) && (*result)->D == 32 && !HasPngChunk(data, "tRNS"))
+                    rc = DropAlpha(result, data[25] == 0 ? Math.Min(8, (int)data[24]) : 0);
             }
             catch (Exception e) when (e is ArgumentException || e is OutOfMemoryException || e is ExternalException)
             {
@@ -150,6 +153,44 @@ internal partial class Module1
                 Progress(10 + 80 * y / h);
         }
         return 0;
+    }
+
+    private static bool HasPngChunk(byte[] d, string type)
+    {
+        for (var pos = 8; pos + 8 <= d.Length && pos >= 8; pos += 12 + BE32(d, pos))
+            if (Starts(d, pos + 4, type))
+                return true;
+        return false;
+    }
+
+    /// <summary>Replaces a 32-bit buffer by its colours: 24 bit, or with grey set a grey palette image of that depth.</summary>
+    private static unsafe uint DropAlpha(SV_GfxBuffer** result, int grey)
+    {
+        var p = *result;
+        SV_GfxBuffer* q;
+        var rc = SVSUP_AllocGfxBuffer(&q, (uint)p->width, (uint)p->height, grey > 0 ? (uint)grey : 24U, 0);
+        if (rc != 0)
+            q = null;
+        var top = (1 << grey) - 1;
+        for (var i = 0; i <= top && grey > 0 && q != null; i++)
+        {
+            q->palette[i * 4] = q->palette[i * 4 + 1] = q->palette[i * 4 + 2] = (byte)(i * 255 / top);
+            q->palette[i * 4 + 3] = 255;
+        }
+        for (var y = 0; y < p->height && q != null; y++)
+            for (var x = 0; x < p->width; x++)
+            {
+                var src = p->pixelData + (long)y * p->bytesPerLine + x * 4;
+                var dst = q->pixelData + (long)y * q->bytesPerLine;
+                if (grey > 0)
+                    dst[x] = (byte)((src[0] * top + 127) / 255);
+                else
+                    for (var k = 0; k < 3; k++)
+                        dst[x * 3 + k] = src[k];
+            }
+        SVSUP_FreeGfxBuffer(p);
+        *result = q;
+        return rc;
     }
 
     /// <summary>The metadata segments of a JPEG as a new record, or null when it has none.</summary>

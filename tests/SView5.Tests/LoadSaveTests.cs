@@ -179,6 +179,20 @@ namespace SView5.Tests
         }
 
         [Fact]
+        public void AGreyPngLoadsAsGreyPaletteAndAnInterlaced16BitOneWithoutAlpha()
+        {
+            // 3 x 2 grey PNG: white, 127, 127 / 127, 127, black; 2 x 3 RGB PNG, 16 bit, interlaced: red, purple, blue rows.
+            File.WriteAllBytes(PathOf("g.png"), Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAMAAAACCAAAAAC4HznGAAAAEElEQVQI12P+z+DAzMDQCAAI5gHHWEZv5AAAAABJRU5ErkJggg=="));
+            File.WriteAllBytes(PathOf("i.png"), Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAIAAAADEAIAAAERH6UDAAAAGklEQVQI12P4/58BBv7/Z0DhMTYwMDA0QLkA4V4I+nHJkAoAAAAASUVORK5CYII="));
+            Assert.Equal(0U, main.LoadFile(PathOf("g.png")));
+            Assert.Equal(8, Image()->D);
+            Assert.Equal(new byte[] { 255, 255, 255, 255, 127, 127, 127, 255, 0, 0, 0, 255 }, Colours(Image()).Where((b, i) => i / 4 % 4 == 0 || i >= 20).ToArray());
+            Assert.Equal(0U, main.LoadFile(PathOf("i.png")));
+            Assert.Equal((24, "No special flags."), (Image()->D, TestApp.Field<Label>(main, "labelFileFlags").Text));
+            Assert.Equal(new byte[] { 0, 0, 255, 255 }, Colours(Image()).Skip(20).ToArray());
+        }
+
+        [Fact]
         public void AFileThatIsNoImageLeavesTheImageAndSaysSo()
         {
             using (var bmp = Sample(PixelFormat.Format24bppRgb))
