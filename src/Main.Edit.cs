@@ -412,6 +412,10 @@ namespace SView5
                 SVCore.SVSUP_FreeGfxBuffer(area);
                 area = Unpack(step.Area, step.Packed);
             }
+            else
+                RefreshArea(); // the area was chosen after the step: it shows the image as it is again
+            if (area == null && checkBoxArea.Checked)
+                checkBoxArea.Checked = false; // the area lies outside the image brought back
             UpdateImageInfo(SVCore.SV_GetGfxBuffer(), null);
             UpdatePreview(0, null);
             labelStatus.Text = "Undone (" + undoSteps.Count + " left).";
