@@ -118,11 +118,14 @@ namespace SView5
         /// <summary>Runs an operator on the area or the image with the given values; reports errors.</summary>
         internal unsafe uint RunOperator(int num, params string[] args)
         {
-            var p = area != null ? area : SVCore.SV_GetGfxBuffer();
-            uint rc;
-            if (p == null)
-                rc = 9;
-            else
+            return RunOn(area != null ? area : SVCore.SV_GetGfxBuffer(), num, args);
+        }
+
+        /// <summary>Runs an operator on p (the image or the area) with the given values; reports errors.</summary>
+        internal unsafe uint RunOn(SV_GfxBuffer* p, int num, params string[] args)
+        {
+            uint rc = 9;
+            if (p != null)
             {
                 svpargs = args;
                 try

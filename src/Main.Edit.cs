@@ -31,7 +31,7 @@ namespace SView5
                 if (area != null)
                     checkBoxArea.Checked = false;
                 if (AskArea(out var l, out var t, out var w, out var h))
-                    RunOnImage(SVOperators.OpCrop, RectArgs(l, t, w, h));
+                    RunOn(SVCore.SV_GetGfxBuffer(), SVOperators.OpCrop, RectArgs(l, t, w, h));
             }
         }
 
@@ -52,7 +52,7 @@ namespace SView5
             if (area == null && !AskArea(out l, out t, out w, out h))
                 return 2;
             var args = new List<string>(RectArgs(l, t, w, h)) { "Inverse", inverse ? "1" : "0" };
-            var rc = RunOnImage(SVOperators.OpErase, args.ToArray());
+            var rc = RunOn(SVCore.SV_GetGfxBuffer(), SVOperators.OpErase, args.ToArray());
             if (rc == 0)
                 RefreshArea();
             return rc;
@@ -97,27 +97,6 @@ namespace SView5
             "Left", l.ToString(CultureInfo.InvariantCulture), "Top", t.ToString(CultureInfo.InvariantCulture),
             "Width", w.ToString(CultureInfo.InvariantCulture), "Height", h.ToString(CultureInfo.InvariantCulture)
         };
-
-        /// <summary>Runs an operator on the whole image (even while an area is active) with the given values.</summary>
-        private unsafe uint RunOnImage(int num, params string[] args)
-        {
-            var p = SVCore.SV_GetGfxBuffer();
-            uint rc = 9;
-            if (p != null)
-            {
-                svpargs = args;
-                try
-                {
-                    rc = DoOperation(p, num);
-                }
-                finally
-                {
-                    svpargs = null;
-                }
-            }
-            ShowError(rc);
-            return rc;
-        }
 
         /// <summary>Takes the area copy afresh from the image (after the image changed under it).</summary>
         private unsafe void RefreshArea()
@@ -315,7 +294,7 @@ namespace SView5
                     labelStatus.Text = "No area selected. Nothing cropped.";
                     return;
                 }
-                if (RunOnImage(SVOperators.OpCrop, RectArgs(areaL, areaT, areaW, areaH)) == 0)
+                if (RunOn(SVCore.SV_GetGfxBuffer(), SVOperators.OpCrop, RectArgs(areaL, areaT, areaW, areaH)) == 0)
                     checkBoxArea.Checked = false;
             }
         }
@@ -329,7 +308,7 @@ namespace SView5
                 return;
             }
             SetClipboardImage(SVCore.SV_BufferToBitmap(p, true));
-            var rc = area != null ? EraseArea(false) : RunOnImage(SVOperators.OpErase, RectArgs(0, 0, p->width, p->height));
+            var rc = area != null ? EraseArea(false) : RunOn(SVCore.SV_GetGfxBuffer(), SVOperators.OpErase, RectArgs(0, 0, p->width, p->height));
             if (rc == 0)
                 labelStatus.Text = "Cut to the clipboard.";
         }
