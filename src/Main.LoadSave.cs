@@ -242,16 +242,22 @@ namespace SView5
                 ShowError(16);
                 return;
             }
+            using (bmp)
+                SetNewImage(bmp, "Clipboard", "Image taken from the clipboard.");
+        }
+
+        /// <summary>Makes a bitmap the new image (named name) and says so, or reports why not.</summary>
+        private unsafe void SetNewImage(Bitmap bmp, string name, string status)
+        {
             SV_GfxBuffer* p;
             var rc = SVCore.SV_BitmapToBuffer(bmp, &p);
-            bmp.Dispose();
             if (rc != 0)
             {
                 ShowError(rc);
                 return;
             }
-            SetNewImage(p, null, "Clipboard", "Clipboard");
-            labelStatus.Text = "Image taken from the clipboard.";
+            SetNewImage(p, null, name, name);
+            labelStatus.Text = status;
         }
 
         private void pictureBoxPreview_Click(object sender, EventArgs e)
@@ -262,21 +268,12 @@ namespace SView5
         private unsafe void toolStripButtonScreenshot_Click(object sender, EventArgs e)
         {
             var screen = Screen.PrimaryScreen.Bounds;
-            SV_GfxBuffer* p;
-            uint rc;
             using (var bmp = new Bitmap(screen.Width, screen.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
             {
                 using (var g = Graphics.FromImage(bmp))
                     g.CopyFromScreen(screen.Location, Point.Empty, screen.Size);
-                rc = SVCore.SV_BitmapToBuffer(bmp, &p);
+                SetNewImage(bmp, "Screenshot", "Screenshot taken.");
             }
-            if (rc != 0)
-            {
-                ShowError(rc);
-                return;
-            }
-            SetNewImage(p, null, "Screenshot", "Screenshot");
-            labelStatus.Text = "Screenshot taken.";
         }
 
         private void toolStripLoad_Click(object sender, EventArgs e)
