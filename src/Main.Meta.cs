@@ -100,6 +100,7 @@ namespace SView5
             info->ICCName = SVCore._stringtochar(Path.GetFileName(path));
             labelStatus.Text = "ICC profile loaded: " + Path.GetFileName(path);
             UpdateImageInfo(SVCore.SV_GetGfxBuffer(), null);
+            UpdatePreview(0, null);
             return 0;
         }
     }

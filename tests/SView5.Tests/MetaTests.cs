@@ -289,9 +289,14 @@ namespace SView5.Tests
             var copy = Path.GetTempFileName();
             File.WriteAllText(file, "not a profile");
             Assert.Equal(7u, main.LoadICCProfileFile(file));
-            var icc = MetaRecord.Icc();
+            var icc = MetaRecord.Icc(linear: true);
             File.WriteAllBytes(file, icc);
+            var p = Module1.SV_GetGfxBuffer();
+            for (var i = 0; i < p->rawDataSize / 8; i++)
+                p->pixelData[i] = (byte)(i == 3 ? 255 : 128);
             Assert.Equal(0u, main.LoadICCProfileFile(file));
+            // With CM ticked the preview is drawn through the new profile (grey 128 at gamma 1.0 is about 188 in sRGB).
+            Assert.InRange(((Bitmap)TestApp.Field<PictureBox>(main, "pictureBoxPreview").Image).GetPixel(0, 0).R, 185, 190);
             var info = Module1.SV_GetMetaData();
             Assert.Equal((uint)icc.Length, info->HNLen);
             Assert.Equal(Path.GetFileName(file), Module1._chartostring(info->ICCName));
