@@ -313,6 +313,11 @@ namespace SView5
         /// <summary>Shows the pictures of a folder one after another (files that are no image are passed over).</summary>
         internal unsafe void DiaShow(string folder)
         {
+            if (!Directory.Exists(folder))
+            {
+                ShowError(4);
+                return;
+            }
             var files = Directory.GetFiles(folder).OrderBy(f => f, StringComparer.OrdinalIgnoreCase).ToArray();
             var index = 0;
             var alpha = checkBoxAlpha.Checked;

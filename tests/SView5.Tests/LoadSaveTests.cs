@@ -432,6 +432,8 @@ namespace SView5.Tests
             main.DiaShow(dir);
             Assert.InRange((DateTime.Now - started).TotalSeconds, 1.5, 10);
             Assert.Equal("DiaShow: b.bmp", TestApp.Status(main));
+            main.DiaShow("");
+            Assert.Equal("Error: Cannot open file", TestApp.Status(main));
         }
 
         [Fact]
