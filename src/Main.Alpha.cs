@@ -123,7 +123,8 @@ namespace SView5
                     for (var y = 0; y < grey->height; y++)
                         SVCore.CopyMem(grey->pixelData + (long)y * grey->bytesPerLine, (byte*)data.Scan0 + (long)y * data.Stride, (uint)grey->width);
                     bmp.UnlockBits(data);
-                    bmp.Save(file, ImageFormat.Png);
+                    using (var stream = File.Create(file))
+                        bmp.Save(stream, ImageFormat.Png);
                 }
                 labelStatus.Text = "Alpha channel saved to " + file;
             }

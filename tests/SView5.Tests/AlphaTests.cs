@@ -119,6 +119,8 @@ namespace SView5.Tests
             Img.Make(6, 4, 32);
             var file = Path.Combine(Path.GetTempPath(), "sv5export" + Guid.NewGuid().ToString("N") + ".png");
             Assert.Equal(0U, m.ExportAlpha(file));
+            Assert.Equal(6U, m.ExportAlpha(Path.Combine(file + ".none", "a.png"))); // a folder that is not there
+            Assert.Equal("Error: Write error", TestApp.Status(m));
             using (var b = new Bitmap(file))
                 Assert.Equal(new[] { Img.V(5, 3, 3), Img.V(5, 3, 3), Img.V(5, 3, 3), 255 }, Img.Px(b, 5, 3));
             var grey = Png(6, 4, (x, y) => Color.FromArgb(x * 40, x * 40, x * 40));
