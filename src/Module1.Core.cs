@@ -143,10 +143,7 @@ internal partial class Module1
         {
             p->pixelData = (byte*)AllocVec(p->dataSize, 1);
             if (depth <= 8)
-            {
                 p->palette = (byte*)AllocVec(256 * 4, 1);
-                p->paletteSize = 1 << (int)depth;
-            }
         }
         catch (OutOfMemoryException)
         {

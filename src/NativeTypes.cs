@@ -3,7 +3,7 @@
 using System.Runtime.InteropServices;
 
 /// <summary>The image buffer. Pixel data is chunky: one byte per pixel for palette images
-/// (D = 1..8, 256 palette entries of R, G, B, A), 3 or 4 bytes (24 / 32 bit) or 6 or 8 bytes
+/// (D = 1..8, 256 palette entries of R, G, B, A, 2^D of them in use), 3 or 4 bytes (24 / 32 bit) or 6 or 8 bytes
 /// (48 / 64 bit, native-endian 16-bit words) per pixel for true colour; rows are packed.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 1024)]
 public unsafe struct SV_GfxBuffer
@@ -21,7 +21,8 @@ public unsafe struct SV_GfxBuffer
     [FieldOffset(24)] public int bytesPerLine;
     [FieldOffset(28)] public byte* pixelData;
     [FieldOffset(32)] public byte* palette;
-    [FieldOffset(36)] public int paletteSize;
+    /// <summary>Entries of the palette in use: 2^D for palette depths (the palette holds 256).</summary>
+    public int paletteSize => D <= 8 ? 1 << D : 0;
     [FieldOffset(40)] public uint dataSize;
     /// <summary>Amiga view flags: 128 HAM, 2048 EHB.</summary>
     [FieldOffset(136)] public int region134;

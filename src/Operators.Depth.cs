@@ -365,7 +365,6 @@ internal static unsafe partial class SVOperators
         while (1 << bits < colours.Count)
             bits++;
         s->D = bits;
-        s->paletteSize = 1 << bits;
         return 0;
     }
 

@@ -239,7 +239,7 @@ namespace SView5.Tests
         }
 
         [Fact]
-        public void OptimizeAndInvertPaletteKeepTheLookOrThePixelsAndRefuseTrueColour()
+        public void OptimizeInvertAndIncreasePaletteKeepTheLookOrThePixelsAndRefuseTrueColour()
         {
             var main = TestApp.NewMain();
             // Entries 3, 5 and 9 used; 9 is a double of 3.
@@ -254,6 +254,8 @@ namespace SView5.Tests
             TestApp.Click(main, "invertColors8BitToolStripMenuItem_Click");
             Assert.Equal(new[] { pal[1], pal[0] }, new[] { ((uint*)Image->palette)[0], ((uint*)Image->palette)[1] });
             Assert.Equal(1, Image->pixelData[1]);
+            TestApp.Click(main, "increasePaletteToolStripMenuItem_Click");
+            Assert.Equal(4, Image->paletteSize);
             // True colour: the program's message, the image unchanged.
             SetGradient();
             before = Rgb(Image);
