@@ -55,20 +55,7 @@ namespace SView5.Tests
         private static string Label(Form f, string name) => TestApp.Field<Label>(f, name).Text;
 
         /// <summary>Closes the program's message box once it shows and keeps its caption.</summary>
-        private static void CloseMessage(Action<string> seen)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "SView5 Error");
-                if (box == null)
-                    return;
-                timer.Dispose();
-                seen(box.Text);
-                box.Close();
-            };
-            timer.Start();
-        }
+        private static void CloseMessage(Action<string> seen) => TestApp.WhenForm(f => f.Text == "SView5 Error", f => { seen(f.Text); f.Close(); });
 
         [Fact]
         public void ConvertTo1BitDithersAlongTheHilbertCurveWithTheChosenColour0()

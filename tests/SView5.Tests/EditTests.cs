@@ -75,24 +75,9 @@ namespace SView5.Tests
         public static void Tick(Main m, string box, bool on) => TestApp.Field<CheckBox>(m, box).Checked = on;
 
         /// <summary>Clicks the button (its text without '&') of the next message box.</summary>
-        public static void AnswerMessageBox(string button)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    var hit = f.Controls.OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == button);
-                    if (f.Visible && !(f is Main) && hit != null)
-                    {
-                        timer.Dispose();
-                        hit.PerformClick();
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-        }
+        public static void AnswerMessageBox(string button) =>
+            TestApp.WhenForm(f => !(f is Main) && f.Controls.OfType<Button>().Any(x => x.Text.Replace("&", "") == button),
+                f => f.Controls.OfType<Button>().First(x => x.Text.Replace("&", "") == button).PerformClick());
     }
 
     public unsafe class EditTests

@@ -268,22 +268,6 @@ namespace SView5.Tests
             Assert.Equal("svpSobel", opened);
             main.Close();
         }
-    
-        /// <summary>Answers the next file dialog with path, as a user types it and presses Save / Open.</summary>
-        private static void AnswerFileDialog(string path)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
-                if (form == null)
-                    return;
-                timer.Stop();
-                form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
-                form.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
-            };
-            timer.Start();
-        }
 
         [Fact]
         public void AConvolutionMatrixIsSavedAsAControlPadAndLoadedAgain()
@@ -297,11 +281,11 @@ namespace SView5.Tests
                 var boxes = Enumerable.Range(1, 11).Select(i => TestApp.Field<NumericUpDown>(d, "numericUpDown" + i)).ToArray();
                 for (var i = 0; i < 11; i++)
                     boxes[i].Value = i - 4;
-                AnswerFileDialog(file);
+                TestApp.AnswerFileDialog(file);
                 TestApp.Click(d, "buttonSave_Click");
                 foreach (var b in boxes)
                     b.Value = 1;
-                AnswerFileDialog(file);
+                TestApp.AnswerFileDialog(file);
                 TestApp.Click(d, "buttonLoad_Click");
                 loaded = boxes.Select(b => b.Value).ToArray();
                 name = TestApp.Field<Label>(d, "labelMatrixName").Text;

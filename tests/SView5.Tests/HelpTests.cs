@@ -11,26 +11,7 @@ namespace SView5.Tests
     public class HelpTests
     {
         /// <summary>Runs action on the first shown form whose class is named typeName (Mono's own dialogs are internal).</summary>
-        static Timer OnForm(string typeName, Action<Form> action)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == typeName && x.Visible);
-                if (f == null) return;
-                timer.Dispose();
-                action(f);
-            };
-            timer.Start();
-            return timer;
-        }
-
-        /// <summary>Answers the next file dialog with path.</summary>
-        static Timer ChooseFile(string path) => OnForm("DialogForm", f =>
-        {
-            f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
-            f.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
-        });
+        static Timer OnForm(string typeName, Action<Form> action) => TestApp.WhenForm(f => f.GetType().Name == typeName, action);
 
         static unsafe Main MainWithImage(Bitmap bmp)
         {
@@ -136,7 +117,7 @@ namespace SView5.Tests
             var file = Path.GetTempFileName();
             File.WriteAllBytes(file, data);
             TestApp.WhenShown<DialogSVPreferences>(d => d.Close());
-            ChooseFile(file);
+            TestApp.AnswerFileDialog(file);
             TestApp.Click(main, "rAWToolStripMenuItem_Click");
             Assert.Equal(w + " x " + h + " x " + depth, Info(main));
             var p = Module1.SV_GetGfxBuffer();
@@ -170,13 +151,13 @@ namespace SView5.Tests
             var file = Path.GetTempFileName();
             File.WriteAllBytes(file, dng.ToArray());
             var main = TestApp.NewMain();
-            ChooseFile(file);
+            TestApp.AnswerFileDialog(file);
             TestApp.Click(main, "dCRAWextToolStripMenuItem_Click");
             Assert.Equal("32 x 24 x 24", Info(main));
             Color left = Pixel(4, 12), right = Pixel(28, 12);
             Assert.True(left.R > 200 && left.B < 100 && right.B > 200 && right.R < 100, left + " " + right);
             File.WriteAllText(file, new string('x', 5000));
-            ChooseFile(file);
+            TestApp.AnswerFileDialog(file);
             TestApp.Click(main, "dCRAWextToolStripMenuItem_Click");
             Assert.StartsWith("Error: Cannot decode file", TestApp.Status(main));
             Assert.Equal("32 x 24 x 24", Info(main));

@@ -92,20 +92,7 @@ namespace SView5.Tests
         }
 
         /// <summary>Runs action on the first visible form whose title starts with title (a message box, a plain window) once it shows.</summary>
-        public static void WhenTitled(string title, Action<Form> action)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Text.StartsWith(title));
-                if (f == null)
-                    return;
-                timer.Stop();
-                timer.Dispose();
-                action(f);
-            };
-            timer.Start();
-        }
+        public static void WhenTitled(string title, Action<Form> action) => TestApp.WhenForm(f => f.Text.StartsWith(title), action);
     }
 
     public class MetaTests

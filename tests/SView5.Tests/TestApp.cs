@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using SView5;
@@ -45,25 +46,34 @@ namespace SView5.Tests
         public static string Status(Main main) => Field<Label>(main, "labelStatus").Text;
 
         /// <summary>
-        /// Runs action on the first open form of type T once it shows (a modal dialog opened by
-        /// the code that follows), then stops.
+        /// Runs action on the first visible open form that match accepts once it shows (a modal
+        /// dialog or message box opened by the code that follows), then stops.
         /// </summary>
-        public static void WhenShown<T>(Action<T> action) where T : Form
+        public static Timer WhenForm(Func<Form, bool> match, Action<Form> action)
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms)
-                    if (f is T t && f.Visible)
-                    {
-                        timer.Stop();
-                        timer.Dispose();
-                        action(t);
-                        return;
-                    }
+                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && match(x));
+                if (f == null)
+                    return;
+                timer.Stop();
+                timer.Dispose();
+                action(f);
             };
             timer.Start();
+            return timer;
         }
+
+        /// <summary>Runs action on the first open form of type T once it shows, then stops.</summary>
+        public static void WhenShown<T>(Action<T> action) where T : Form => WhenForm(f => f is T, f => action((T)f));
+
+        /// <summary>Answers the next file dialog with path, as a user types it and presses Save / Open.</summary>
+        public static Timer AnswerFileDialog(string path) => WhenForm(f => f.GetType().Name == "DialogForm", f =>
+        {
+            f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
+            f.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+        });
 
         /// <summary>Makes the bitmap the current image, as a loader does.</summary>
         public static unsafe void SetImage(Bitmap bmp)
