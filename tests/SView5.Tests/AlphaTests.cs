@@ -23,7 +23,7 @@ namespace SView5.Tests
             return file;
         }
 
-        private static ushort W(int x, int y, int c) => ((ushort*)(Img.Cur->pixelData + y * Img.Cur->bytesPerLine))[x * (Img.Cur->rawDataSize / 16) + c];
+        private static ushort W(int x, int y, int c) => ((ushort*)(TestApp.Buffer->pixelData + y * TestApp.Buffer->bytesPerLine))[x * (TestApp.Buffer->rawDataSize / 16) + c];
 
         [Fact]
         public void AddAlphaAsksForTheSourceAndKeepsTheColours()
@@ -38,12 +38,12 @@ namespace SView5.Tests
             });
             TestApp.Click(m, "addAlphaToolStripMenuItem_Click");
             var i = Img.V(3, 2, 0);
-            Assert.Equal(32, Img.Cur->D);
-            Assert.Equal(new[] { i, 255 - i, i / 2, 128 }, Img.Px(3, 2));
+            Assert.Equal(32, TestApp.Buffer->D);
+            Assert.Equal(new[] { i, 255 - i, i / 2, 128 }, TestApp.Px(3, 2));
             Img.Make(4, 3, 48);
             var file = Png(4, 3, (x, y) => Color.FromArgb(x * 60, x * 60, x * 60));
             Assert.Equal(0U, m.AddAlphaFromFile(file));
-            Assert.Equal(64, Img.Cur->D);
+            Assert.Equal(64, TestApp.Buffer->D);
             Assert.Equal(Img.V(3, 2, 1) * 256 + 3, W(3, 2, 1));
             Assert.Equal(180 * 257, W(3, 2, 3));
             File.Delete(file);
@@ -58,11 +58,11 @@ namespace SView5.Tests
             var over = new[] { Color.FromArgb(255, 255, 0, 0), Color.FromArgb(0, 0, 0, 255), Color.FromArgb(128, 0, 255, 0) };
             var file = Png(3, 1, (x, y) => over[x]);
             Assert.Equal(0U, m.AlphaBlendFile(file));
-            Assert.Equal(new[] { 255, 0, 0, 255 }, Img.Px(0, 0));
-            Assert.Equal(new[] { Img.V(1, 0, 0), Img.V(1, 0, 1), Img.V(1, 0, 2), 255 }, Img.Px(1, 0));
-            Assert.Equal(new[] { (Img.V(2, 0, 0) * 127 + 127) / 255, (255 * 128 + Img.V(2, 0, 1) * 127 + 127) / 255, (Img.V(2, 0, 2) * 127 + 127) / 255, 255 }, Img.Px(2, 0));
-            Assert.Equal(Img.V(3, 0, 0), Img.Px(3, 0)[0]);
-            Assert.Equal(Img.V(0, 1, 0), Img.Px(0, 1)[0]);
+            Assert.Equal(new[] { 255, 0, 0, 255 }, TestApp.Px(0, 0));
+            Assert.Equal(new[] { Img.V(1, 0, 0), Img.V(1, 0, 1), Img.V(1, 0, 2), 255 }, TestApp.Px(1, 0));
+            Assert.Equal(new[] { (Img.V(2, 0, 0) * 127 + 127) / 255, (255 * 128 + Img.V(2, 0, 1) * 127 + 127) / 255, (Img.V(2, 0, 2) * 127 + 127) / 255, 255 }, TestApp.Px(2, 0));
+            Assert.Equal(Img.V(3, 0, 0), TestApp.Px(3, 0)[0]);
+            Assert.Equal(Img.V(0, 1, 0), TestApp.Px(0, 1)[0]);
             File.Delete(file);
             m.Close();
         }
@@ -75,19 +75,19 @@ namespace SView5.Tests
             var m = TestApp.NewMain();
             Img.Make(6, 4, depth);
             TestApp.Click(m, "extractAlphaToolStripMenuItem_Click");
-            Assert.Equal(8, Img.Cur->D);
-            Assert.Equal(Img.V(5, 3, 3), Img.Cur->pixelData[3 * 6 + 5]);
-            var pal = Img.Cur->palette + 77 * 4;
+            Assert.Equal(8, TestApp.Buffer->D);
+            Assert.Equal(Img.V(5, 3, 3), TestApp.Buffer->pixelData[3 * 6 + 5]);
+            var pal = TestApp.Buffer->palette + 77 * 4;
             Assert.Equal(new byte[] { 77, 77, 77, 255 }, new[] { pal[0], pal[1], pal[2], pal[3] });
             TestApp.Click(m, "undoToolStripMenuItem_Click");
             TestApp.Click(m, "invertAlphaToolStripMenuItem_Click");
             if (depth == 32)
-                Assert.Equal(255 - Img.V(5, 3, 3), Img.Px(5, 3)[3]);
+                Assert.Equal(255 - Img.V(5, 3, 3), TestApp.Px(5, 3)[3]);
             else
                 Assert.Equal(65535 - (Img.V(5, 3, 3) * 256 + 5), W(5, 3, 3));
             TestApp.Click(m, "stripAlphaToolStripMenuItem_Click");
-            Assert.Equal(depth / 4 * 3, Img.Cur->D);
-            Assert.Equal(new[] { Img.V(5, 3, 0), Img.V(5, 3, 1), Img.V(5, 3, 2), 255 }, Img.Px(5, 3));
+            Assert.Equal(depth / 4 * 3, TestApp.Buffer->D);
+            Assert.Equal(new[] { Img.V(5, 3, 0), Img.V(5, 3, 1), Img.V(5, 3, 2), 255 }, TestApp.Px(5, 3));
             if (depth == 64)
                 Assert.Equal(Img.V(5, 3, 2) * 256 + 5, W(5, 3, 2));
             m.Close();
@@ -105,7 +105,7 @@ namespace SView5.Tests
                 TestApp.Click(m, h);
                 Assert.Equal("Error: No alpha channel", TestApp.Status(m));
             }
-            Assert.True(Img.Cur == p && p->D == 24);
+            Assert.True(TestApp.Buffer == p && p->D == 24);
             Assert.Equal(before, Img.Bytes(p));
             TestApp.Click(m, "undoToolStripMenuItem_Click");
             Assert.Equal("Nothing to undo.", TestApp.Status(m));
@@ -122,10 +122,10 @@ namespace SView5.Tests
             Assert.Equal(6U, m.ExportAlpha(Path.Combine(file + ".none", "a.png"))); // a folder that is not there
             Assert.Equal("Error: Write error", TestApp.Status(m));
             using (var b = new Bitmap(file))
-                Assert.Equal(new[] { Img.V(5, 3, 3), Img.V(5, 3, 3), Img.V(5, 3, 3), 255 }, Img.Px(b, 5, 3));
+                Assert.Equal(new[] { Img.V(5, 3, 3), Img.V(5, 3, 3), Img.V(5, 3, 3), 255 }, TestApp.Px(b, 5, 3));
             var grey = Png(6, 4, (x, y) => Color.FromArgb(x * 40, x * 40, x * 40));
             Assert.Equal(0U, m.AddAlphaFromFile(grey));
-            Assert.Equal(new[] { Img.V(5, 3, 0), Img.V(5, 3, 1), Img.V(5, 3, 2), 200 }, Img.Px(5, 3));
+            Assert.Equal(new[] { Img.V(5, 3, 0), Img.V(5, 3, 1), Img.V(5, 3, 2), 200 }, TestApp.Px(5, 3));
             var small = Png(2, 2, (x, y) => Color.White);
             m.AddAlphaFromFile(small);
             Assert.Equal("Error: Illegal size", TestApp.Status(m));

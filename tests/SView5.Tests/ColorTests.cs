@@ -9,7 +9,7 @@ namespace SView5.Tests
         // a 2 x 1 image: pixel 0 = 0, 1, 2 (alpha 3), pixel 1 = 100, 150, 200 (alpha 250)
         static int V(int x, int y, int i) => x == 0 ? i : new[] { 100, 150, 200, 250 }[i];
 
-        static int[] Rgb(int x) => new[] { GcImg.Get(GcImg.Now, x, 0, 0), GcImg.Get(GcImg.Now, x, 0, 1), GcImg.Get(GcImg.Now, x, 0, 2) };
+        static int[] Rgb(int x) => new[] { GcImg.Get(TestApp.Buffer, x, 0, 0), GcImg.Get(TestApp.Buffer, x, 0, 1), GcImg.Get(TestApp.Buffer, x, 0, 2) };
 
         [Theory]
         [InlineData(32)] [InlineData(64)]
@@ -20,18 +20,18 @@ namespace SView5.Tests
             GcImg.Slider(10);
             TestApp.Click(main, "brightnessToolStripMenuItem_Click");
             Assert.Equal(new[] { 110, 160, 210 }, Rgb(1));
-            Assert.Equal(250, GcImg.Get(GcImg.Now, 1, 0, 3));
+            Assert.Equal(250, GcImg.Get(TestApp.Buffer, 1, 0, 3));
             GcImg.Slider(new int?[] { null });
             TestApp.Click(main, "contrastToolStripMenuItem_Click");
             Assert.Equal(new[] { 110, 160, 210 }, Rgb(1));
             GcImg.Slider(50); // distance from the middle (127.5) times 1.5
             TestApp.Click(main, "contrastToolStripMenuItem_Click");
             Assert.Equal(new[] { 101, 176, 251 }, Rgb(1));
-            Assert.Equal(0, GcImg.Get(GcImg.Now, 0, 0, 0));
+            Assert.Equal(0, GcImg.Get(TestApp.Buffer, 0, 0, 0));
             GcImg.Make(depth, 2, 1, V);
             GcImg.Slider(200); // gamma 2: 255 * sqrt(100 / 255)
             TestApp.Click(main, "gammaToolStripMenuItem_Click");
-            Assert.Equal(160, GcImg.Get(GcImg.Now, 1, 0, 0));
+            Assert.Equal(160, GcImg.Get(TestApp.Buffer, 1, 0, 0));
             main.Close();
         }
 
@@ -46,15 +46,15 @@ namespace SView5.Tests
             TestApp.Click(main, "negateToolStripMenuItem_Click");
             Assert.Equal(new[] { 0, 255, 254 }, Rgb(0));
             GcImg.Make(48, 1, 1, (x, y, i) => 0);
-            ((ushort*)GcImg.Now->pixelData)[1] = 1;
+            ((ushort*)TestApp.Buffer->pixelData)[1] = 1;
             TestApp.Click(main, "negateToolStripMenuItem_Click");
-            Assert.Equal(new[] { 0, 65535 }, new int[] { ((ushort*)GcImg.Now->pixelData)[0], ((ushort*)GcImg.Now->pixelData)[1] });
+            Assert.Equal(new[] { 0, 65535 }, new int[] { ((ushort*)TestApp.Buffer->pixelData)[0], ((ushort*)TestApp.Buffer->pixelData)[1] });
             TestApp.Click(main, "complementToolStripMenuItem_Click");
-            Assert.Equal(new[] { 65535, 0 }, new int[] { ((ushort*)GcImg.Now->pixelData)[0], ((ushort*)GcImg.Now->pixelData)[1] });
+            Assert.Equal(new[] { 65535, 0 }, new int[] { ((ushort*)TestApp.Buffer->pixelData)[0], ((ushort*)TestApp.Buffer->pixelData)[1] });
             GcImg.Make(8, 2, 1, V); // palette: the entries change, the pixels stay
             GcImg.Slider(15);
             TestApp.Click(main, "xOrColors8Bit2ToolStripMenuItem_Click");
-            Assert.Equal((0, 100 ^ 15, (3 * 100 & 255) ^ 15), (GcImg.Get(GcImg.Now, 0, 0, 0), GcImg.Now->palette[400], GcImg.Now->palette[402]));
+            Assert.Equal((0, 100 ^ 15, (3 * 100 & 255) ^ 15), (GcImg.Get(TestApp.Buffer, 0, 0, 0), TestApp.Buffer->palette[400], TestApp.Buffer->palette[402]));
             main.Close();
         }
 
@@ -73,18 +73,18 @@ namespace SView5.Tests
                 TestApp.Click(d, "buttonOK_Click");
             });
             TestApp.Click(main, "convertToGreyscaleToolStripMenuItem_Click");
-            var p = GcImg.Now;
+            var p = TestApp.Buffer;
             Assert.True(preview);
             Assert.Equal((4, 16, 255, 0), (p->D, p->paletteSize, (int)p->palette[0], (int)p->palette[15 * 4]));
             Assert.Equal((10, 0), (GcImg.Get(p, 0, 0, 0), GcImg.Get(p, 1, 0, 0))); // red: 255 / 3 = level 5 of 15, index 15 - 5
             GcImg.Make(24, 1, 1, (x, y, i) => new[] { 255, 0, 0 }[i]);
             TestApp.WhenShown<DialogSVOExtractGray>(d => TestApp.Click(d, "buttonOK_Click"));
             TestApp.Click(main, "convertToGreyscaleToolStripMenuItem_Click");
-            Assert.Equal((8, 76), (GcImg.Now->D, GcImg.Get(GcImg.Now, 0, 0, 0))); // 0.299 * 255
+            Assert.Equal((8, 76), (TestApp.Buffer->D, GcImg.Get(TestApp.Buffer, 0, 0, 0))); // 0.299 * 255
             TestApp.WhenShown<DialogSVOExtractGray>(d => TestApp.Click(d, "buttonCancel_Click"));
             GcImg.Make(24, 1, 1, V);
             TestApp.Click(main, "convertToGreyscaleToolStripMenuItem_Click");
-            Assert.Equal(24, GcImg.Now->D);
+            Assert.Equal(24, TestApp.Buffer->D);
             main.Close();
         }
 
@@ -123,7 +123,7 @@ namespace SView5.Tests
             var main = TestApp.NewMain();
             GcImg.Make(8, 40, 1, (x, y, i) => x == 0 ? 80 : 0);
             main.Ghost(2);
-            var p = GcImg.Now;
+            var p = TestApp.Buffer;
             Assert.Equal(24, p->D);
             Assert.Equal(new[] { 80, 160, 240 }, Rgb(0));
             Assert.Equal(new[] { 0, 0, 240 }, Rgb(1)); // blue moved 1 pixel (3 % of 40) to the right
@@ -140,7 +140,7 @@ namespace SView5.Tests
             {
                 GcImg.Make(48, 1, 1, (x, y, i) => 0x1E);
                 main.FlipNibbles(mode);
-                Assert.Equal(expected[mode] * 257, ((ushort*)GcImg.Now->pixelData)[2]);
+                Assert.Equal(expected[mode] * 257, ((ushort*)TestApp.Buffer->pixelData)[2]);
             }
             main.Close();
         }
@@ -154,7 +154,7 @@ namespace SView5.Tests
             Assert.Equal(new[] { 135, 120, 94 }, Rgb(0));
             GcImg.Make(24, 3, 1, (x, y, i) => new[] { 200, 30, 40 }[i]);
             main.areaL = 1; main.areaT = 0; main.areaW = 1; main.areaH = 1;
-            Assert.Equal(0U, main.DoOperation(GcImg.Now, SVOperators.OpRedEyeFix));
+            Assert.Equal(0U, main.DoOperation(TestApp.Buffer, SVOperators.OpRedEyeFix));
             Assert.Equal(new[] { 200, 30, 40 }, Rgb(0)); // outside the area
             Assert.Equal(new[] { 35, 30, 40 }, Rgb(1));
             main.Close();

@@ -11,16 +11,7 @@ namespace SView5.Tests
     public unsafe class DepthTests
     {
         /// <summary>A 64 x 48 24-bit colour gradient.</summary>
-        private static void SetGradient()
-        {
-            using (var bmp = new Bitmap(64, 48, PixelFormat.Format24bppRgb))
-            {
-                for (var y = 0; y < 48; y++)
-                    for (var x = 0; x < 64; x++)
-                        bmp.SetPixel(x, y, Color.FromArgb(x * 4, y * 5, 255 - x * 2));
-                TestApp.SetImage(bmp);
-            }
-        }
+        private static void SetGradient() => TestApp.SetImage(64, 48, (x, y) => (x * 4, y * 5, 255 - x * 2));
 
         /// <summary>An image of the given depth, pixel i of the flat data set by fill (palette entry i: i*16, 255-i, i).</summary>
         private delegate void Fill(SV_GfxBuffer* p);
@@ -36,8 +27,6 @@ namespace SView5.Tests
             Module1.SV_SetGfxBuffer(p);
             return p;
         }
-
-        private static SV_GfxBuffer* Image => Module1.SV_GetGfxBuffer();
 
         private static int[] Rgb(SV_GfxBuffer* p)
         {
@@ -64,13 +53,13 @@ namespace SView5.Tests
             foreach (var black in new[] { true, false })
             {
                 SetGradient();
-                var grey = Rgb(Image).Average(v => ((v >> 16) * 299 + (v >> 8 & 255) * 587 + (v & 255) * 114) / 1000.0);
+                var grey = Rgb(TestApp.Buffer).Average(v => ((v >> 16) * 299 + (v >> 8 & 255) * 587 + (v & 255) * 114) / 1000.0);
                 TestApp.Click(main, black ? "backgroundBlackToolStripMenuItem_Click" : "backgroundWhiteToolStripMenuItem_Click");
-                Assert.Equal(1, Image->D);
-                Assert.Equal(2, Image->paletteSize);
-                Assert.Equal(black ? 0x000000U : 0xFFFFFFU, ((uint*)Image->palette)[0] & 0xFFFFFF);
-                Assert.Equal(black ? 0xFFFFFFU : 0x000000U, ((uint*)Image->palette)[1] & 0xFFFFFF);
-                var rgb = Rgb(Image);
+                Assert.Equal(1, TestApp.Buffer->D);
+                Assert.Equal(2, TestApp.Buffer->paletteSize);
+                Assert.Equal(black ? 0x000000U : 0xFFFFFFU, ((uint*)TestApp.Buffer->palette)[0] & 0xFFFFFF);
+                Assert.Equal(black ? 0xFFFFFFU : 0x000000U, ((uint*)TestApp.Buffer->palette)[1] & 0xFFFFFF);
+                var rgb = Rgb(TestApp.Buffer);
                 Assert.True(rgb.All(v => v == 0 || v == 0xFFFFFF));
                 Assert.InRange(Mean(rgb, 0), grey - 2, grey + 2);
                 Assert.Equal("64 x 48 x 1", TestApp.Field<Label>(main, "labelFileInfo").Text);
@@ -84,36 +73,36 @@ namespace SView5.Tests
             var main = TestApp.NewMain();
             // An image of 4 colours keeps them all at 2 bit.
             SetBuffer(8, 8, 24, p => { for (var i = 0; i < 64; i++) { p->pixelData[i * 3 + 1] = (byte)(i % 4 * 60); p->pixelData[i * 3 + 2] = (byte)(255 - i % 4 * 60); } });
-            var before = Rgb(Image);
+            var before = Rgb(TestApp.Buffer);
             TestApp.Click(main, "bitToolStripMenuItem1_Click");
-            Assert.Equal(2, Image->D);
-            Assert.Equal(4, Image->paletteSize);
-            Assert.Equal(before, Rgb(Image));
+            Assert.Equal(2, TestApp.Buffer->D);
+            Assert.Equal(4, TestApp.Buffer->paletteSize);
+            Assert.Equal(before, Rgb(TestApp.Buffer));
             // A gradient at 3 bit: every pixel is its nearest pen.
             SetGradient();
-            before = Rgb(Image);
+            before = Rgb(TestApp.Buffer);
             TestApp.Click(main, "bitToolStripMenuItem2_Click");
-            Assert.Equal(3, Image->D);
-            Assert.Equal(8, Image->paletteSize);
-            var pal = Enumerable.Range(0, 8).Select(i => Image->palette[i * 4] << 16 | Image->palette[i * 4 + 1] << 8 | Image->palette[i * 4 + 2]).ToArray();
+            Assert.Equal(3, TestApp.Buffer->D);
+            Assert.Equal(8, TestApp.Buffer->paletteSize);
+            var pal = Enumerable.Range(0, 8).Select(i => TestApp.Buffer->palette[i * 4] << 16 | TestApp.Buffer->palette[i * 4 + 1] << 8 | TestApp.Buffer->palette[i * 4 + 2]).ToArray();
             Assert.Equal(8, pal.Distinct().Count());
             int Dist(int a, int b) => Enumerable.Range(0, 3).Sum(k => ((a >> 8 * k & 255) - (b >> 8 * k & 255)) * ((a >> 8 * k & 255) - (b >> 8 * k & 255)));
-            var after = Rgb(Image);
+            var after = Rgb(TestApp.Buffer);
             for (var i = 0; i < before.Length; i++)
                 Assert.Equal(pal.Min(c => Dist(c, before[i])), Dist(after[i], before[i]));
             // Floyd-Steinberg at 1 bit on a grey ramp (pens about 64 and 191): columns 80..111 keep
             // their mean of 95.5, where the best pen would give 64 throughout.
             SetBuffer(256, 4, 24, p => { for (var i = 0; i < 256 * 4 * 3; i++) p->pixelData[i] = (byte)(i / 3 % 256); });
             TestApp.Click(main, "bitToolStripMenuItem7_Click");
-            Assert.Equal(1, Image->D);
-            Assert.Equal(2, Image->paletteSize);
-            var part = Rgb(Image).Where((v, i) => i % 256 >= 80 && i % 256 < 112).ToArray();
+            Assert.Equal(1, TestApp.Buffer->D);
+            Assert.Equal(2, TestApp.Buffer->paletteSize);
+            var part = Rgb(TestApp.Buffer).Where((v, i) => i % 256 >= 80 && i % 256 < 112).ToArray();
             Assert.InRange(Mean(part, 0), 90, 101);
             // 8 bit of a 48-bit image.
             SetBuffer(40, 30, 48, p => { for (var i = 0; i < 1200 * 3; i++) ((ushort*)p->pixelData)[i] = (ushort)(i * 97 % 65536); });
             TestApp.Click(main, "bitToolStripMenuItem14_Click");
-            Assert.Equal(8, Image->D);
-            Assert.Equal(256, Image->paletteSize);
+            Assert.Equal(8, TestApp.Buffer->D);
+            Assert.Equal(256, TestApp.Buffer->paletteSize);
             main.Close();
         }
 
@@ -132,16 +121,16 @@ namespace SView5.Tests
             }
             SetGradient();
             Assert.Equal(0U, (uint)TestApp.Call(main, "PaletteDither", path));
-            Assert.Equal(8, Image->D);
+            Assert.Equal(8, TestApp.Buffer->D);
             Assert.Equal(Enumerable.Range(0, 4).Select(i => (uint)(i * 80 | (255 - i * 80) << 16)),
-                Enumerable.Range(0, 4).Select(i => ((uint*)Image->palette)[i] & 0xFFFFFF));
-            var before = Rgb(Image);
+                Enumerable.Range(0, 4).Select(i => ((uint*)TestApp.Buffer->palette)[i] & 0xFFFFFF));
+            var before = Rgb(TestApp.Buffer);
             TestApp.Call(main, "PaletteDither", path + ".missing");
             Assert.Equal("Error: Cannot open file", TestApp.Status(main));
             File.WriteAllText(path, "not an image");
             TestApp.Call(main, "PaletteDither", path);
             Assert.Equal("Error: Unknown file format", TestApp.Status(main));
-            Assert.Equal(before, Rgb(Image));
+            Assert.Equal(before, Rgb(TestApp.Buffer));
             File.Delete(path);
             main.Close();
         }
@@ -155,7 +144,7 @@ namespace SView5.Tests
             TestApp.WhenShown<DialogSVPreferences>(d => { title = TestApp.Field<string>(d, "_cpname"); d.Close(); });
             TestApp.Click(main, "allOptionsToolStripMenuItem_Click");
             Assert.Equal("svpDither24Bit", title);
-            Assert.Equal(8, Image->D);
+            Assert.Equal(8, TestApp.Buffer->D);
             main.Close();
         }
 
@@ -164,22 +153,22 @@ namespace SView5.Tests
         {
             var main = TestApp.NewMain();
             SetBuffer(16, 16, 8, p => { for (var i = 0; i < 256; i++) p->pixelData[i] = (byte)i; });
-            var before = Rgb(Image);
+            var before = Rgb(TestApp.Buffer);
             TestApp.Click(main, "convertTo48BitToolStripMenuItem_Click");
-            Assert.Equal(48, Image->D);
-            Assert.Equal(before, Rgb(Image));
-            Assert.Equal(0xF0F0, ((ushort*)Image->pixelData)[15 * 3]);
+            Assert.Equal(48, TestApp.Buffer->D);
+            Assert.Equal(before, Rgb(TestApp.Buffer));
+            Assert.Equal(0xF0F0, ((ushort*)TestApp.Buffer->pixelData)[15 * 3]);
             TestApp.Click(main, "convertTo24BitToolStripMenuItem_Click");
-            Assert.Equal(24, Image->D);
-            Assert.Equal(before, Rgb(Image));
+            Assert.Equal(24, TestApp.Buffer->D);
+            Assert.Equal(before, Rgb(TestApp.Buffer));
             SetBuffer(2, 1, 32, p => { for (var i = 0; i < 8; i++) p->pixelData[i] = (byte)(i * 30); });
             TestApp.Click(main, "convertTo48BitToolStripMenuItem_Click");
-            Assert.Equal(64, Image->D);
+            Assert.Equal(64, TestApp.Buffer->D);
             Assert.Equal(new ushort[] { 0, 30 * 257, 60 * 257, 90 * 257, 120 * 257, 150 * 257, 180 * 257, 210 * 257 },
-                Enumerable.Range(0, 8).Select(i => ((ushort*)Image->pixelData)[i]));
+                Enumerable.Range(0, 8).Select(i => ((ushort*)TestApp.Buffer->pixelData)[i]));
             TestApp.Click(main, "convertTo24BitToolStripMenuItem_Click");
-            Assert.Equal(32, Image->D);
-            Assert.Equal(210, Image->pixelData[7]);
+            Assert.Equal(32, TestApp.Buffer->D);
+            Assert.Equal(210, TestApp.Buffer->pixelData[7]);
             main.Close();
         }
 
@@ -194,9 +183,9 @@ namespace SView5.Tests
                 TestApp.Click(d, "buttonOK_Click");
             });
             TestApp.Click(main, "editPalToolStripMenuItem_Click");
-            Assert.Equal(0xFF030201U, ((uint*)Image->palette)[2]);
-            Assert.Equal(0x010203, Rgb(Image)[2]);
-            Assert.Equal(2, Image->pixelData[2]);
+            Assert.Equal(0xFF030201U, ((uint*)TestApp.Buffer->palette)[2]);
+            Assert.Equal(0x010203, Rgb(TestApp.Buffer)[2]);
+            Assert.Equal(2, TestApp.Buffer->pixelData[2]);
             main.Close();
         }
 
@@ -231,29 +220,29 @@ namespace SView5.Tests
             var main = TestApp.NewMain();
             // Entries 3, 5 and 9 used; 9 is a double of 3.
             SetBuffer(3, 2, 4, p => { for (var i = 0; i < 6; i++) p->pixelData[i] = new byte[] { 3, 5, 9, 3, 9, 5 }[i]; ((uint*)p->palette)[9] = ((uint*)p->palette)[3]; });
-            var before = Rgb(Image);
+            var before = Rgb(TestApp.Buffer);
             TestApp.Click(main, "optimizePalette8BitToolStripMenuItem_Click");
-            Assert.Equal(1, Image->D);
-            Assert.Equal(2, Image->paletteSize);
-            Assert.Equal(new byte[] { 0, 1, 0 }, new[] { Image->pixelData[0], Image->pixelData[1], Image->pixelData[2] });
-            Assert.Equal(before, Rgb(Image));
-            var pal = Enumerable.Range(0, 16).Select(i => ((uint*)Image->palette)[i]).ToArray();
+            Assert.Equal(1, TestApp.Buffer->D);
+            Assert.Equal(2, TestApp.Buffer->paletteSize);
+            Assert.Equal(new byte[] { 0, 1, 0 }, new[] { TestApp.Buffer->pixelData[0], TestApp.Buffer->pixelData[1], TestApp.Buffer->pixelData[2] });
+            Assert.Equal(before, Rgb(TestApp.Buffer));
+            var pal = Enumerable.Range(0, 16).Select(i => ((uint*)TestApp.Buffer->palette)[i]).ToArray();
             TestApp.Click(main, "invertColors8BitToolStripMenuItem_Click");
-            Assert.Equal(new[] { pal[1], pal[0] }, new[] { ((uint*)Image->palette)[0], ((uint*)Image->palette)[1] });
-            Assert.Equal(1, Image->pixelData[1]);
+            Assert.Equal(new[] { pal[1], pal[0] }, new[] { ((uint*)TestApp.Buffer->palette)[0], ((uint*)TestApp.Buffer->palette)[1] });
+            Assert.Equal(1, TestApp.Buffer->pixelData[1]);
             TestApp.Click(main, "increasePaletteToolStripMenuItem_Click");
-            Assert.Equal(4, Image->paletteSize);
+            Assert.Equal(4, TestApp.Buffer->paletteSize);
             // True colour: the program's message, the image unchanged.
             SetGradient();
-            before = Rgb(Image);
+            before = Rgb(TestApp.Buffer);
             foreach (var handler in new[] { "optimizePalette8BitToolStripMenuItem_Click", "invertColors8BitToolStripMenuItem_Click" })
             {
                 string caption = null;
                 CloseMessage(c => caption = c);
                 TestApp.Click(main, handler);
                 Assert.Equal("SView5 Error", caption);
-                Assert.Equal(24, Image->D);
-                Assert.Equal(before, Rgb(Image));
+                Assert.Equal(24, TestApp.Buffer->D);
+                Assert.Equal(before, Rgb(TestApp.Buffer));
             }
             main.Close();
         }

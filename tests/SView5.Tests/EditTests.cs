@@ -35,23 +35,6 @@ namespace SView5.Tests
             return p;
         }
 
-        public static SV_GfxBuffer* Cur => Module1.SV_GetGfxBuffer();
-
-        /// <summary>R, G, B, A of pixel x, y of the buffer (8 bit).</summary>
-        public static int[] Px(SV_GfxBuffer* p, int x, int y)
-        {
-            Module1.SV_GetPixel(p, x, y, out var r, out var g, out var b, out var a);
-            return new[] { r, g, b, a };
-        }
-
-        public static int[] Px(int x, int y) => Px(Cur, x, y);
-
-        public static int[] Px(Bitmap b, int x, int y)
-        {
-            var c = b.GetPixel(x, y);
-            return new int[] { c.R, c.G, c.B, c.A };
-        }
-
         /// <summary>A copy of the current image's bytes, to see that nothing changed.</summary>
         public static byte[] Bytes(SV_GfxBuffer* p)
         {
@@ -95,16 +78,16 @@ namespace SView5.Tests
             Img.Make(6, 4, 32);
             TestApp.Click(m, "extractAlphaToolStripMenuItem_Click");
             Module1.svi_link = null;
-            Assert.Equal(8, Img.Cur->D);
+            Assert.Equal(8, TestApp.Buffer->D);
             TestApp.Click(m, "invertAlphaToolStripMenuItem_Click");     // no alpha: no step
             TestApp.Click(m, "undoToolStripMenuItem_Click");
-            Assert.Equal(32, Img.Cur->D);
-            Assert.Equal(new[] { Img.V(5, 3, 0), Img.V(5, 3, 1), Img.V(5, 3, 2), Img.V(5, 3, 3) }, Img.Px(5, 3));
+            Assert.Equal(32, TestApp.Buffer->D);
+            Assert.Equal(new[] { Img.V(5, 3, 0), Img.V(5, 3, 1), Img.V(5, 3, 2), Img.V(5, 3, 3) }, TestApp.Px(5, 3));
             Assert.True(Module1.svi_link == rec);
-            var before = Img.Bytes(Img.Cur);
+            var before = Img.Bytes(TestApp.Buffer);
             TestApp.Click(m, "undoToolStripMenuItem_Click");
             Assert.Equal("Nothing to undo.", TestApp.Status(m));
-            Assert.Equal(before, Img.Bytes(Img.Cur));
+            Assert.Equal(before, Img.Bytes(TestApp.Buffer));
             Module1.svi_link = null;
             Module1.FreeVec(rec);
             m.Close();
@@ -118,7 +101,7 @@ namespace SView5.Tests
             Img.Make(3, 3, 32);
             for (var i = 0; i < 3; i++)
                 TestApp.Click(m, "invertAlphaToolStripMenuItem_Click");
-            var alphas = new[] { 0, 1, 2 }.Select(i => { TestApp.Click(m, "undoToolStripMenuItem_Click"); return Img.Px(1, 0)[3]; }).ToArray();
+            var alphas = new[] { 0, 1, 2 }.Select(i => { TestApp.Click(m, "undoToolStripMenuItem_Click"); return TestApp.Px(1, 0)[3]; }).ToArray();
             Assert.Equal(new[] { Img.V(1, 0, 3), 255 - Img.V(1, 0, 3), 255 - Img.V(1, 0, 3) }, alphas);
             Assert.Equal("Nothing to undo.", TestApp.Status(m));
             m.undo = 0;
@@ -126,7 +109,7 @@ namespace SView5.Tests
                 TestApp.Click(m, "invertAlphaToolStripMenuItem_Click");
             for (var i = 0; i < 3; i++)
                 TestApp.Click(m, "undoToolStripMenuItem_Click");
-            Assert.Equal(255 - Img.V(1, 0, 3), Img.Px(1, 0)[3]);
+            Assert.Equal(255 - Img.V(1, 0, 3), TestApp.Px(1, 0)[3]);
             m.Close();
         }
 
@@ -167,8 +150,8 @@ namespace SView5.Tests
             TestApp.Click(m, "fixOrientationToolStripMenuItem_Click");
             Assert.Equal(1, Module1.svi_copy->Region90);
             TestApp.Click(m, "undoToolStripMenuItem_Click");
-            Assert.Equal(6, Img.Cur->width);
-            Assert.Equal(new[] { Img.V(5, 0, 0), Img.V(5, 0, 1), Img.V(5, 0, 2), 255 }, Img.Px(5, 0));
+            Assert.Equal(6, TestApp.Buffer->width);
+            Assert.Equal(new[] { Img.V(5, 0, 0), Img.V(5, 0, 1), Img.V(5, 0, 2), 255 }, TestApp.Px(5, 0));
             TestApp.Click(m, "undoToolStripMenuItem_Click");
             Assert.Equal("Nothing to undo.", TestApp.Status(m));
             Module1.FreeVec(Module1.svi_copy);
@@ -195,14 +178,14 @@ namespace SView5.Tests
             Assert.Equal(new Size(10, 8), full);
             Assert.True(red);
             Assert.Equal(new[] { 2, 1, 5, 5 }, new[] { m.areaL, m.areaT, m.areaW, m.areaH });
-            Assert.Equal(Img.Px(2, 1), Img.Px(m.area, 0, 0));
+            Assert.Equal(TestApp.Px(2, 1), TestApp.Px(m.area, 0, 0));
             Assert.True(TestApp.Field<Button>(m, "buttonTransform").Enabled && TestApp.Field<Button>(m, "buttonToggle").Visible);
             TestApp.Click(m, "invertAlphaToolStripMenuItem_Click");
-            Assert.Equal(255 - Img.V(2, 1, 3), Img.Px(m.area, 0, 0)[3]);
-            Assert.Equal(Img.V(2, 1, 3), Img.Px(2, 1)[3]);
+            Assert.Equal(255 - Img.V(2, 1, 3), TestApp.Px(m.area, 0, 0)[3]);
+            Assert.Equal(Img.V(2, 1, 3), TestApp.Px(2, 1)[3]);
             TestApp.Click(m, "buttonTransform_Click");
-            Assert.Equal(255 - Img.V(6, 5, 3), Img.Px(6, 5)[3]);
-            Assert.Equal(Img.V(7, 5, 3), Img.Px(7, 5)[3]);
+            Assert.Equal(255 - Img.V(6, 5, 3), TestApp.Px(6, 5)[3]);
+            Assert.Equal(Img.V(7, 5, 3), TestApp.Px(7, 5)[3]);
             var pic = TestApp.Field<PictureBox>(m, "pictureBoxPreview");
             Assert.Equal(5, pic.Image.Width);
             TestApp.Click(m, "buttonToggle_Click");
@@ -222,7 +205,7 @@ namespace SView5.Tests
             Img.PickArea(2, 1, 3, 2);
             Img.Tick(m, "checkBoxArea", true);
             TestApp.Click(m, "undoToolStripMenuItem_Click");
-            Assert.Equal(Img.V(2, 1, 3), Img.Px(m.area, 0, 0)[3]);
+            Assert.Equal(Img.V(2, 1, 3), TestApp.Px(m.area, 0, 0)[3]);
             Img.Tick(m, "checkBoxArea", false);
             TestApp.Click(m, "doubleSizeToolStripMenuItem_Click");
             Img.PickArea(12, 10, 3, 2);
@@ -242,10 +225,10 @@ namespace SView5.Tests
             TestApp.Click(m, "invertAlphaToolStripMenuItem_Click");
             TestApp.Click(m, "buttonCrop_Click");
             Assert.True(m.area == null && !TestApp.Field<CheckBox>(m, "checkBoxArea").Checked);
-            Assert.Equal(5, Img.Cur->width);
-            Assert.Equal(255 - Img.V(3, 2, 3), Img.Px(1, 1)[3]);
+            Assert.Equal(5, TestApp.Buffer->width);
+            Assert.Equal(255 - Img.V(3, 2, 3), TestApp.Px(1, 1)[3]);
             TestApp.Click(m, "undoToolStripMenuItem_Click");
-            Assert.Equal(10, Img.Cur->width);
+            Assert.Equal(10, TestApp.Buffer->width);
             m.Close();
         }
 
@@ -281,15 +264,15 @@ namespace SView5.Tests
             Img.Make(10, 8, 32);
             Img.PickArea(2, 1, 3, 2);
             Img.Tick(m, "checkBoxArea", true);
-            var want = Img.Px(3, 2);
+            var want = TestApp.Px(3, 2);
             TestApp.Click(m, "cutToolStripMenuItem_Click");
             Assert.Equal("Cut to the clipboard.", TestApp.Status(m));
             var clip = (Bitmap)Clipboard.GetDataObject().GetData(typeof(Bitmap));
             Assert.Equal(new Size(5, 5), clip.Size);
-            Assert.Equal(want, Img.Px(clip, 1, 1));
-            Assert.Equal(new[] { 0, 0, 0, 0 }, Img.Px(6, 5));
-            Assert.Equal(new[] { 0, 0, 0, 0 }, Img.Px(m.area, 4, 4));
-            Assert.Equal(Img.V(7, 5, 0), Img.Px(7, 5)[0]);
+            Assert.Equal(want, TestApp.Px(clip, 1, 1));
+            Assert.Equal(new[] { 0, 0, 0, 0 }, TestApp.Px(6, 5));
+            Assert.Equal(new[] { 0, 0, 0, 0 }, TestApp.Px(m.area, 4, 4));
+            Assert.Equal(Img.V(7, 5, 0), TestApp.Px(7, 5)[0]);
             m.Close();
         }
 
@@ -305,14 +288,14 @@ namespace SView5.Tests
             Img.PickArea(2, 1, 3, 2);
             Img.Tick(m, "checkBoxArea", true);
             TestApp.Click(m, "pasteToolStripMenuItem_Click");
-            Assert.Equal(8, Img.Cur->D);
-            Assert.Equal(200, Img.Cur->pixelData[3 * 10 + 4]);           // nearest pen of (200, 55, 100)
-            Assert.Equal(Img.V(5, 3, 0), Img.Cur->pixelData[3 * 10 + 5]);
+            Assert.Equal(8, TestApp.Buffer->D);
+            Assert.Equal(200, TestApp.Buffer->pixelData[3 * 10 + 4]);           // nearest pen of (200, 55, 100)
+            Assert.Equal(Img.V(5, 3, 0), TestApp.Buffer->pixelData[3 * 10 + 5]);
             Assert.Equal(200, m.area->pixelData[2 * 5 + 2]);
             Img.Tick(m, "checkBoxArea", false);
             TestApp.Click(m, "pasteToolStripMenuItem_Click");
-            Assert.Equal(3, Img.Cur->width);
-            Assert.Equal(new[] { 200, 55, 100, 255 }, Img.Px(2, 2));
+            Assert.Equal(3, TestApp.Buffer->width);
+            Assert.Equal(new[] { 200, 55, 100, 255 }, TestApp.Px(2, 2));
             m.Close();
         }
 
@@ -327,7 +310,7 @@ namespace SView5.Tests
             Assert.Equal("Error: Clipboard holds no image", TestApp.Status(m));
             TestApp.Click(m, "cropToolStripMenuItem1_Click");
             Assert.Equal("No area selected. Nothing cropped.", TestApp.Status(m));
-            Assert.True(Img.Cur == p);
+            Assert.True(TestApp.Buffer == p);
             Assert.Equal(before, Img.Bytes(p));
             m.Close();
         }
@@ -340,8 +323,8 @@ namespace SView5.Tests
             Img.PickArea(2, 1, 3, 2);
             Img.Tick(m, "checkBoxArea", true);
             TestApp.Click(m, "cropToolStripMenuItem1_Click");
-            Assert.Equal(new[] { 5, 5, 48 }, new[] { Img.Cur->width, Img.Cur->height, Img.Cur->D });
-            Assert.Equal(Img.V(6, 5, 1) * 256 + 6, ((ushort*)(Img.Cur->pixelData + 4 * Img.Cur->bytesPerLine))[4 * 3 + 1]);
+            Assert.Equal(new[] { 5, 5, 48 }, new[] { TestApp.Buffer->width, TestApp.Buffer->height, TestApp.Buffer->D });
+            Assert.Equal(Img.V(6, 5, 1) * 256 + 6, ((ushort*)(TestApp.Buffer->pixelData + 4 * TestApp.Buffer->bytesPerLine))[4 * 3 + 1]);
             Assert.True(m.area == null);
             m.Close();
         }
@@ -353,8 +336,8 @@ namespace SView5.Tests
             Img.Make(10, 8, 8);
             Img.PickArea(1, 2, 0, 0);
             TestApp.Click(m, "cropToolStripMenuItem_Click");
-            Assert.Equal(new[] { 9, 6, 8 }, new[] { Img.Cur->width, Img.Cur->height, Img.Cur->D });
-            Assert.Equal(Img.V(1, 2, 0), Img.Cur->pixelData[0]);
+            Assert.Equal(new[] { 9, 6, 8 }, new[] { TestApp.Buffer->width, TestApp.Buffer->height, TestApp.Buffer->D });
+            Assert.Equal(Img.V(1, 2, 0), TestApp.Buffer->pixelData[0]);
             m.Close();
         }
 
@@ -365,15 +348,15 @@ namespace SView5.Tests
             Img.Make(10, 8, 24);
             Img.PickArea(2, 1, 3, 2);
             TestApp.Click(m, "cutToolStripMenuItem1_Click");
-            Assert.Equal(new[] { 0, 0, 0, 255 }, Img.Px(2, 1));
-            Assert.Equal(Img.V(1, 1, 2), Img.Px(1, 1)[2]);
+            Assert.Equal(new[] { 0, 0, 0, 255 }, TestApp.Px(2, 1));
+            Assert.Equal(Img.V(1, 1, 2), TestApp.Px(1, 1)[2]);
             Img.Make(10, 8, 64);
             Img.PickArea(2, 1, 3, 2);
             Img.Tick(m, "checkBoxArea", true);
             TestApp.Click(m, "cutInverseToolStripMenuItem_Click");
-            Assert.Equal(new[] { 0, 0, 0, 0 }, Img.Px(1, 1));
-            Assert.Equal(new[] { 0, 0, 0, 0 }, Img.Px(9, 7));
-            Assert.Equal(Img.V(6, 5, 3), Img.Px(6, 5)[3]);
+            Assert.Equal(new[] { 0, 0, 0, 0 }, TestApp.Px(1, 1));
+            Assert.Equal(new[] { 0, 0, 0, 0 }, TestApp.Px(9, 7));
+            Assert.Equal(Img.V(6, 5, 3), TestApp.Px(6, 5)[3]);
             m.Close();
         }
 
@@ -385,13 +368,13 @@ namespace SView5.Tests
             TestApp.Click(m, "copyAlphaToolStripMenuItem_Click");
             Assert.True(TestApp.Field<ToolStripMenuItem>(m, "pasteAlphaToolStripMenuItem").Enabled);
             var clip = (Bitmap)Clipboard.GetDataObject().GetData(typeof(Bitmap));
-            Assert.Equal(new[] { Img.V(5, 3, 3), Img.V(5, 3, 3), Img.V(5, 3, 3), 255 }, Img.Px(clip, 5, 3));
+            Assert.Equal(new[] { Img.V(5, 3, 3), Img.V(5, 3, 3), Img.V(5, 3, 3), 255 }, TestApp.Px(clip, 5, 3));
             var grey = new Bitmap(6, 4);
             for (var i = 0; i < 24; i++)
                 grey.SetPixel(i % 6, i / 6, Color.FromArgb(i * 10, i * 10, i * 10));
             Main.SetClipboardImage(grey);
             TestApp.Click(m, "pasteAlphaToolStripMenuItem_Click");
-            Assert.Equal(new[] { Img.V(5, 3, 0), Img.V(5, 3, 1), Img.V(5, 3, 2), 230 }, Img.Px(5, 3));
+            Assert.Equal(new[] { Img.V(5, 3, 0), Img.V(5, 3, 1), Img.V(5, 3, 2), 230 }, TestApp.Px(5, 3));
             Main.SetClipboardImage(new Bitmap(2, 2));
             TestApp.Click(m, "pasteAlphaToolStripMenuItem_Click");
             Assert.Equal("Error: Illegal size", TestApp.Status(m));

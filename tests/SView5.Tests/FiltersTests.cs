@@ -14,28 +14,14 @@ namespace SView5.Tests
         private static Main WithImage(int w, int h, Func<int, int, (int r, int g, int b)> f)
         {
             var main = TestApp.NewMain();
-            SetImage(w, h, f);
+            TestApp.SetImage(w, h, f);
             return main;
         }
 
-        private static void SetImage(int w, int h, Func<int, int, (int r, int g, int b)> f)
+        private static (int r, int g, int b) Px(int x, int y)
         {
-            using (var bmp = new Bitmap(w, h, PixelFormat.Format24bppRgb))
-            {
-                for (var y = 0; y < h; y++)
-                    for (var x = 0; x < w; x++)
-                    {
-                        var (r, g, b) = f(x, y);
-                        bmp.SetPixel(x, y, Color.FromArgb(r, g, b));
-                    }
-                TestApp.SetImage(bmp);
-            }
-        }
-
-        private static unsafe (int r, int g, int b) Px(int x, int y)
-        {
-            Module1.SV_GetPixel(Module1.SV_GetGfxBuffer(), x, y, out var r, out var g, out var b, out _);
-            return (r, g, b);
+            var p = TestApp.Px(x, y);
+            return (p[0], p[1], p[2]);
         }
 
         private static int[] Around(int cx, int cy) =>
@@ -172,16 +158,16 @@ namespace SView5.Tests
             TestApp.Click(main, "oilpaintToolStripMenuItem_Click");
             Assert.Equal(new[] { 0, 0, 0, 0, 200, 200, 200, 200 }, Enumerable.Range(0, 8).Select(x => Px(x, 4).r));
             // Wax paint: a flat area stays, the step edge gets a light ridge.
-            SetImage(8, 8, (x, y) => x < 4 ? (100, 100, 100) : (200, 200, 200));
+            TestApp.SetImage(8, 8, (x, y) => x < 4 ? (100, 100, 100) : (200, 200, 200));
             TestApp.Click(main, "waxPaintToolStripMenuItem_Click");
             Assert.Equal(100, Px(0, 0).r);
             Assert.Equal(255, Px(4, 4).r);
             // Digi paint: four levels a channel.
-            SetImage(16, 3, (x, y) => (16 * x, 0, 0));
+            TestApp.SetImage(16, 3, (x, y) => (16 * x, 0, 0));
             TestApp.Click(main, "digipaintToolStripMenuItem_Click");
             Assert.All(Enumerable.Range(0, 16), x => Assert.Contains(Px(x, 1).r, new[] { 0, 85, 170, 255 }));
             // Water paint: flat washes a quarter of the way to white.
-            SetImage(6, 6, (x, y) => (100, 100, 100));
+            TestApp.SetImage(6, 6, (x, y) => (100, 100, 100));
             TestApp.Click(main, "waterPaintToolStripMenuItem_Click");
             Assert.Equal((139, 139, 139), Px(3, 3));
             main.Close();
@@ -194,7 +180,7 @@ namespace SView5.Tests
             TestApp.Click(main, "toolStripMenuItemScatterX8_Click");
             Assert.Contains(Enumerable.Range(0, 32 * 32), i => Px(i % 32, i / 32).r != 7 * (i % 32));
             Assert.All(Enumerable.Range(0, 32 * 32), i => Assert.True(Px(i % 32, i / 32).g == 7 * (i / 32) && Math.Abs(Px(i % 32, i / 32).r / 7 - i % 32) <= 8));
-            SetImage(32, 32, (x, y) => (7 * x, 7 * y, 0));
+            TestApp.SetImage(32, 32, (x, y) => (7 * x, 7 * y, 0));
             TestApp.Click(main, "toolStripMenuItemScatterY16_Click");
             Assert.All(Enumerable.Range(0, 32 * 32), i => Assert.True(Px(i % 32, i / 32).r == 7 * (i % 32) && Math.Abs(Px(i % 32, i / 32).g / 7 - i / 32) <= 16));
             main.Close();

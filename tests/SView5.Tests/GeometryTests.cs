@@ -39,8 +39,6 @@ namespace SView5.Tests
             else ((ushort*)q)[x * p->rawDataSize / 16 + i] = (ushort)(v * 257);
         }
 
-        public static SV_GfxBuffer* Now => Module1.SV_GetGfxBuffer();
-
         /// <summary>Answers the next DialogCPSliders one after another: with the value (OK) or, for null, Cancel.</summary>
         public static void Slider(params int?[] values)
         {
@@ -74,7 +72,7 @@ namespace SView5.Tests
             var main = TestApp.NewMain();
             GcImg.Make(depth, 3, 2, V);
             TestApp.Click(main, "rotDeg90ToolStripMenuItem_Click");
-            var p = GcImg.Now;
+            var p = TestApp.Buffer;
             Assert.Equal((2, 3, depth), (p->W, p->H, p->D));
             Assert.Equal(V(0, 1, 0), GcImg.Get(p, 0, 0, 0)); // the bottom left corner comes to the top left
             Assert.Equal(V(2, 0, 0), GcImg.Get(p, 1, 2, 0));
@@ -82,11 +80,11 @@ namespace SView5.Tests
             if (depth % 32 == 0) Assert.Equal(V(0, 1, 0), GcImg.Get(p, 0, 0, 3));
             GcImg.Make(depth, 3, 2, V);
             TestApp.Click(main, "rotDeg180ToolStripMenuItem_Click");
-            Assert.Equal(V(2, 1, 0), GcImg.Get(GcImg.Now, 0, 0, 0));
+            Assert.Equal(V(2, 1, 0), GcImg.Get(TestApp.Buffer, 0, 0, 0));
             GcImg.Make(depth, 3, 2, V);
             TestApp.Click(main, "rotDeg270ToolStripMenuItem_Click");
-            Assert.Equal((2, 3), (GcImg.Now->W, GcImg.Now->H));
-            Assert.Equal(V(2, 0, 0), GcImg.Get(GcImg.Now, 0, 0, 0));
+            Assert.Equal((2, 3), (TestApp.Buffer->W, TestApp.Buffer->H));
+            Assert.Equal(V(2, 0, 0), GcImg.Get(TestApp.Buffer, 0, 0, 0));
             Assert.Equal("2 x 3 x " + depth, TestApp.Field<Label>(main, "labelFileInfo").Text);
             main.Close();
         }
@@ -114,7 +112,7 @@ namespace SView5.Tests
                 TestApp.Click(main, handler);
                 for (var y = 0; y < 3; y++)
                     for (var x = 0; x < 3; x++)
-                        Assert.True(V(from(x, y).Item1, from(x, y).Item2, 0) == GcImg.Get(GcImg.Now, x, y, 1), handler + " " + x + "," + y);
+                        Assert.True(V(from(x, y).Item1, from(x, y).Item2, 0) == GcImg.Get(TestApp.Buffer, x, y, 1), handler + " " + x + "," + y);
             }
             main.Close();
         }
@@ -131,8 +129,8 @@ namespace SView5.Tests
             TestApp.Field<CheckBox>(main, "checkBoxRotate").Checked = true;
             TestApp.Field<CheckBox>(main, "checkBoxMetaLoad").Checked = true;
             TestApp.Click(main, "fixOrientationToolStripMenuItem_Click");
-            Assert.Equal((2, 3), (GcImg.Now->W, GcImg.Now->H));
-            Assert.Equal(V(fromX, fromY, 0), GcImg.Get(GcImg.Now, 0, 0, 0));
+            Assert.Equal((2, 3), (TestApp.Buffer->W, TestApp.Buffer->H));
+            Assert.Equal(V(fromX, fromY, 0), GcImg.Get(TestApp.Buffer, 0, 0, 0));
             Assert.Equal(1, Module1.SV_GetMetaData()->OrientInfo);
             Assert.Equal(0, main.undoskip);
             main.Close();
@@ -144,12 +142,12 @@ namespace SView5.Tests
             var main = TestApp.NewMain();
             GcImg.Make(24, 4, 2, (x, y, i) => x < 2 ? 10 * (x + 2 * y) : 200);
             TestApp.Click(main, "halfSizeToolStripMenuItem_Click");
-            Assert.Equal((2, 1), (GcImg.Now->W, GcImg.Now->H));
-            Assert.Equal((0 + 10 + 20 + 30) / 4, GcImg.Get(GcImg.Now, 0, 0, 0)); // area average
+            Assert.Equal((2, 1), (TestApp.Buffer->W, TestApp.Buffer->H));
+            Assert.Equal((0 + 10 + 20 + 30) / 4, GcImg.Get(TestApp.Buffer, 0, 0, 0)); // area average
             GcImg.Make(8, 2, 1, (x, y, i) => 5 * x + 1);
             TestApp.Click(main, "doubleSizeToolStripMenuItem_Click");
-            Assert.Equal(new[] { 1, 1, 6, 6 }, new[] { GcImg.Get(GcImg.Now, 0, 1, 0), GcImg.Get(GcImg.Now, 1, 1, 0), GcImg.Get(GcImg.Now, 2, 0, 0), GcImg.Get(GcImg.Now, 3, 1, 0) });
-            Assert.Equal(18, GcImg.Now->palette[6 * 4 + 2]);
+            Assert.Equal(new[] { 1, 1, 6, 6 }, new[] { GcImg.Get(TestApp.Buffer, 0, 1, 0), GcImg.Get(TestApp.Buffer, 1, 1, 0), GcImg.Get(TestApp.Buffer, 2, 0, 0), GcImg.Get(TestApp.Buffer, 3, 1, 0) });
+            Assert.Equal(18, TestApp.Buffer->palette[6 * 4 + 2]);
             // Free Scaling to 50 % by DDA stepping: every second pixel
             GcImg.Make(48, 4, 4, V);
             TestApp.WhenShown<DialogSVOResize>(d =>
@@ -159,11 +157,11 @@ namespace SView5.Tests
                 TestApp.Click(d, "buttonOK_Click");
             });
             TestApp.Click(main, "resizeFreelyToolStripMenuItem_Click");
-            Assert.Equal((2, 2, 48), (GcImg.Now->W, GcImg.Now->H, GcImg.Now->D));
-            Assert.Equal(V(2, 2, 0), GcImg.Get(GcImg.Now, 1, 1, 0));
+            Assert.Equal((2, 2, 48), (TestApp.Buffer->W, TestApp.Buffer->H, TestApp.Buffer->D));
+            Assert.Equal(V(2, 2, 0), GcImg.Get(TestApp.Buffer, 1, 1, 0));
             TestApp.WhenShown<DialogSVOResize>(d => TestApp.Click(d, "buttonCancel_Click"));
             TestApp.Click(main, "resizeFreelyToolStripMenuItem_Click");
-            Assert.Equal(2, GcImg.Now->W);
+            Assert.Equal(2, TestApp.Buffer->W);
             main.Close();
         }
 
@@ -174,15 +172,15 @@ namespace SView5.Tests
             GcImg.Make(32, 10, 10, (x, y, i) => 255);
             GcImg.Slider(45);
             TestApp.Click(main, "rotateFreelyToolStripMenuItem_Click");
-            Assert.Equal((15, 15, 32), (GcImg.Now->W, GcImg.Now->H, GcImg.Now->D)); // 10 * sqrt 2 = 14.1
-            Assert.Equal((0, 0, 255, 255), (GcImg.Get(GcImg.Now, 0, 0, 3), GcImg.Get(GcImg.Now, 14, 14, 0), GcImg.Get(GcImg.Now, 7, 1, 0), GcImg.Get(GcImg.Now, 7, 7, 3)));
+            Assert.Equal((15, 15, 32), (TestApp.Buffer->W, TestApp.Buffer->H, TestApp.Buffer->D)); // 10 * sqrt 2 = 14.1
+            Assert.Equal((0, 0, 255, 255), (GcImg.Get(TestApp.Buffer, 0, 0, 3), GcImg.Get(TestApp.Buffer, 14, 14, 0), GcImg.Get(TestApp.Buffer, 7, 1, 0), GcImg.Get(TestApp.Buffer, 7, 7, 3)));
             GcImg.Make(24, 3, 2, V);
             GcImg.Slider(90);
             TestApp.Click(main, "rotateFreelyToolStripMenuItem_Click");
-            Assert.Equal((2, 3, V(0, 1, 0)), (GcImg.Now->W, GcImg.Now->H, GcImg.Get(GcImg.Now, 0, 0, 0)));
+            Assert.Equal((2, 3, V(0, 1, 0)), (TestApp.Buffer->W, TestApp.Buffer->H, GcImg.Get(TestApp.Buffer, 0, 0, 0)));
             GcImg.Slider(new int?[] { null });
             TestApp.Click(main, "rotateFreelyToolStripMenuItem_Click");
-            Assert.Equal((2, 3), (GcImg.Now->W, GcImg.Now->H));
+            Assert.Equal((2, 3), (TestApp.Buffer->W, TestApp.Buffer->H));
             main.Close();
         }
 
@@ -192,13 +190,13 @@ namespace SView5.Tests
             var main = TestApp.NewMain();
             GcImg.Make(8, 6, 5, (x, y, i) => x >= 2 && x <= 3 && y == 2 ? 7 : 3);
             TestApp.Click(main, "autoBorderToolStripMenuItem_Click");
-            Assert.Equal((2, 1, 7), (GcImg.Now->W, GcImg.Now->H, GcImg.Get(GcImg.Now, 1, 0, 0)));
+            Assert.Equal((2, 1, 7), (TestApp.Buffer->W, TestApp.Buffer->H, GcImg.Get(TestApp.Buffer, 1, 0, 0)));
             GcImg.Make(64, 3, 2, V);
             TestApp.Click(main, "toolStripMenuItemAddBorder8_Click");
-            Assert.Equal((19, 18), (GcImg.Now->W, GcImg.Now->H));
-            Assert.Equal((0, V(0, 0, 3), V(2, 1, 0)), (GcImg.Get(GcImg.Now, 0, 0, 3), GcImg.Get(GcImg.Now, 8, 8, 3), GcImg.Get(GcImg.Now, 10, 9, 0)));
+            Assert.Equal((19, 18), (TestApp.Buffer->W, TestApp.Buffer->H));
+            Assert.Equal((0, V(0, 0, 3), V(2, 1, 0)), (GcImg.Get(TestApp.Buffer, 0, 0, 3), GcImg.Get(TestApp.Buffer, 8, 8, 3), GcImg.Get(TestApp.Buffer, 10, 9, 0)));
             TestApp.Click(main, "toolStripMenuItemAddBorder64_Click");
-            Assert.Equal(147, GcImg.Now->W);
+            Assert.Equal(147, TestApp.Buffer->W);
             main.Close();
         }
     }

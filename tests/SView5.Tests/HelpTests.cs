@@ -20,10 +20,10 @@ namespace SView5.Tests
             return main;
         }
 
-        static unsafe Color Pixel(int x, int y)
+        static Color Pixel(int x, int y)
         {
-            Module1.SV_GetPixel(Module1.SV_GetGfxBuffer(), x, y, out var r, out var g, out var b, out _);
-            return Color.FromArgb(r, g, b);
+            var p = TestApp.Px(x, y);
+            return Color.FromArgb(p[0], p[1], p[2]);
         }
 
         static string Info(Main main) => TestApp.Field<Label>(main, "labelFileInfo").Text;

@@ -33,8 +33,6 @@ namespace SView5.Tests
 
         private string PathOf(string name) => Path.Combine(dir, name);
 
-        private static SV_GfxBuffer* Image() => Module1.SV_GetGfxBuffer();
-
         /// <summary>A bitmap whose pixels differ: indexed ones with a palette of their own.</summary>
         private static Bitmap Sample(PixelFormat pf, int w = 5, int h = 3)
         {
@@ -111,9 +109,9 @@ namespace SView5.Tests
             TestApp.Click(main, "toolStripLoad_Click");
             Assert.Equal(5, viewed);
             Assert.Equal(dir, main.loadRememberPath);
-            Assert.Equal(4, Image()->D);
-            Assert.Equal((74, 182, 253), (Image()->palette[8], Image()->palette[9], Image()->palette[10]));
-            Assert.Equal(new byte[] { 0, 1, 2, 3, 4, 2, 3, 4, 5, 6, 4, 5, 6, 7, 8 }, Pixels(Image()));
+            Assert.Equal(4, TestApp.Buffer->D);
+            Assert.Equal((74, 182, 253), (TestApp.Buffer->palette[8], TestApp.Buffer->palette[9], TestApp.Buffer->palette[10]));
+            Assert.Equal(new byte[] { 0, 1, 2, 3, 4, 2, 3, 4, 5, 6, 4, 5, 6, 7, 8 }, Pixels(TestApp.Buffer));
             Assert.Equal("5 x 3 x 4", TestApp.Field<Label>(main, "labelFileInfo").Text);
             Assert.Equal("Subtype: BMP", TestApp.Field<Label>(main, "labelSubType").Text);
             Assert.Equal(100, TestApp.Field<ProgressBar>(main, "progressBar1").Value);
@@ -135,7 +133,7 @@ namespace SView5.Tests
             {
                 using (var bmp = Sample(pf))
                     TestApp.SetImage(bmp);
-                var before = Colours(Image());
+                var before = Colours(TestApp.Buffer);
                 combo.Text = format;
                 var file = PathOf("out" + depth + "." + format);
                 if (pf == PixelFormat.Format24bppRgb && format == "BMP")
@@ -147,13 +145,13 @@ namespace SView5.Tests
                 else
                     Assert.Equal(0U, main.SaveFile(file));
                 Assert.Equal(0U, main.LoadFile(file));
-                Assert.Equal((format, 5, 3, depth), (format, Image()->width, Image()->height, Image()->D));
-                Assert.Equal(before, Colours(Image()));
+                Assert.Equal((format, 5, 3, depth), (format, TestApp.Buffer->width, TestApp.Buffer->height, TestApp.Buffer->D));
+                Assert.Equal(before, Colours(TestApp.Buffer));
             }
             combo.Text = "JPEG";
             Assert.Equal(0U, main.SaveFile(PathOf("out.jpg")));
             Assert.Equal(0U, main.LoadFile(PathOf("out.jpg")));
-            Assert.Equal((5, 3, 24), (Image()->width, Image()->height, Image()->D));
+            Assert.Equal((5, 3, 24), (TestApp.Buffer->width, TestApp.Buffer->height, TestApp.Buffer->D));
         }
 
         /// <summary>A 4 x 4 RGB PNG of 16 bits per channel, its rows filtered Sub, Up, Average and Paeth;
@@ -165,17 +163,17 @@ namespace SView5.Tests
         {
             File.WriteAllBytes(PathOf("p16.png"), Convert.FromBase64String(Png16));
             Assert.Equal(0U, main.LoadFile(PathOf("p16.png")));
-            Assert.Equal(48, Image()->D);
-            var w = (ushort*)Image()->pixelData;
+            Assert.Equal(48, TestApp.Buffer->D);
+            var w = (ushort*)TestApp.Buffer->pixelData;
             for (var i = 0; i < 48; i++)
                 Assert.Equal((ushort)((i / 3 % 4 * 7919 + i / 12 * 104729 + i % 3 * 31337) & 0xFFFF), w[i]);
             TestApp.Field<ComboBox>(main, "comboBoxFormat").Text = "PNG";
             Assert.Equal(0U, main.SaveFile(PathOf("again.png")));
             using (var check = new Bitmap(PathOf("again.png")))
                 Assert.Equal(Color.FromArgb(w[3] >> 8, w[4] >> 8, w[5] >> 8), check.GetPixel(1, 0));
-            var before = Pixels(Image());
+            var before = Pixels(TestApp.Buffer);
             Assert.Equal(0U, main.LoadFile(PathOf("again.png")));
-            Assert.Equal(before, Pixels(Image()));
+            Assert.Equal(before, Pixels(TestApp.Buffer));
         }
 
         [Fact]
@@ -185,11 +183,11 @@ namespace SView5.Tests
             File.WriteAllBytes(PathOf("g.png"), Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAMAAAACCAAAAAC4HznGAAAAEElEQVQI12P+z+DAzMDQCAAI5gHHWEZv5AAAAABJRU5ErkJggg=="));
             File.WriteAllBytes(PathOf("i.png"), Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAIAAAADEAIAAAERH6UDAAAAGklEQVQI12P4/58BBv7/Z0DhMTYwMDA0QLkA4V4I+nHJkAoAAAAASUVORK5CYII="));
             Assert.Equal(0U, main.LoadFile(PathOf("g.png")));
-            Assert.Equal(8, Image()->D);
-            Assert.Equal(new byte[] { 255, 255, 255, 255, 127, 127, 127, 255, 0, 0, 0, 255 }, Colours(Image()).Where((b, i) => i / 4 % 4 == 0 || i >= 20).ToArray());
+            Assert.Equal(8, TestApp.Buffer->D);
+            Assert.Equal(new byte[] { 255, 255, 255, 255, 127, 127, 127, 255, 0, 0, 0, 255 }, Colours(TestApp.Buffer).Where((b, i) => i / 4 % 4 == 0 || i >= 20).ToArray());
             Assert.Equal(0U, main.LoadFile(PathOf("i.png")));
-            Assert.Equal((24, "No special flags."), (Image()->D, TestApp.Field<Label>(main, "labelFileFlags").Text));
-            Assert.Equal(new byte[] { 0, 0, 255, 255 }, Colours(Image()).Skip(20).ToArray());
+            Assert.Equal((24, "No special flags."), (TestApp.Buffer->D, TestApp.Field<Label>(main, "labelFileFlags").Text));
+            Assert.Equal(new byte[] { 0, 0, 255, 255 }, Colours(TestApp.Buffer).Skip(20).ToArray());
         }
 
         [Fact]
@@ -197,10 +195,10 @@ namespace SView5.Tests
         {
             using (var bmp = Sample(PixelFormat.Format24bppRgb))
                 TestApp.SetImage(bmp);
-            var old = (IntPtr)Image();
+            var old = (IntPtr)TestApp.Buffer;
             File.WriteAllText(PathOf("text.png"), "This is not a picture.");
             Assert.Equal(7U, main.LoadFile(PathOf("text.png")));
-            Assert.Equal(old, (IntPtr)Image());
+            Assert.Equal(old, (IntPtr)TestApp.Buffer);
             Assert.Equal("Error: Unknown file format", TestApp.Status(main));
         }
 
@@ -290,7 +288,7 @@ namespace SView5.Tests
             combo.Text = "RAW";
             Assert.Empty(TestApp.Field<ComboBox>(main, "comboBoxSubFormat").Items);
             Assert.Equal(0U, main.SaveFile(PathOf("pixels.raw")));
-            Assert.Equal(Pixels(Image()), File.ReadAllBytes(PathOf("pixels.raw")));
+            Assert.Equal(Pixels(TestApp.Buffer), File.ReadAllBytes(PathOf("pixels.raw")));
             combo.Text = "RAWMeta";
             var sub = TestApp.Field<ComboBox>(main, "comboBoxSubFormat");
             Assert.Equal(new[] { "EXIF", "IPTC", "XMP", "ICC" }, sub.Items.Cast<string>());
@@ -352,19 +350,19 @@ namespace SView5.Tests
             {
                 using (var bmp = Sample(pf))
                     TestApp.SetImage(bmp);
-                var before = Colours(Image());
-                var depth = Image()->D;
+                var before = Colours(TestApp.Buffer);
+                var depth = TestApp.Buffer->D;
                 TestApp.Click(main, "copyToClipboardToolStripMenuItem_Click");
                 Module1.SV_SetGfxBuffer(null);
                 TestApp.Click(main, "openFromClipboardToolStripMenuItem_Click");
-                Assert.Equal(depth, Image()->D);
-                Assert.Equal(before, Colours(Image()));
+                Assert.Equal(depth, TestApp.Buffer->D);
+                Assert.Equal(before, Colours(TestApp.Buffer));
             }
             Clipboard.Clear();
-            var old = (IntPtr)Image();
+            var old = (IntPtr)TestApp.Buffer;
             TestApp.Click(main, "openFromClipboardToolStripMenuItem_Click");
             Assert.Equal("Error: Clipboard holds no image", TestApp.Status(main));
-            Assert.Equal(old, (IntPtr)Image());
+            Assert.Equal(old, (IntPtr)TestApp.Buffer);
         }
 
         [Fact]
@@ -442,7 +440,7 @@ namespace SView5.Tests
             var m = new Message { Msg = 0x312, WParam = (IntPtr)Main.HotKeyGrab };
             main.hotkey.PreFilterMessage(ref m);
             var screen = Screen.PrimaryScreen.Bounds;
-            Assert.Equal((screen.Width, screen.Height, 24), (Image()->width, Image()->height, Image()->D));
+            Assert.Equal((screen.Width, screen.Height, 24), (TestApp.Buffer->width, TestApp.Buffer->height, TestApp.Buffer->D));
             Assert.Equal("Subtype: Screenshot", TestApp.Field<Label>(main, "labelSubType").Text);
         }
 
@@ -465,7 +463,7 @@ namespace SView5.Tests
                 TestApp.SetImage(bmp);
             TestApp.Click(main, "exitToolStripMenuItem_Click");
             Assert.True(main.IsDisposed);
-            Assert.True(Image() == null);
+            Assert.True(TestApp.Buffer == null);
         }
     }
 }

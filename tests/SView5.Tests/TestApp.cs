@@ -75,6 +75,39 @@ namespace SView5.Tests
             f.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
         });
 
+        /// <summary>The current image.</summary>
+        public static unsafe SV_GfxBuffer* Buffer => Module1.SV_GetGfxBuffer();
+
+        /// <summary>R, G, B, A of pixel x, y of the buffer (8 bit).</summary>
+        public static unsafe int[] Px(SV_GfxBuffer* p, int x, int y)
+        {
+            Module1.SV_GetPixel(p, x, y, out var r, out var g, out var b, out var a);
+            return new[] { r, g, b, a };
+        }
+
+        public static unsafe int[] Px(int x, int y) => Px(Buffer, x, y);
+
+        public static int[] Px(Bitmap b, int x, int y)
+        {
+            var c = b.GetPixel(x, y);
+            return new int[] { c.R, c.G, c.B, c.A };
+        }
+
+        /// <summary>Makes a w x h 24-bit image with the colour f(x, y) as R, G, B the current image.</summary>
+        public static void SetImage(int w, int h, Func<int, int, (int r, int g, int b)> f)
+        {
+            using (var bmp = new Bitmap(w, h, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
+            {
+                for (var y = 0; y < h; y++)
+                    for (var x = 0; x < w; x++)
+                    {
+                        var (r, g, b) = f(x, y);
+                        bmp.SetPixel(x, y, Color.FromArgb(r, g, b));
+                    }
+                SetImage(bmp);
+            }
+        }
+
         /// <summary>Makes the bitmap the current image, as a loader does.</summary>
         public static unsafe void SetImage(Bitmap bmp)
         {
