@@ -131,7 +131,4 @@ internal static unsafe partial class SVOperators
         OpEmboss = 40, OpPrewitt = 41, OpSobel = 42, OpMosaic = 43, OpWatermark = 44, OpOilPaint = 45,
         OpDigiPaint = 46, OpWaxPaint = 47, OpWaterPaint = 48, OpScatter = 49, OpSlicing = 50, OpHilbertDither = 51,
         OpInvertAlpha = 52, OpStripAlpha = 53, OpOptimizePalette = 54, OpInvertPalette = 55, OpErase = 56;
-
-    /// <summary>Error code of an operator whose code is not there yet.</summary>
-    internal const uint NotSupported = 14;
 }
