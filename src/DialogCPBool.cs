@@ -458,6 +458,7 @@ public partial class DialogCPColor : Form
             float y0um;
             float resY;
             float resX;
+            float scale;
             if (_gfxb == null) {
                 return;
             }
@@ -466,16 +467,17 @@ public partial class DialogCPColor : Form
             // offsets.
             resX = (*((int *) ((byte*)_gfxb + 8)));
             resY = *(int *)((byte*)_gfxb + 12);
-            // Scales the click to a 0..1 fraction of the control size, then to image pixels.
-            // Example: a click at X=122 in a 245-wide box on a 640-wide image gives 122/245*640,
-            // truncated to 318.
-            x0um = (((float)(e.X))/((float)pictureBoxPreview.Width));
-            y0um = (((float)(e.Y))/((float)pictureBoxPreview.Height));
-            // The fraction ignores the border and the letterboxing of Zoom mode, so the pixel maps
-            // exactly only when the image's aspect matches the box; a click at the far edge can
-            // yield resX itself.
-            _x0 = ((int)(((double)(x0um))*((double)(resX))));
-            _y0 = ((int)(((double)(y0um))*((double)(resY))));
+            // Zoom mode shows the picture scaled to fit the box's client area and centred in it:
+            // the click is mapped back through that scale and offset; a click beside the picture
+            // picks no pixel.
+            scale = Math.Min(pictureBoxPreview.ClientSize.Width / resX, pictureBoxPreview.ClientSize.Height / resY);
+            x0um = (e.X - (pictureBoxPreview.ClientSize.Width - resX * scale) / 2) / scale;
+            y0um = (e.Y - (pictureBoxPreview.ClientSize.Height - resY * scale) / 2) / scale;
+            if (x0um < 0 || y0um < 0 || x0um >= resX || y0um >= resY) {
+                return;
+            }
+            _x0 = (int)x0um;
+            _y0 = (int)y0um;
             UpdateRGBPeek();
             UpdateRGBInfo();
         }

@@ -339,10 +339,9 @@ namespace SView5 {
         }
 
         private void numericPercent_ValueChanged(object sender, EventArgs e) {
-            // The result is truncated toward zero, so 1% of a 50-pixel image gives 0, which is
-            // below newWidth.Minimum of 1 and makes the Value setter throw.
-            newWidth.Value = (int)((double)(float)(_iw) * (double)(float)(numericPercent.Value) / 100.0);
-            newHeight.Value = (int)((double)(float)(_ih) * (double)(float)(numericPercent.Value) / 100.0);
+            // The result is truncated toward zero, and a side is at least 1 pixel (newWidth.Minimum).
+            newWidth.Value = Math.Max(1, (int)((double)(float)(_iw) * (double)(float)(numericPercent.Value) / 100.0));
+            newHeight.Value = Math.Max(1, (int)((double)(float)(_ih) * (double)(float)(numericPercent.Value) / 100.0));
         }
 
         private void checkBoxDDA_CheckedChanged(object sender, EventArgs e) {

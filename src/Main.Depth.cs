@@ -16,11 +16,15 @@ namespace SView5
                     ShowError(9);
                     return;
                 }
-                // The dither operator's settings, then the conversion with the stored settings only.
+                // The dither operator's settings, then (unless cancelled) the conversion with the stored settings only.
                 var dialog = new DialogSVPreferences();
                 dialog.ShowDialogP("svpDither24Bit", progdir, envdir, envarcdir, p, 0, 0, 0, 0, 0);
+                var exit = dialog._exit;
                 dialog.Dispose();
-                DoOperation(p, SVOperators.OpDither24Bit, 0);
+                if (exit == 0)
+                {
+                    DoOperation(p, SVOperators.OpDither24Bit, 0);
+                }
             }
         }
 

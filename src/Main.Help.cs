@@ -117,18 +117,34 @@ namespace SView5
 
         private void printSetupToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            PrintAction(false, () => { printDialogSetup.Document = PrintDocumentImage(); printDialogSetup.ShowDialog(); });
+            PrintAction(false, () =>
+            {
+                printDialogSetup.Document = PrintDocumentImage();
+                printDialogSetup.ShowDialog();
+            });
         }
 
         private void printPreviewToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            PrintAction(true, () => { printPreviewDialogFile.Document = PrintDocumentImage(); printPreviewDialogFile.ShowDialog(); });
+            // Mono's preview prints through a printing controller left on the document (Printer Setup
+            // leaves one): without one, it makes its own.
+            PrintAction(true, () =>
+            {
+                printDocumentFile.PrintController = null;
+                printPreviewDialogFile.Document = PrintDocumentImage();
+                printPreviewDialogFile.ShowDialog();
+            });
         }
 
         private void printToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Mono's preview leaves its own controller on the document: print through the printer's.
-            PrintAction(true, () => { printDocumentFile.PrintController = new StandardPrintController(); PrintDocumentImage().Print(); labelStatus.Text = "Printed."; });
+            PrintAction(true, () =>
+            {
+                printDocumentFile.PrintController = new StandardPrintController();
+                PrintDocumentImage().Print();
+                labelStatus.Text = "Printed.";
+            });
         }
 
         // Acquisition and decoding through outside programs: their output is an image on stdout.

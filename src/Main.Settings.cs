@@ -1,6 +1,7 @@
 namespace SView5
 {
     using System;
+    using System.Collections.Generic;
     using System.Globalization;
     using System.IO;
     using System.Windows.Forms;
@@ -63,21 +64,33 @@ namespace SView5
 
         /// <summary>
         /// Options > Program Settings...: the stored undo, log and compression values; OK writes
-        /// them to the user's SView5.controlpad, read at the next start.
+        /// those changed in its boxes to the user's SView5.controlpad, read at the next start (its
+        /// All Settings... page saves the file itself).
         /// </summary>
         private unsafe void settingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            var shown = new Dictionary<string, int>();
+            int Shown(string name, int current)
+            {
+                shown[name] = ProgramSetting(name, current);
+                return shown[name];
+            }
             var dialog = new DialogOptions();
-            dialog.ShowDialogP(progdir, envdir, envarcdir, ProgramSetting("UnDo", undo), ProgramSetting("UnDoLimit", undolimit),
-                ProgramSetting("LogStart", logstart), ProgramSetting("LogLevel", loglevel),
-                ProgramSetting("UnDoCompress", undocomp), ProgramSetting("UnDoCompLevel", undocomplevel));
+            dialog.ShowDialogP(progdir, envdir, envarcdir, Shown("UnDo", undo), Shown("UnDoLimit", undolimit),
+                Shown("LogStart", logstart), Shown("LogLevel", loglevel),
+                Shown("UnDoCompress", undocomp), Shown("UnDoCompLevel", undocomplevel));
             if (dialog._exit == 0)
             {
                 var pad = SVCore.SV_LoadSettings(envdir, envarcdir, "SView5");
                 if (pad == null)
                     pad = (SV_ControlPad*)SVCore.AllocVec((uint)sizeof(SV_ControlPad), 1);
-                void Set(string name, int value) =>
-                    SVCore.SVSUP_ModifyControlPad(pad, SVCore._stringtochar(name), SVCore._stringtochar(value.ToString(CultureInfo.InvariantCulture)), 1);
+                void Set(string name, int value)
+                {
+                    if (value != shown[name])
+                    {
+                        SVCore.SVSUP_ModifyControlPad(pad, SVCore._stringtochar(name), SVCore._stringtochar(value.ToString(CultureInfo.InvariantCulture)), 1);
+                    }
+                }
                 Set("UnDo", dialog._undo);
                 Set("UnDoLimit", dialog._undolimit);
                 Set("UnDoCompress", dialog._undocomp);

@@ -59,19 +59,20 @@ internal partial class Module1
 
     /// <summary>
     /// A new buffer from a bitmap: indexed bitmaps keep their palette (depth from the palette
-    /// size), others become 24 bit, or 32 bit when the bitmap has alpha.
+    /// size, or paletteEntries when the file tells it), others become 24 bit, or 32 bit when the bitmap has alpha.
     /// </summary>
-    internal static unsafe uint SV_BitmapToBuffer(Bitmap bmp, SV_GfxBuffer** result)
+    internal static unsafe uint SV_BitmapToBuffer(Bitmap bmp, SV_GfxBuffer** result, int paletteEntries = 0)
     {
         *result = null;
         var fmt = bmp.PixelFormat;
         var indexed = (fmt & PixelFormat.Indexed) != 0;
+        var count = 0;
         uint depth;
         if (indexed)
         {
-            var entries = Math.Max(2, bmp.Palette.Entries.Length);
+            count = Math.Min(256, paletteEntries > 0 ? paletteEntries : bmp.Palette.Entries.Length);
             depth = 1;
-            while ((1 << (int)depth) < entries && depth < 8) depth++;
+            while ((1 << (int)depth) < count && depth < 8) depth++;
         }
         else
             depth = Image.IsAlphaPixelFormat(fmt) ? 32U : 24U;
@@ -82,7 +83,7 @@ internal partial class Module1
         if (indexed)
         {
             var entries = bmp.Palette.Entries;
-            for (var i = 0; i < entries.Length && i < 256; i++)
+            for (var i = 0; i < entries.Length && i < count; i++)
             {
                 p->palette[i * 4] = entries[i].R;
                 p->palette[i * 4 + 1] = entries[i].G;

@@ -64,10 +64,11 @@ internal partial class Module1
                 {
                     subtype = FormatName(bmp.RawFormat);
                     Progress(50);
-                    rc = SV_BitmapToBuffer(bmp, result);
+                    // libgdiplus reports 256 entries for every palette PNG: the file's PLTE holds its own count.
+                    rc = SV_BitmapToBuffer(bmp, result, subtype == "PNG" && data[25] == 3 ? PngChunkLength(data, "PLTE") / 3 : 0);
                 }
                 // libgdiplus hands grey PNGs and interlaced 16-bit ones over with an alpha channel the file has not.
-                if (rc == 0 && subtype == "PNG" && (data[25] == 0 || data[25] == 2) && (*result)->D == 32 && !HasPngChunk(data, "tRNS"))
+                if (rc == 0 && subtype == "PNG" && (data[25] == 0 || data[25] == 2) && (*result)->D == 32 && PngChunkLength(data, "tRNS") < 0)
                     rc = DropAlpha(result, data[25] == 0 ? Math.Min(8, (int)data[24]) : 0);
             }
             catch (Exception e) when (e is ArgumentException || e is OutOfMemoryException || e is ExternalException)
@@ -155,12 +156,13 @@ internal partial class Module1
         return 0;
     }
 
-    private static bool HasPngChunk(byte[] d, string type)
+    /// <summary>The length of the first chunk of that type in the PNG, -1 when it has none.</summary>
+    private static int PngChunkLength(byte[] d, string type)
     {
         for (var pos = 8; pos + 8 <= d.Length && pos >= 8; pos += 12 + BE32(d, pos))
             if (Starts(d, pos + 4, type))
-                return true;
-        return false;
+                return BE32(d, pos);
+        return -1;
     }
 
     /// <summary>Replaces a 32-bit buffer by its colours: 24 bit, or with grey set a grey palette image of that depth.</summary>

@@ -61,33 +61,18 @@ internal static unsafe partial class SVOperators
         var path = c.Text("Reference", null);
         if (string.IsNullOrEmpty(path) || !File.Exists(path))
             return 4;
-        Bitmap bmp;
-        try
-        {
-            bmp = new Bitmap(path);
-        }
-        catch (Exception)
-        {
-            return 7;
-        }
         SV_GfxBuffer* r;
-        uint rc;
-        int entries;
-        using (bmp)
-        {
-            rc = Module1.SV_BitmapToBuffer(bmp, &r);
-            entries = Math.Min(256, bmp.Palette.Entries.Length);
-        }
+        var rc = Module1.SV_LoadFile(path, &r, null, out _);
         if (rc != 0)
             return rc;
         int bits = 8;
         int[] pal;
-        if (r->D <= 8 && entries > 0)
+        if (r->D <= 8)
         {
             // A palette image lends its own palette; a true-colour one its best 256 colours.
             bits = r->D;
-            pal = new int[entries];
-            for (var i = 0; i < entries; i++)
+            pal = new int[r->paletteSize];
+            for (var i = 0; i < pal.Length; i++)
                 pal[i] = r->palette[i * 4] << 16 | r->palette[i * 4 + 1] << 8 | r->palette[i * 4 + 2];
         }
         else

@@ -111,19 +111,14 @@ namespace SView5.Tests
         {
             var main = TestApp.NewMain();
             var path = Path.Combine(Path.GetTempPath(), "depth-ref.png");
-            using (var bmp = new Bitmap(4, 4, PixelFormat.Format8bppIndexed))
-            {
-                var palette = bmp.Palette;
-                for (var i = 0; i < palette.Entries.Length; i++)
-                    palette.Entries[i] = i < 4 ? Color.FromArgb(i * 80, 0, 255 - i * 80) : Color.Black;
-                bmp.Palette = palette;
-                bmp.Save(path, ImageFormat.Png);
-            }
+            // A 2 x 2 PNG whose palette holds 4 entries: red, green, blue, white.
+            File.WriteAllBytes(path, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAIAAAACCAMAAABFaP0WAAAADFBMVEX/AAAA/wAAAP/////7AGD2AAAADklEQVR4nGNgYGRgYgYAABEAB56iKhIAAAAASUVORK5CYII="));
             SetGradient();
             Assert.Equal(0U, (uint)TestApp.Call(main, "PaletteDither", path));
-            Assert.Equal(8, TestApp.Buffer->D);
-            Assert.Equal(Enumerable.Range(0, 4).Select(i => (uint)(i * 80 | (255 - i * 80) << 16)),
-                Enumerable.Range(0, 4).Select(i => ((uint*)TestApp.Buffer->palette)[i] & 0xFFFFFF));
+            Assert.Equal(2, TestApp.Buffer->D);
+            var reference = new[] { 0xFF0000, 0x00FF00, 0x0000FF, 0xFFFFFF };
+            Assert.Equal(reference, Enumerable.Range(0, 4).Select(i => (int)(((uint*)TestApp.Buffer->palette)[i] & 0xFFFFFF)).Select(v => v >> 16 | v & 0xFF00 | (v & 255) << 16));
+            Assert.Subset(reference.ToHashSet(), Rgb(TestApp.Buffer).ToHashSet());
             var before = Rgb(TestApp.Buffer);
             TestApp.Call(main, "PaletteDither", path + ".missing");
             Assert.Equal("Error: Cannot open file", TestApp.Status(main));
@@ -136,7 +131,23 @@ namespace SView5.Tests
         }
 
         [Fact]
-        public void AllOptionsOpensTheDitherSettingsThenConverts()
+        public void APalettePngWithFewEntriesLoadsAtItsOwnDepthAndInvertsItsPalette()
+        {
+            var main = TestApp.NewMain();
+            TestApp.Field<CheckBox>(main, "checkBoxAutoConv").Checked = false;
+            // 4 x 4 PNG whose palette is a 16-entry grey ramp (entry i: i * 17); pixel i uses entry i.
+            var path = Path.Combine(Path.GetTempPath(), "depth-g16.png");
+            File.WriteAllBytes(path, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAQAAAAECAMAAACeL25MAAAAMFBMVEUAAAAREREiIiIzMzNERERVVVVmZmZ3d3eIiIiZmZmqqqq7u7vMzMzd3d3u7u7///97EBgKAAAAHElEQVR4nGNgYGRiZmBhZWNn4ODk4mbg4eXjBwADIAB5iwH1RAAAAABJRU5ErkJggg=="));
+            Assert.Equal(0U, main.LoadFile(path));
+            Assert.Equal(4, TestApp.Buffer->D);
+            TestApp.Click(main, "invertColors8BitToolStripMenuItem_Click");
+            Assert.Equal(Enumerable.Range(0, 16).Select(i => (15 - i) * 17 * 0x10101), Rgb(TestApp.Buffer));
+            File.Delete(path);
+            main.Close();
+        }
+
+        [Fact]
+        public void AllOptionsOpensTheDitherSettingsThenConvertsUnlessCancelled()
         {
             var main = TestApp.NewMain();
             SetGradient();
@@ -144,6 +155,9 @@ namespace SView5.Tests
             TestApp.WhenShown<DialogSVPreferences>(d => { title = TestApp.Field<string>(d, "_cpname"); d.Close(); });
             TestApp.Click(main, "allOptionsToolStripMenuItem_Click");
             Assert.Equal("svpDither24Bit", title);
+            Assert.Equal(24, TestApp.Buffer->D);
+            TestApp.WhenShown<DialogSVPreferences>(d => TestApp.Click(d, "buttonOK_Click"));
+            TestApp.Click(main, "allOptionsToolStripMenuItem_Click");
             Assert.Equal(8, TestApp.Buffer->D);
             main.Close();
         }
@@ -211,6 +225,20 @@ namespace SView5.Tests
             TestApp.WhenShown<DialogCPColor>(Peek);
             TestApp.Click(main, "colorAnalyzerToolStripMenuItem_Click");
             Assert.Equal(new[] { "5, 5 (10, 10)", "- (TrueColor)", "18, 255, 0 (#12, #FF, #00)", "128 (0..255)" }, labels);
+            // A 20 x 10 picture shows letterboxed: a click maps to the pixel under it, one below it picks none.
+            SetBuffer(20, 10, 4, p => { });
+            string pixel = null;
+            TestApp.WhenShown<DialogCPColor>(d =>
+            {
+                var box = TestApp.Field<PictureBox>(d, "pictureBoxPreview").ClientSize;
+                var scale = box.Width / 20.0;
+                TestApp.Call(d, "pictureBoxPreview_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, (int)(19.5 * scale), (int)(box.Height / 2 - 4.5 * scale), 0));
+                TestApp.Call(d, "pictureBoxPreview_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, box.Width / 2, box.Height - 2, 0));
+                pixel = Label(d, "labelPixel");
+                d.Close();
+            });
+            TestApp.Click(main, "colorAnalyzerToolStripMenuItem_Click");
+            Assert.Equal("19, 0 (20, 10)", pixel);
             main.Close();
         }
 

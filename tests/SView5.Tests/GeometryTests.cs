@@ -162,6 +162,14 @@ namespace SView5.Tests
             TestApp.WhenShown<DialogSVOResize>(d => TestApp.Click(d, "buttonCancel_Click"));
             TestApp.Click(main, "resizeFreelyToolStripMenuItem_Click");
             Assert.Equal(2, TestApp.Buffer->W);
+            // A percent that makes a side 0 gives a side of 1.
+            TestApp.WhenShown<DialogSVOResize>(d =>
+            {
+                TestApp.Field<NumericUpDown>(d, "numericPercent").Value = 2;
+                TestApp.Click(d, "buttonOK_Click");
+            });
+            TestApp.Click(main, "resizeFreelyToolStripMenuItem_Click");
+            Assert.Equal((1, 1), (TestApp.Buffer->W, TestApp.Buffer->H));
             main.Close();
         }
 

@@ -91,6 +91,24 @@ namespace SView5.Tests
         }
 
         [Fact]
+        public void PrintPreviewAfterPrinterSetupShowsThePage()
+        {
+            var main = MainWithImage(new Bitmap(40, 20));
+            OnForm("DialogForm", f => f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick());
+            TestApp.Click(main, "printSetupToolStripMenuItem_Click");
+            var pages = -1;
+            TestApp.WhenShown<PrintPreviewDialog>(d =>
+            {
+                TestApp.Call(d.PrintPreviewControl, "GeneratePreview");
+                pages = TestApp.Field<PreviewPageInfo[]>(d.PrintPreviewControl, "page_infos").Length;
+                d.Close();
+            });
+            TestApp.Click(main, "printPreviewToolStripMenuItem_Click");
+            Assert.Equal(1, pages);
+            main.Close();
+        }
+
+        [Fact]
         public void ScannerAndCameraMakeTheirPictureTheImage()
         {
             var main = TestApp.NewMain();

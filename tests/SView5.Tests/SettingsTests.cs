@@ -88,6 +88,25 @@ namespace SView5.Tests
             Assert.Equal(42, main.undolimit);
             Assert.Equal(1, main.undocomp);
             Assert.Equal(6, main.undocomplevel);
+            // All Settings... saves UnDoLimit; OK then keeps it and writes the changed log level.
+            TestApp.WhenShown<DialogOptions>(d =>
+            {
+                TestApp.WhenShown<DialogSVPreferences>(p =>
+                {
+                    Modify<DialogCPSlider>(p, "UnDoLimit", n =>
+                    {
+                        TestApp.Field<NumericUpDown>(n, "numericUpDownCont").Value = 7;
+                        TestApp.Click(n, "buttonOK_Click");
+                    });
+                    TestApp.Click(p, "buttonOK_Click");
+                });
+                TestApp.Click(d, "buttonAllSettings_Click");
+                TestApp.Field<NumericUpDown>(d, "numericLogLevel").Value = 3;
+                TestApp.Click(d, "buttonOK_Click");
+            });
+            TestApp.Click(main, "settingsToolStripMenuItem_Click");
+            TestApp.Call(main, "LoadProgramSettings");
+            Assert.Equal((7, 3), (main.undolimit, main.loglevel));
             main.Close();
         }
 
@@ -167,7 +186,7 @@ namespace SView5.Tests
                 Modify<DialogCPColor>(p, "Pen", c =>
                 {
                     var box = TestApp.Field<PictureBox>(c, "pictureBoxPreview");
-                    TestApp.Call(c, "pictureBoxPreview_MouseDown", box, new MouseEventArgs(MouseButtons.Left, 1, box.Width * 3 / 4, 1, 0));
+                    TestApp.Call(c, "pictureBoxPreview_MouseDown", box, new MouseEventArgs(MouseButtons.Left, 1, box.Width * 3 / 4, box.Height / 2, 0));
                     TestApp.Click(c, "buttonOK_Click");
                 });
                 TestApp.Click(p, "buttonOK_Click");
