@@ -32,7 +32,18 @@ namespace SView5
         private unsafe void UpdateRGBInfo()
         {
             labelPixel.Text = _gfxb != null ? _x0 + ", " + _y0 + " (" + _gfxb->width + ", " + _gfxb->height + ")" : "-";
-            labelColorIndex.Text = _I >= 0 ? _I + " (0.." + (_gfxb->paletteSize - 1) + ")" : _gfxb != null ? "- (TrueColor)" : "-";
+            if (_I >= 0)
+            {
+                labelColorIndex.Text = _I + " (0.." + (_gfxb->paletteSize - 1) + ")";
+            }
+            else if (_gfxb != null)
+            {
+                labelColorIndex.Text = "- (TrueColor)";
+            }
+            else
+            {
+                labelColorIndex.Text = "-";
+            }
             labelColorRGB.Text = string.Format("{0}, {1}, {2} (#{0:X2}, #{1:X2}, #{2:X2})", _R, _G, _B);
             labelTransparency.Text = _A + " (0..255)";
         }

@@ -36,7 +36,15 @@ namespace SView5
         {
             if (initimg == 0 || gfxb == null)
                 return;
-            var num = _flag != 0 ? SVOperators.OpConvolveFloat : _size > 3 ? SVOperators.OpConvolveNxN : SVOperators.OpConvolve;
+            var num = SVOperators.OpConvolve;
+            if (_flag != 0)
+            {
+                num = SVOperators.OpConvolveFloat;
+            }
+            else if (_size > 3)
+            {
+                num = SVOperators.OpConvolveNxN;
+            }
             var old = img;
             img = SVOperators.PreviewOf(num, gfxb, pictureBoxPreview.Width, pictureBoxPreview.Height, MatrixArgs());
             pictureBoxPreview.Image = img;

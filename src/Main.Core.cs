@@ -46,7 +46,11 @@ namespace SView5
                 comboBoxFormat.SelectedIndex = 0;
             hotkey = new HotKey();
             hotkey.Main = this;
-            hotkey.HotKeyPressed += id => { if (id == HotKeyGrab) toolStripButtonScreenshot_Click(null, null); };
+            hotkey.HotKeyPressed += id =>
+            {
+                if (id == HotKeyGrab)
+                    toolStripButtonScreenshot_Click(null, null);
+            };
             hotkey.AddHotKey(Keys.Escape, HotKey.MODKEY.MOD_ALT, HotKeyGrab);
             UpdateImageInfo(null, null);
             SVCore.start = 1;

@@ -76,7 +76,10 @@ namespace SView5
             var ok = dialog._exit == 0 && dialog.numW > 0 && dialog.numH > 0;
             if (ok)
             {
-                l = dialog.numL; t = dialog.numT; w = dialog.numW; h = dialog.numH;
+                l = dialog.numL;
+                t = dialog.numT;
+                w = dialog.numW;
+                h = dialog.numH;
             }
             else
                 ShowError(2);
@@ -142,7 +145,15 @@ namespace SView5
             }
             if (!deflate)
                 return bytes;
-            var level = undocomplevel <= 0 ? CompressionLevel.NoCompression : undocomplevel < 5 ? CompressionLevel.Fastest : CompressionLevel.Optimal;
+            var level = CompressionLevel.Optimal;
+            if (undocomplevel <= 0)
+            {
+                level = CompressionLevel.NoCompression;
+            }
+            else if (undocomplevel < 5)
+            {
+                level = CompressionLevel.Fastest;
+            }
             var ms = new MemoryStream();
             using (var z = new DeflateStream(ms, level, true))
                 z.Write(bytes, 0, bytes.Length);
@@ -230,7 +241,10 @@ namespace SView5
         {
             if (!AskArea(out var l, out var t, out var w, out var h, true))
                 return false;
-            areaL = l; areaT = t; areaW = w; areaH = h;
+            areaL = l;
+            areaT = t;
+            areaW = w;
+            areaH = h;
             showAreaPreview = true;
             buttonArea.Visible = buttonToggle.Visible = true;
             buttonCrop.Enabled = buttonTransform.Enabled = true;

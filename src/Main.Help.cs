@@ -261,7 +261,9 @@ namespace SView5
             int w, h, max;
             try
             {
-                w = Next(); h = Next(); max = Next();
+                w = Next();
+                h = Next();
+                max = Next();
             }
             catch (FormatException)
             {
@@ -271,7 +273,16 @@ namespace SView5
             bool text = kind == '2' || kind == '3', wide = max > 255;
             int channels = kind == '3' || kind == '6' ? 3 : 1, top = wide ? 65535 : 255;
             SV_GfxBuffer* p;
-            var rc = SVCore.SVSUP_AllocGfxBuffer(&p, (uint)w, (uint)h, wide ? 48U : channels == 3 ? 24U : 8U, 0);
+            uint depth = 8;
+            if (wide)
+            {
+                depth = 48;
+            }
+            else if (channels == 3)
+            {
+                depth = 24;
+            }
+            var rc = SVCore.SVSUP_AllocGfxBuffer(&p, (uint)w, (uint)h, depth, 0);
             if (rc != 0)
                 return rc;
             if (p->D == 8)
@@ -283,7 +294,19 @@ namespace SView5
                 {
                     for (var c = 0; c < channels; c++)
                     {
-                        var v = text ? Next() : wide ? d[pos++] << 8 | d[pos++] : d[pos++];
+                        int v;
+                        if (text)
+                        {
+                            v = Next();
+                        }
+                        else if (wide)
+                        {
+                            v = d[pos++] << 8 | d[pos++];
+                        }
+                        else
+                        {
+                            v = d[pos++];
+                        }
                         s[c] = max == top ? v : (int)((long)v * top / max);
                     }
                     for (var c = 0; c < 3; c++)

@@ -74,7 +74,6 @@ namespace SView5
     {
         internal readonly int[][] counts;
         internal readonly bool colors;
-        internal readonly Label labelValue;
 
         public DialogHistogram(int[][] counts, bool colors)
         {
@@ -84,20 +83,6 @@ namespace SView5
             ClientSize = new Size(532, colors ? 440 : 170);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             DoubleBuffered = true;
-            labelValue = new Label { Location = new Point(10, ClientSize.Height - 22), AutoSize = true, Text = "Point at a bar to see its pixel count." };
-            Controls.Add(labelValue);
-        }
-
-        /// <summary>Shows the value under the mouse and its pixel count.</summary>
-        protected override void OnMouseMove(MouseEventArgs e)
-        {
-            base.OnMouseMove(e);
-            int v = (e.X - 10) / 2, row = (e.Y - 10) / 135;
-            if (v < 0 || v > 255 || row < 0 || row >= (colors ? 3 : 1))
-                return;
-            var names = new[] { "Brightness", "Red", "Green", "Blue" };
-            var i = colors ? row + 1 : 0;
-            labelValue.Text = names[i] + " " + v + ": " + counts[i][v] + " pixels";
         }
 
         /// <summary>

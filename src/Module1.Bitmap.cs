@@ -15,16 +15,22 @@ internal partial class Module1
         {
             case 8:
                 var pal = p->palette + px[0] * 4;
-                r = pal[0]; g = pal[1]; b = pal[2];
+                r = pal[0];
+                g = pal[1];
+                b = pal[2];
                 break;
             case 24:
             case 32:
-                r = px[0]; g = px[1]; b = px[2];
+                r = px[0];
+                g = px[1];
+                b = px[2];
                 if (p->rawDataSize == 32) a = px[3];
                 break;
             default:
                 var w = (ushort*)px;
-                r = w[0] >> 8; g = w[1] >> 8; b = w[2] >> 8;
+                r = w[0] >> 8;
+                g = w[1] >> 8;
+                b = w[2] >> 8;
                 if (p->rawDataSize == 64) a = w[3] >> 8;
                 break;
         }

@@ -16,7 +16,22 @@ internal partial class Module1
             return 14;
         if (profile == null || profileLen <= 0)
             return 12;
-        uint format = p->D == 24 ? TYPE_RGB_8 : p->D == 32 ? TYPE_RGBA_8 : p->D == 48 ? TYPE_RGB_16 : TYPE_RGBA_16;
+        uint format;
+        switch (p->D)
+        {
+            case 24:
+                format = TYPE_RGB_8;
+                break;
+            case 32:
+                format = TYPE_RGBA_8;
+                break;
+            case 48:
+                format = TYPE_RGB_16;
+                break;
+            default:
+                format = TYPE_RGBA_16;
+                break;
+        }
         var input = cmsOpenProfileFromMem(profile, (uint)profileLen);
         var output = outProfile != 0 && outProfileLen > 0 ? cmsOpenProfileFromMem((void*)outProfile, (uint)outProfileLen) : cmsCreate_sRGBProfile();
         uint rc = 7;

@@ -10,16 +10,50 @@ internal partial class Module1
 
     // libexif's records as a 32-bit process lays them out (exif-data.h, exif-content.h, exif-entry.h).
     [StructLayout(LayoutKind.Sequential)]
-    internal unsafe struct ExifDataRec { public fixed int ifd[5]; public byte* data; public uint size; public void* priv; }
+    internal unsafe struct ExifDataRec
+    {
+        public fixed int ifd[5];
+        public byte* data;
+        public uint size;
+        public void* priv;
+    }
     [StructLayout(LayoutKind.Sequential)]
-    internal unsafe struct ExifContentRec { public ExifEntryRec** entries; public uint count; public void* parent; public void* priv; }
+    internal unsafe struct ExifContentRec
+    {
+        public ExifEntryRec** entries;
+        public uint count;
+        public void* parent;
+        public void* priv;
+    }
     [StructLayout(LayoutKind.Sequential)]
-    internal unsafe struct ExifEntryRec { public int tag; public int format; public uint components; public byte* data; public uint size; public void* parent; public void* priv; }
+    internal unsafe struct ExifEntryRec
+    {
+        public int tag;
+        public int format;
+        public uint components;
+        public byte* data;
+        public uint size;
+        public void* parent;
+        public void* priv;
+    }
     // libiptcdata's (iptc-data.h, iptc-dataset.h).
     [StructLayout(LayoutKind.Sequential)]
-    internal unsafe struct IptcDataRec { public IptcDataSetRec** datasets; public uint count; public void* priv; }
+    internal unsafe struct IptcDataRec
+    {
+        public IptcDataSetRec** datasets;
+        public uint count;
+        public void* priv;
+    }
     [StructLayout(LayoutKind.Sequential)]
-    internal unsafe struct IptcDataSetRec { public int record; public int tag; public void* info; public byte* data; public uint size; public void* priv; }
+    internal unsafe struct IptcDataSetRec
+    {
+        public int record;
+        public int tag;
+        public void* info;
+        public byte* data;
+        public uint size;
+        public void* priv;
+    }
 
     /// <summary>The names of libexif's IFDs by number (ExifIfd).</summary>
     internal static readonly string[] ExifIfdNames = { "IFD0", "IFD1", "EXIF", "GPS", "Interoperability" };
@@ -111,7 +145,28 @@ internal partial class Module1
             return SV_ExifSetEntry(d, ifd, tag, format, (uint)ascii.Length, ascii);
         }
         // Bytes per component of BYTE(1), SHORT(3), LONG(4), RATIONAL(5), SSHORT(8), SLONG(9), SRATIONAL(10).
-        var size = format == 1 ? 1 : format == 3 || format == 8 ? 2 : format == 4 || format == 9 ? 4 : format == 5 || format == 10 ? 8 : 0;
+        int size;
+        switch (format)
+        {
+            case 1:
+                size = 1;
+                break;
+            case 3:
+            case 8:
+                size = 2;
+                break;
+            case 4:
+            case 9:
+                size = 4;
+                break;
+            case 5:
+            case 10:
+                size = 8;
+                break;
+            default:
+                size = 0;
+                break;
+        }
         if (size == 0)
             return 14;
         var parts = text.Split(',');
@@ -123,7 +178,19 @@ internal partial class Module1
                     return 13;
                 var signed = format >= 8;
                 var whole = v == Math.Floor(v);
-                double max = format == 1 ? 255 : size == 2 ? (signed ? 32767 : 65535) : (signed ? int.MaxValue : uint.MaxValue);
+                double max;
+                if (format == 1)
+                {
+                    max = 255;
+                }
+                else if (size == 2)
+                {
+                    max = signed ? 32767 : 65535;
+                }
+                else
+                {
+                    max = signed ? int.MaxValue : uint.MaxValue;
+                }
                 if ((!signed && v < 0) || (size < 8 && (!whole || v > max || v < -max - 1)) || (size == 8 && Math.Abs(v) > (signed ? 214748 : 429496)))
                     return 13;
                 var q = b + i * size;

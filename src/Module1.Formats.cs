@@ -110,9 +110,24 @@ internal partial class Module1
     private static unsafe uint LoadPng16(byte[] d, SV_GfxBuffer** result)
     {
         int w = BE32(d, 16), h = BE32(d, 20), type = d[25];
-        var ch = type == 0 ? 1 : type == 2 ? 3 : type == 4 ? 2 : type == 6 ? 4 : 0;
-        if (ch == 0)
-            return 8;
+        int ch;
+        switch (type)
+        {
+            case 0:
+                ch = 1;
+                break;
+            case 2:
+                ch = 3;
+                break;
+            case 4:
+                ch = 2;
+                break;
+            case 6:
+                ch = 4;
+                break;
+            default:
+                return 8;
+        }
         var idat = new MemoryStream();
         for (var pos = 8; pos + 8 <= d.Length; pos += 12 + BE32(d, pos))
             if (Starts(d, pos + 4, "IDAT"))
@@ -135,8 +150,33 @@ internal partial class Module1
             {
                 int a = i >= bpp ? raw[row + i - bpp] : 0, b = y > 0 ? raw[row + i - stride - 1] : 0;
                 int c = i >= bpp && y > 0 ? raw[row + i - bpp - stride - 1] : 0, pa = Math.Abs(b - c), pb = Math.Abs(a - c), pc = Math.Abs(a + b - 2 * c);
-                raw[row + i] += (byte)(filter == 1 ? a : filter == 2 ? b : filter == 3 ? (a + b) / 2
-                    : filter == 4 ? (pa <= pb && pa <= pc ? a : pb <= pc ? b : c) : 0);
+                switch (filter)
+                {
+                    case 1:
+                        raw[row + i] += (byte)a;
+                        break;
+                    case 2:
+                        raw[row + i] += (byte)b;
+                        break;
+                    case 3:
+                        raw[row + i] += (byte)((a + b) / 2);
+                        break;
+                    case 4:
+                        // Paeth: the neighbour nearest to a + b - c.
+                        if (pa <= pb && pa <= pc)
+                        {
+                            raw[row + i] += (byte)a;
+                        }
+                        else if (pb <= pc)
+                        {
+                            raw[row + i] += (byte)b;
+                        }
+                        else
+                        {
+                            raw[row + i] += (byte)c;
+                        }
+                        break;
+                }
             }
             var dst = (ushort*)(p->pixelData + (long)y * p->bytesPerLine);
             for (var x = 0; x < w; x++)
@@ -146,7 +186,11 @@ internal partial class Module1
                 for (var k = 0; k < outCh; k++)
                 {
                     // Grey fills R, G and B; its alpha (grey + alpha) is the second sample.
-                    var src = ch >= 3 ? k : k < 3 ? 0 : 1;
+                    var src = k;
+                    if (ch < 3)
+                    {
+                        src = k < 3 ? 0 : 1;
+                    }
                     dst[x * outCh + k] = (ushort)(raw[s + src * 2] << 8 | raw[s + src * 2 + 1]);
                 }
             }
@@ -310,10 +354,21 @@ internal partial class Module1
             case "RAWMeta":
                 if (meta == null)
                     return 12;
-                data = sub == "IPTC" ? Bytes(meta->IptcInfo, meta->IptcLen)
-                    : sub == "XMP" ? Bytes(meta->XmpPacketInfo, meta->XmpPacketLen) ?? Bytes(meta->XmpInfo, meta->XmpLen)
-                    : sub == "ICC" ? Bytes(meta->HNDataBuf, meta->HNLen)
-                    : Bytes(meta->ExifInfo, meta->ExifLen);
+                switch (sub)
+                {
+                    case "IPTC":
+                        data = Bytes(meta->IptcInfo, meta->IptcLen);
+                        break;
+                    case "XMP":
+                        data = Bytes(meta->XmpPacketInfo, meta->XmpPacketLen) ?? Bytes(meta->XmpInfo, meta->XmpLen);
+                        break;
+                    case "ICC":
+                        data = Bytes(meta->HNDataBuf, meta->HNLen);
+                        break;
+                    default:
+                        data = Bytes(meta->ExifInfo, meta->ExifLen);
+                        break;
+                }
                 if (data == null)
                     return 12;
                 break;
@@ -321,10 +376,27 @@ internal partial class Module1
                 data = SavePng16(p);
                 break;
             default:
-                var kind = format == "BMP" ? ImageFormat.Bmp : format == "PNG" ? ImageFormat.Png : format == "GIF" ? ImageFormat.Gif
-                    : format == "TIFF" ? ImageFormat.Tiff : format == "JPEG" ? ImageFormat.Jpeg : null;
-                if (kind == null)
-                    return 7;
+                ImageFormat kind;
+                switch (format)
+                {
+                    case "BMP":
+                        kind = ImageFormat.Bmp;
+                        break;
+                    case "PNG":
+                        kind = ImageFormat.Png;
+                        break;
+                    case "GIF":
+                        kind = ImageFormat.Gif;
+                        break;
+                    case "TIFF":
+                        kind = ImageFormat.Tiff;
+                        break;
+                    case "JPEG":
+                        kind = ImageFormat.Jpeg;
+                        break;
+                    default:
+                        return 7;
+                }
                 var ms = new MemoryStream();
                 using (var bmp = SV_BufferToFileBitmap(p, format == "BMP" || format == "PNG" || format == "GIF", format == "PNG" || format == "TIFF" || format == "GIF"))
                 {
@@ -369,7 +441,15 @@ internal partial class Module1
     {
         if (p->D <= 8 && indexed)
         {
-            var pf = p->D == 1 ? PixelFormat.Format1bppIndexed : p->D <= 4 ? PixelFormat.Format4bppIndexed : PixelFormat.Format8bppIndexed;
+            var pf = PixelFormat.Format8bppIndexed;
+            if (p->D == 1)
+            {
+                pf = PixelFormat.Format1bppIndexed;
+            }
+            else if (p->D <= 4)
+            {
+                pf = PixelFormat.Format4bppIndexed;
+            }
             var ib = new Bitmap(p->width, p->height, pf);
             var pal = ib.Palette;
             for (var i = 0; i < pal.Entries.Length; i++)

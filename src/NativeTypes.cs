@@ -67,14 +67,29 @@ public unsafe struct SVOSpecialInfo
 }
 
 [StructLayout(LayoutKind.Sequential)]
-public struct MinList { public nint head; public nint tail; public nint tailpred; }
+public struct MinList
+{
+    public nint head;
+    public nint tail;
+    public nint tailpred;
+}
 
 /// <summary>A list header: head, tail (always 0), tailpred; the end marker is the address of tail.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 16)]
-public struct List { [FieldOffset(0)] public MinList mlh; [FieldOffset(12)] public int type; }
+public struct List
+{
+    [FieldOffset(0)] public MinList mlh;
+    [FieldOffset(12)] public int type;
+}
 
 [StructLayout(LayoutKind.Sequential)]
-public unsafe struct MinNode { public nint succ; public nint pred; public int type; public sbyte* name; }
+public unsafe struct MinNode
+{
+    public nint succ;
+    public nint pred;
+    public int type;
+    public sbyte* name;
+}
 
 [StructLayout(LayoutKind.Sequential)]
 public struct Node { public MinNode mln; }
@@ -94,22 +109,47 @@ public unsafe struct CPSection
 }
 
 [StructLayout(LayoutKind.Sequential)]
-public unsafe struct WizCPNode { public MinNode mln; public CPSection* mlnode; }
+public unsafe struct WizCPNode
+{
+    public MinNode mln;
+    public CPSection* mlnode;
+}
 
 /// <summary>One ControlPad entry: name, content, next.</summary>
 [StructLayout(LayoutKind.Sequential)]
-public unsafe struct SV_ControlPad { public sbyte* name; public sbyte* content; public SV_ControlPad* next; }
+public unsafe struct SV_ControlPad
+{
+    public sbyte* name;
+    public sbyte* content;
+    public SV_ControlPad* next;
+}
 
 /// <summary>The library instance: its name and version.</summary>
 [StructLayout(LayoutKind.Sequential)]
-public unsafe struct SVClass { public sbyte* name; public int version; public int revision; public int objects; }
+public unsafe struct SVClass
+{
+    public sbyte* name;
+    public int version;
+    public int revision;
+    public int objects;
+}
 
 /// <summary>A loader / saver: its name, its sub-formats (a 0-ended table of names) and its kind.</summary>
 [StructLayout(LayoutKind.Sequential)]
-public unsafe struct SVObject { public sbyte* name; public sbyte** subformats; public int id; public int flags; }
+public unsafe struct SVObject
+{
+    public sbyte* name;
+    public sbyte** subformats;
+    public int id;
+    public int flags;
+}
 
 [StructLayout(LayoutKind.Sequential)]
-public struct SVProgress { public int max; public int value; }
+public struct SVProgress
+{
+    public int max;
+    public int value;
+}
 
 public struct SVConfig { }
 public struct svpCrop { }

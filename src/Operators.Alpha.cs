@@ -146,7 +146,10 @@ internal static unsafe partial class SVOperators
             {
                 Module1.SV_GetPixel(over, x, y, out var r, out var g, out var b, out var a);
                 var px = p->pixelData + (long)y * p->bytesPerLine + (long)x * (p->rawDataSize / 8);
-                o[0] = r; o[1] = g; o[2] = b; o[3] = 255;
+                o[0] = r;
+                o[1] = g;
+                o[2] = b;
+                o[3] = 255;
                 for (var i = 0; i < n; i++)
                 {
                     var v = wide ? ((ushort*)px)[i] : px[i];

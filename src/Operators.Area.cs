@@ -23,8 +23,16 @@ internal static unsafe partial class SVOperators
     /// <summary>Clips the rectangle to the buffer; false when nothing is left.</summary>
     internal static bool ClipRect(SV_GfxBuffer* p, ref int l, ref int t, ref int w, ref int h)
     {
-        if (l < 0) { w += l; l = 0; }
-        if (t < 0) { h += t; t = 0; }
+        if (l < 0)
+        {
+            w += l;
+            l = 0;
+        }
+        if (t < 0)
+        {
+            h += t;
+            t = 0;
+        }
         w = Math.Min(w, p->width - l);
         h = Math.Min(h, p->height - t);
         return w > 0 && h > 0;
@@ -77,14 +85,27 @@ internal static unsafe partial class SVOperators
                 }
                 else if (db <= 4)
                 {
-                    px[0] = (byte)r; px[1] = (byte)g; px[2] = (byte)b;
+                    px[0] = (byte)r;
+                    px[1] = (byte)g;
+                    px[2] = (byte)b;
                     if (db == 4) px[3] = (byte)a;
                 }
                 else
                 {
                     var wd = (ushort*)px;
-                    if (sb >= 6) { var sw = (ushort*)(src->pixelData + (long)y * src->bytesPerLine + (long)x * sb); wd[0] = sw[0]; wd[1] = sw[1]; wd[2] = sw[2]; }
-                    else { wd[0] = (ushort)(r * 257); wd[1] = (ushort)(g * 257); wd[2] = (ushort)(b * 257); }
+                    if (sb >= 6)
+                    {
+                        var sw = (ushort*)(src->pixelData + (long)y * src->bytesPerLine + (long)x * sb);
+                        wd[0] = sw[0];
+                        wd[1] = sw[1];
+                        wd[2] = sw[2];
+                    }
+                    else
+                    {
+                        wd[0] = (ushort)(r * 257);
+                        wd[1] = (ushort)(g * 257);
+                        wd[2] = (ushort)(b * 257);
+                    }
                     if (db == 8) wd[3] = (ushort)(a * 257);
                 }
             }
@@ -107,7 +128,11 @@ internal static unsafe partial class SVOperators
         {
             var q = p->palette + i * 4;
             int dr = q[0] - r, dg = q[1] - g, db = q[2] - b, dist = dr * dr + dg * dg + db * db;
-            if (dist < bestDist) { bestDist = dist; best = i; }
+            if (dist < bestDist)
+            {
+                bestDist = dist;
+                best = i;
+            }
         }
         return (byte)best;
     }

@@ -19,9 +19,13 @@ internal static unsafe partial class SVOperators
             for (var i = 0; i < Math.Max(p->paletteSize, 1) && i < 256; i++)
             {
                 var e = p->palette + i * 4;
-                v[0] = e[0]; v[1] = e[1]; v[2] = e[2];
+                v[0] = e[0];
+                v[1] = e[1];
+                v[2] = e[2];
                 f(v, 255);
-                e[0] = (byte)v[0]; e[1] = (byte)v[1]; e[2] = (byte)v[2];
+                e[0] = (byte)v[0];
+                e[1] = (byte)v[1];
+                e[2] = (byte)v[2];
             }
             return;
         }
@@ -36,15 +40,23 @@ internal static unsafe partial class SVOperators
                 if (wide)
                 {
                     var w = (ushort*)q;
-                    v[0] = w[0]; v[1] = w[1]; v[2] = w[2];
+                    v[0] = w[0];
+                    v[1] = w[1];
+                    v[2] = w[2];
                     f(v, 65535);
-                    w[0] = (ushort)v[0]; w[1] = (ushort)v[1]; w[2] = (ushort)v[2];
+                    w[0] = (ushort)v[0];
+                    w[1] = (ushort)v[1];
+                    w[2] = (ushort)v[2];
                 }
                 else
                 {
-                    v[0] = q[0]; v[1] = q[1]; v[2] = q[2];
+                    v[0] = q[0];
+                    v[1] = q[1];
+                    v[2] = q[2];
                     f(v, 255);
-                    q[0] = (byte)v[0]; q[1] = (byte)v[1]; q[2] = (byte)v[2];
+                    q[0] = (byte)v[0];
+                    q[1] = (byte)v[1];
+                    q[2] = (byte)v[2];
                 }
             }
     }
@@ -56,7 +68,12 @@ internal static unsafe partial class SVOperators
         var lut = new int[max + 1];
         for (var i = 0; i <= max; i++)
             lut[i] = (int)Math.Max(0, Math.Min(max, Math.Round(fn(i, max))));
-        ColMap(c.Source, (v, m) => { v[0] = lut[v[0]]; v[1] = lut[v[1]]; v[2] = lut[v[2]]; });
+        ColMap(c.Source, (v, m) =>
+        {
+            v[0] = lut[v[0]];
+            v[1] = lut[v[1]];
+            v[2] = lut[v[2]];
+        });
         return 0;
     }
 
@@ -88,9 +105,26 @@ internal static unsafe partial class SVOperators
     {
         var q = p->pixelData + (long)y * p->bytesPerLine + (long)x * (p->rawDataSize / 8);
         double r, g, b;
-        if (p->rawDataSize == 8) { var e = p->palette + q[0] * 4; r = e[0]; g = e[1]; b = e[2]; }
-        else if (p->rawDataSize <= 32) { r = q[0]; g = q[1]; b = q[2]; }
-        else { var w = (ushort*)q; r = w[0] / 257.0; g = w[1] / 257.0; b = w[2] / 257.0; }
+        if (p->rawDataSize == 8)
+        {
+            var e = p->palette + q[0] * 4;
+            r = e[0];
+            g = e[1];
+            b = e[2];
+        }
+        else if (p->rawDataSize <= 32)
+        {
+            r = q[0];
+            g = q[1];
+            b = q[2];
+        }
+        else
+        {
+            var w = (ushort*)q;
+            r = w[0] / 257.0;
+            g = w[1] / 257.0;
+            b = w[2] / 257.0;
+        }
         return quick ? (r + g + b) / 3 : 0.299 * r + 0.587 * g + 0.114 * b;
     }
 
@@ -144,7 +178,9 @@ internal static unsafe partial class SVOperators
         ColMap(c.Source, (v, max) =>
         {
             var m = max == 255 ? k : k * 257;
-            v[0] ^= m; v[1] ^= m; v[2] ^= m;
+            v[0] ^= m;
+            v[1] ^= m;
+            v[2] ^= m;
         });
         return 0;
     }
@@ -196,7 +232,9 @@ internal static unsafe partial class SVOperators
         ColMap(c.Source, (v, max) =>
         {
             int r = v[order[0]], g = v[order[1]], b = v[order[2]];
-            v[0] = r; v[1] = g; v[2] = b;
+            v[0] = r;
+            v[1] = g;
+            v[2] = b;
         });
         return 0;
     }
@@ -221,7 +259,9 @@ internal static unsafe partial class SVOperators
                 {
                     Module1.SV_GetPixel(c.Source, x, y, out var r, out var g, out var b, out _);
                     var q = p->pixelData + (long)y * p->bytesPerLine + x * 3;
-                    q[0] = (byte)r; q[1] = (byte)g; q[2] = (byte)b;
+                    q[0] = (byte)r;
+                    q[1] = (byte)g;
+                    q[2] = (byte)b;
                 }
             c.Result = p;
         }
@@ -257,8 +297,30 @@ internal static unsafe partial class SVOperators
         for (var i = 0; i < 256; i++)
         {
             int lo = i & 15, hi = i >> 4;
-            table[i] = mode == 0 ? lo << 4 | hi : mode == 1 ? hi << 4 | (15 - lo) : mode == 2 ? (15 - hi) << 4 | lo
-                : mode == 3 ? lo << 4 : mode == 4 ? hi : mode == 5 ? lo * 17 : hi * 17;
+            switch (mode)
+            {
+                case 0:
+                    table[i] = lo << 4 | hi;
+                    break;
+                case 1:
+                    table[i] = hi << 4 | (15 - lo);
+                    break;
+                case 2:
+                    table[i] = (15 - hi) << 4 | lo;
+                    break;
+                case 3:
+                    table[i] = lo << 4;
+                    break;
+                case 4:
+                    table[i] = hi;
+                    break;
+                case 5:
+                    table[i] = lo * 17;
+                    break;
+                default:
+                    table[i] = hi * 17;
+                    break;
+            }
         }
         ColMap(c.Source, (v, max) =>
         {

@@ -30,7 +30,19 @@ internal static unsafe partial class SVOperators
                 for (var k = 0; k < channels; k++)
                 {
                     // Every channel as 16 bits: 8-bit values times 257 (255 -> 65535), palette through the palette.
-                    int v = sb == 1 ? s->palette[sp[0] * 4 + k] * 257 : sb <= 4 ? sp[k] * 257 : ((ushort*)sp)[k];
+                    int v;
+                    if (sb == 1)
+                    {
+                        v = s->palette[sp[0] * 4 + k] * 257;
+                    }
+                    else if (sb <= 4)
+                    {
+                        v = sp[k] * 257;
+                    }
+                    else
+                    {
+                        v = ((ushort*)sp)[k];
+                    }
                     if (db <= 4)
                         dp[k] = (byte)(v >> 8);
                     else
@@ -277,7 +289,10 @@ internal static unsafe partial class SVOperators
             for (var i = 0; i < side * side; i++)
             {
                 HilbertPoint(side, i, out var x, out var y);
-                if (w >= h) x += t; else y += t;
+                if (w >= h)
+                    x += t;
+                else
+                    y += t;
                 if (x >= w || y >= h)
                     continue;
                 Module1.SV_GetPixel(s, x, y, out var r, out var g, out var b, out _);

@@ -17,8 +17,8 @@ internal static unsafe partial class SVOperators
     /// <summary>Channel ch of pixel x, y; coordinates beyond the edge give the edge pixel.</summary>
     private static int Px(SV_GfxBuffer* p, int x, int y, int ch)
     {
-        x = x < 0 ? 0 : x >= p->width ? p->width - 1 : x;
-        y = y < 0 ? 0 : y >= p->height ? p->height - 1 : y;
+        x = Math.Max(0, Math.Min(p->width - 1, x));
+        y = Math.Max(0, Math.Min(p->height - 1, y));
         var row = p->pixelData + (long)y * p->bytesPerLine;
         if (p->rawDataSize >= 48)
             return ((ushort*)row)[x * (p->rawDataSize / 16) + ch];
@@ -29,7 +29,15 @@ internal static unsafe partial class SVOperators
     private static void SetPx(SV_GfxBuffer* p, int x, int y, int ch, double v)
     {
         var top = Top(p);
-        var i = v <= 0 ? 0 : v >= top ? top : (int)(v + 0.5);
+        var i = 0;
+        if (v >= top)
+        {
+            i = top;
+        }
+        else if (v > 0)
+        {
+            i = (int)(v + 0.5);
+        }
         var row = p->pixelData + (long)y * p->bytesPerLine;
         if (p->rawDataSize >= 48)
             ((ushort*)row)[x * (p->rawDataSize / 16) + ch] = (ushort)i;
@@ -120,7 +128,11 @@ internal static unsafe partial class SVOperators
     private static uint Median(SVPContext c)
     {
         var rank = Math.Max(0, Math.Min(8, c.Int("Rank", 4)));
-        return Neighbourhood(c, 1, false, w => { Array.Sort(w); return w[rank]; });
+        return Neighbourhood(c, 1, false, w =>
+        {
+            Array.Sort(w);
+            return w[rank];
+        });
     }
 
     private static readonly double[] Laplace = { -1, -1, -1, -1, 8, -1, -1, -1, -1 };
@@ -133,7 +145,18 @@ internal static unsafe partial class SVOperators
     {
         var mode = c.Int("Mode", 1);
         var top = Top(c.Source);
-        return Kernel(c, Laplace, 1, 0, v => mode == 0 ? 2 * Math.Abs(v) : mode == 2 ? top - Math.Abs(v) : Math.Abs(v));
+        return Kernel(c, Laplace, 1, 0, v =>
+        {
+            switch (mode)
+            {
+                case 0:
+                    return 2 * Math.Abs(v);
+                case 2:
+                    return top - Math.Abs(v);
+                default:
+                    return Math.Abs(v);
+            }
+        });
     }
 
     /// <summary>Emboss: Level (1 low, 2 medium, 3 high) times -1 -1 0 / -1 0 1 / 0 1 1, on mid grey.</summary>
@@ -176,7 +199,14 @@ internal static unsafe partial class SVOperators
     {
         var h = n / 2;
         var k = new double[n * n];
-        int Part(int i) => i < h ? 0 : i == h ? 1 : 2;
+        int Part(int i)
+        {
+            if (i < h)
+            {
+                return 0;
+            }
+            return i == h ? 1 : 2;
+        }
         for (var y = 0; y < n; y++)
             for (var x = 0; x < n; x++)
                 k[y * n + x] = k3[Part(y) * 3 + Part(x)] / ((Part(y) == 1 ? 1 : h) * (Part(x) == 1 ? 1 : h));
@@ -299,7 +329,11 @@ internal static unsafe partial class SVOperators
     private static uint DigiPaint(SVPContext c)
     {
         var top = Top(c.Source);
-        return Neighbourhood(c, 1, false, w => { Array.Sort(w); return Math.Round(w[4] * 3.0 / top) * top / 3; });
+        return Neighbourhood(c, 1, false, w =>
+        {
+            Array.Sort(w);
+            return Math.Round(w[4] * 3.0 / top) * top / 3;
+        });
     }
 
     /// <summary>Wax paint: oil paint over 3x3, then half of the low emboss relief added (a waxy surface).</summary>
@@ -310,7 +344,11 @@ internal static unsafe partial class SVOperators
     private static uint WaterPaint(SVPContext c)
     {
         var top = Top(c.Source);
-        return Neighbourhood(c, 2, false, w => { Array.Sort(w); return w[12] + (top - w[12]) / 4.0; });
+        return Neighbourhood(c, 2, false, w =>
+        {
+            Array.Sort(w);
+            return w[12] + (top - w[12]) / 4.0;
+        });
     }
 
     /// <summary>Copies pixel sx, sy of s to x, y of d (both of the same depth).</summary>
@@ -424,7 +462,11 @@ internal static unsafe partial class SVOperators
         for (var i = 0; i + 1 < args.Length; i += 2)
             c.Args[args[i]] = args[i + 1];
         var rc = Table[num].Run(c);
-        var bmp = rc == 0 ? Module1.SV_BufferToBitmap(c.Result != null ? c.Result : part, false) : null;
+        Bitmap bmp = null;
+        if (rc == 0)
+        {
+            bmp = Module1.SV_BufferToBitmap(c.Result != null ? c.Result : part, false);
+        }
         if (c.Result != null && c.Result != part)
             Module1.SVSUP_FreeGfxBuffer(c.Result);
         Module1.SVSUP_FreeGfxBuffer(part);

@@ -71,9 +71,24 @@ internal static unsafe partial class SVOperators
         int w = c.Source->W, h = c.Source->H;
         switch (((c.Int("Angle", 90) % 360) + 360) % 360)
         {
-            case 90: return GeoRemap(c, h, w, (int x, int y, out int sx, out int sy) => { sx = y; sy = h - 1 - x; });
-            case 180: return GeoRemap(c, w, h, (int x, int y, out int sx, out int sy) => { sx = w - 1 - x; sy = h - 1 - y; });
-            case 270: return GeoRemap(c, h, w, (int x, int y, out int sx, out int sy) => { sx = w - 1 - y; sy = x; });
+            case 90:
+                return GeoRemap(c, h, w, (int x, int y, out int sx, out int sy) =>
+                {
+                    sx = y;
+                    sy = h - 1 - x;
+                });
+            case 180:
+                return GeoRemap(c, w, h, (int x, int y, out int sx, out int sy) =>
+                {
+                    sx = w - 1 - x;
+                    sy = h - 1 - y;
+                });
+            case 270:
+                return GeoRemap(c, h, w, (int x, int y, out int sx, out int sy) =>
+                {
+                    sx = w - 1 - y;
+                    sy = x;
+                });
             case 0: return 0;
         }
         return 13;
@@ -225,8 +240,20 @@ internal static unsafe partial class SVOperators
                     return false;
             return true;
         }
-        bool Row(int y, int x0, int x1) { for (var x = x0; x <= x1; x++) if (!Same(x, y)) return false; return true; }
-        bool Col(int x, int y0, int y1) { for (var y = y0; y <= y1; y++) if (!Same(x, y)) return false; return true; }
+        bool Row(int y, int x0, int x1)
+        {
+            for (var x = x0; x <= x1; x++)
+                if (!Same(x, y))
+                    return false;
+            return true;
+        }
+        bool Col(int x, int y0, int y1)
+        {
+            for (var y = y0; y <= y1; y++)
+                if (!Same(x, y))
+                    return false;
+            return true;
+        }
         int t = 0, b = s->H - 1, l = 0, r = s->W - 1;
         while (t <= b && Row(t, 0, s->W - 1)) t++;
         if (t > b)
@@ -236,7 +263,11 @@ internal static unsafe partial class SVOperators
         while (Col(r, t, b)) r--;
         if (t == 0 && l == 0 && b == s->H - 1 && r == s->W - 1)
             return 0;
-        return GeoRemap(c, r - l + 1, b - t + 1, (int x, int y, out int sx, out int sy) => { sx = x + l; sy = y + t; });
+        return GeoRemap(c, r - l + 1, b - t + 1, (int x, int y, out int sx, out int sy) =>
+        {
+            sx = x + l;
+            sy = y + t;
+        });
     }
 
     /// <summary>Size: adds a frame of that many background pixels (black, index 0) on each side.</summary>
@@ -245,21 +276,33 @@ internal static unsafe partial class SVOperators
         var n = c.Int("Size", 8);
         if (n < 0)
             return 13;
-        return GeoRemap(c, c.Source->W + 2 * n, c.Source->H + 2 * n, (int x, int y, out int sx, out int sy) => { sx = x - n; sy = y - n; });
+        return GeoRemap(c, c.Source->W + 2 * n, c.Source->H + 2 * n, (int x, int y, out int sx, out int sy) =>
+        {
+            sx = x - n;
+            sy = y - n;
+        });
     }
 
     /// <summary>Flip X: mirrors left to right.</summary>
     private static uint LeftToRight(SVPContext c)
     {
         var w = c.Source->W;
-        return GeoInPlace(c, (int x, int y, out int sx, out int sy) => { sx = w - 1 - x; sy = y; });
+        return GeoInPlace(c, (int x, int y, out int sx, out int sy) =>
+        {
+            sx = w - 1 - x;
+            sy = y;
+        });
     }
 
     /// <summary>Flip Y: mirrors top to bottom.</summary>
     private static uint TopToBottom(SVPContext c)
     {
         var h = c.Source->H;
-        return GeoInPlace(c, (int x, int y, out int sx, out int sy) => { sx = x; sy = h - 1 - y; });
+        return GeoInPlace(c, (int x, int y, out int sx, out int sy) =>
+        {
+            sx = x;
+            sy = h - 1 - y;
+        });
     }
 
     /// <summary>
