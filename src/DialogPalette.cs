@@ -17,25 +17,82 @@ namespace SView5
         private int selected;
         private Panel panelGrid;
         private Label labelEntry;
-        private Button buttonChange, buttonOK, buttonCancel;
+        private Button buttonChange;
+        private Button buttonOK;
+        private Button buttonCancel;
 
         public DialogPalette()
         {
-            panelGrid = new Panel { Location = new Point(10, 10), Size = new Size(16 * Cell + 1, 16 * Cell + 1), BackColor = SystemColors.Control };
-            labelEntry = new Label { Location = new Point(10, 16 * Cell + 18), Size = new Size(200, 16) };
-            buttonChange = new Button { Text = "Change...", Location = new Point(10, 16 * Cell + 40), Size = new Size(75, 23) };
-            buttonOK = new Button { Text = "OK", Location = new Point(16 * Cell - 140, 16 * Cell + 40), Size = new Size(65, 23) };
-            buttonCancel = new Button { Text = "Cancel", Location = new Point(16 * Cell - 64, 16 * Cell + 40), Size = new Size(65, 23) };
-            panelGrid.Paint += panelGrid_Paint;
-            panelGrid.MouseDown += panelGrid_MouseDown;
-            panelGrid.DoubleClick += buttonChange_Click;
-            buttonChange.Click += buttonChange_Click;
-            buttonOK.Click += buttonOK_Click;
-            buttonCancel.Click += buttonCancel_Click;
-            Controls.AddRange(new Control[] { panelGrid, labelEntry, buttonChange, buttonOK, buttonCancel });
-            ClientSize = new Size(16 * Cell + 21, 16 * Cell + 73);
-            FormBorderStyle = FormBorderStyle.Fixed3D;
-            Text = "Palette Editor";
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.panelGrid = new System.Windows.Forms.Panel();
+            this.labelEntry = new System.Windows.Forms.Label();
+            this.buttonChange = new System.Windows.Forms.Button();
+            this.buttonOK = new System.Windows.Forms.Button();
+            this.buttonCancel = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // panelGrid
+            // 
+            this.panelGrid.BackColor = System.Drawing.SystemColors.Control;
+            this.panelGrid.Location = new System.Drawing.Point(10, 10);
+            this.panelGrid.Name = "panelGrid";
+            this.panelGrid.Size = new System.Drawing.Size(16 * Cell + 1, 16 * Cell + 1);
+            this.panelGrid.TabIndex = 0;
+            this.panelGrid.Paint += new System.Windows.Forms.PaintEventHandler(this.panelGrid_Paint);
+            this.panelGrid.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panelGrid_MouseDown);
+            this.panelGrid.DoubleClick += new System.EventHandler(this.buttonChange_Click);
+            // 
+            // labelEntry
+            // 
+            this.labelEntry.Location = new System.Drawing.Point(10, 16 * Cell + 18);
+            this.labelEntry.Name = "labelEntry";
+            this.labelEntry.Size = new System.Drawing.Size(200, 16);
+            this.labelEntry.TabIndex = 1;
+            // 
+            // buttonChange
+            // 
+            this.buttonChange.Location = new System.Drawing.Point(10, 16 * Cell + 40);
+            this.buttonChange.Name = "buttonChange";
+            this.buttonChange.Size = new System.Drawing.Size(75, 23);
+            this.buttonChange.TabIndex = 2;
+            this.buttonChange.Text = "Change...";
+            this.buttonChange.Click += new System.EventHandler(this.buttonChange_Click);
+            // 
+            // buttonOK
+            // 
+            this.buttonOK.Location = new System.Drawing.Point(16 * Cell - 140, 16 * Cell + 40);
+            this.buttonOK.Name = "buttonOK";
+            this.buttonOK.Size = new System.Drawing.Size(65, 23);
+            this.buttonOK.TabIndex = 3;
+            this.buttonOK.Text = "OK";
+            this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
+            // 
+            // buttonCancel
+            // 
+            this.buttonCancel.Location = new System.Drawing.Point(16 * Cell - 64, 16 * Cell + 40);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new System.Drawing.Size(65, 23);
+            this.buttonCancel.TabIndex = 4;
+            this.buttonCancel.Text = "Cancel";
+            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
+            // 
+            // DialogPalette
+            // 
+            this.ClientSize = new System.Drawing.Size(16 * Cell + 21, 16 * Cell + 73);
+            this.Controls.Add(this.panelGrid);
+            this.Controls.Add(this.labelEntry);
+            this.Controls.Add(this.buttonChange);
+            this.Controls.Add(this.buttonOK);
+            this.Controls.Add(this.buttonCancel);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
+            this.Name = "DialogPalette";
+            this.Text = "Palette Editor";
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         /// <summary>Shows the palette of gfxb (paletteSize entries); OK writes the edited colours back (_exit 0).</summary>

@@ -20,16 +20,52 @@ namespace SView5
 
         public DialogSVOList()
         {
-            listBoxSVO = new ListBox { Location = new System.Drawing.Point(12, 12), Size = new System.Drawing.Size(260, 160), Name = "listBoxSVO" };
-            listBoxSVO.DoubleClick += buttonSettings_Click;
-            buttonSettings = new Button { Text = "Settings...", Location = new System.Drawing.Point(12, 180), Size = new System.Drawing.Size(102, 23) };
-            buttonSettings.Click += buttonSettings_Click;
-            buttonClose = new Button { Text = "Close", Location = new System.Drawing.Point(170, 180), Size = new System.Drawing.Size(102, 23) };
-            buttonClose.Click += (s, e) => Close();
-            ClientSize = new System.Drawing.Size(284, 212);
-            Controls.AddRange(new Control[] { listBoxSVO, buttonSettings, buttonClose });
-            FormBorderStyle = FormBorderStyle.Fixed3D;
-            Text = "Loader/Saver Defaults";
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.listBoxSVO = new System.Windows.Forms.ListBox();
+            this.buttonSettings = new System.Windows.Forms.Button();
+            this.buttonClose = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // listBoxSVO
+            // 
+            this.listBoxSVO.Location = new System.Drawing.Point(12, 12);
+            this.listBoxSVO.Name = "listBoxSVO";
+            this.listBoxSVO.Size = new System.Drawing.Size(260, 160);
+            this.listBoxSVO.TabIndex = 0;
+            this.listBoxSVO.DoubleClick += new System.EventHandler(this.buttonSettings_Click);
+            // 
+            // buttonSettings
+            // 
+            this.buttonSettings.Location = new System.Drawing.Point(12, 180);
+            this.buttonSettings.Name = "buttonSettings";
+            this.buttonSettings.Size = new System.Drawing.Size(102, 23);
+            this.buttonSettings.TabIndex = 1;
+            this.buttonSettings.Text = "Settings...";
+            this.buttonSettings.Click += new System.EventHandler(this.buttonSettings_Click);
+            // 
+            // buttonClose
+            // 
+            this.buttonClose.Location = new System.Drawing.Point(170, 180);
+            this.buttonClose.Name = "buttonClose";
+            this.buttonClose.Size = new System.Drawing.Size(102, 23);
+            this.buttonClose.TabIndex = 2;
+            this.buttonClose.Text = "Close";
+            this.buttonClose.Click += new System.EventHandler(this.buttonClose_Click);
+            // 
+            // DialogSVOList
+            // 
+            this.ClientSize = new System.Drawing.Size(284, 212);
+            this.Controls.Add(this.listBoxSVO);
+            this.Controls.Add(this.buttonSettings);
+            this.Controls.Add(this.buttonClose);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
+            this.Name = "DialogSVOList";
+            this.Text = "Loader/Saver Defaults";
+            this.ResumeLayout(false);
         }
 
         public void ShowDialogS(string pdir, string edir, string erdir, string xpdir)
@@ -55,6 +91,11 @@ namespace SView5
             if (dialog._exit == 0)
                 _exit = 0;
             dialog.Dispose();
+        }
+
+        private void buttonClose_Click(object sender, EventArgs e)
+        {
+            Close();
         }
     }
 }

@@ -25,39 +25,97 @@ namespace SView5
 
         public DialogSVPList()
         {
-            listViewOps = new ListView { Location = new Point(12, 12), Size = new Size(400, 300), View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false };
-            listViewOps.Columns.Add("Operator", 140);
-            listViewOps.Columns.Add("Description", 236);
+            InitializeComponent();
             foreach (var op in SVOperators.Table)
                 listViewOps.Items.Add(new ListViewItem(new[] { op.Name, op.Description }));
-            listViewOps.DoubleClick += (s, e) => { if (settingsView) buttonSettings_Click(s, e); else buttonOK_Click(s, e); };
-            buttonOK = new Button { Text = "OK", Location = new Point(12, 322), Size = new Size(75, 23) };
-            buttonOK.Click += buttonOK_Click;
-            buttonSettings = new Button { Text = "Settings...", Location = new Point(174, 322), Size = new Size(75, 23) };
-            buttonSettings.Click += buttonSettings_Click;
-            buttonCancel = new Button { Text = "Cancel", Location = new Point(337, 322), Size = new Size(75, 23) };
-            buttonCancel.Click += (s, e) => { _exit = 1; Close(); };
-            Controls.AddRange(new Control[] { listViewOps, buttonOK, buttonSettings, buttonCancel });
-            ClientSize = new Size(424, 357);
-            FormBorderStyle = FormBorderStyle.Fixed3D;
-            Name = "DialogSVPList";
-            Text = "Operator Full List";
             if (listViewOps.Items.Count > 0)
                 listViewOps.Items[0].Selected = true;
         }
 
+        private void InitializeComponent()
+        {
+            this.listViewOps = new System.Windows.Forms.ListView();
+            this.buttonOK = new System.Windows.Forms.Button();
+            this.buttonSettings = new System.Windows.Forms.Button();
+            this.buttonCancel = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // listViewOps
+            // 
+            this.listViewOps.Columns.Add("Operator", 140);
+            this.listViewOps.Columns.Add("Description", 236);
+            this.listViewOps.FullRowSelect = true;
+            this.listViewOps.HideSelection = false;
+            this.listViewOps.Location = new System.Drawing.Point(12, 12);
+            this.listViewOps.MultiSelect = false;
+            this.listViewOps.Name = "listViewOps";
+            this.listViewOps.Size = new System.Drawing.Size(400, 300);
+            this.listViewOps.TabIndex = 0;
+            this.listViewOps.View = System.Windows.Forms.View.Details;
+            this.listViewOps.DoubleClick += new System.EventHandler(this.listViewOps_DoubleClick);
+            // 
+            // buttonOK
+            // 
+            this.buttonOK.Location = new System.Drawing.Point(12, 322);
+            this.buttonOK.Name = "buttonOK";
+            this.buttonOK.Size = new System.Drawing.Size(75, 23);
+            this.buttonOK.TabIndex = 1;
+            this.buttonOK.Text = "OK";
+            this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
+            // 
+            // buttonSettings
+            // 
+            this.buttonSettings.Location = new System.Drawing.Point(174, 322);
+            this.buttonSettings.Name = "buttonSettings";
+            this.buttonSettings.Size = new System.Drawing.Size(75, 23);
+            this.buttonSettings.TabIndex = 2;
+            this.buttonSettings.Text = "Settings...";
+            this.buttonSettings.Click += new System.EventHandler(this.buttonSettings_Click);
+            // 
+            // buttonCancel
+            // 
+            this.buttonCancel.Location = new System.Drawing.Point(337, 322);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new System.Drawing.Size(75, 23);
+            this.buttonCancel.TabIndex = 3;
+            this.buttonCancel.Text = "Cancel";
+            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
+            // 
+            // DialogSVPList
+            // 
+            this.ClientSize = new System.Drawing.Size(424, 357);
+            this.Controls.Add(this.listViewOps);
+            this.Controls.Add(this.buttonOK);
+            this.Controls.Add(this.buttonSettings);
+            this.Controls.Add(this.buttonCancel);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Fixed3D;
+            this.Name = "DialogSVPList";
+            this.Text = "Operator Full List";
+            this.ResumeLayout(false);
+        }
+
         public unsafe void ShowDialogP(SV_GfxBuffer* gfxb, string pdir, string edir, string erdir, string xpdir, int areaflag, int areaL, int areaT, int areaW, int areaH)
         {
-            progdir = pdir; envdir = edir; envarcdir = erdir; xpappdir = xpdir;
+            progdir = pdir;
+            envdir = edir;
+            envarcdir = erdir;
+            xpappdir = xpdir;
             _gfxb = gfxb;
-            _areaflag = areaflag; _areaL = areaL; _areaT = areaT; _areaW = areaW; _areaH = areaH;
+            _areaflag = areaflag;
+            _areaL = areaL;
+            _areaT = areaT;
+            _areaW = areaW;
+            _areaH = areaH;
             _exit = 1;
             ShowDialog();
         }
 
         public unsafe void ShowDialogS(string pdir, string edir, string erdir, string xpdir)
         {
-            progdir = pdir; envdir = edir; envarcdir = erdir; xpappdir = xpdir;
+            progdir = pdir;
+            envdir = edir;
+            envarcdir = erdir;
+            xpappdir = xpdir;
             _gfxb = null;
             settingsView = true;
             Text = "Image Filter Defaults";
@@ -84,6 +142,20 @@ namespace SView5
                 return;
             using (var prefs = new DialogSVPreferences())
                 prefs.ShowDialogP(SVOperators.Table[Chosen].Name, progdir, envdir, envarcdir, _gfxb, _areaflag, _areaL, _areaT, _areaW, _areaH);
+        }
+
+        private void listViewOps_DoubleClick(object sender, EventArgs e)
+        {
+            if (settingsView)
+                buttonSettings_Click(sender, e);
+            else
+                buttonOK_Click(sender, e);
+        }
+
+        private void buttonCancel_Click(object sender, EventArgs e)
+        {
+            _exit = 1;
+            Close();
         }
     }
 }
