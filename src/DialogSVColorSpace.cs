@@ -13,15 +13,42 @@ namespace SView5
 
         public DialogSVColorSpace()
         {
-            listBoxInfo = new ListBox { Location = new Point(8, 8), Size = new Size(420, 140), Font = new Font("Courier New", 8.25F) };
-            buttonOK = new Button { Text = "OK", Location = new Point(333, 154), Size = new Size(95, 22) };
-            buttonOK.Click += (s, e) => Close();
-            ClientSize = new Size(436, 184);
-            Controls.Add(listBoxInfo);
-            Controls.Add(buttonOK);
-            AcceptButton = buttonOK;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            Text = "SView5 ColorSpace Info";
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.listBoxInfo = new System.Windows.Forms.ListBox();
+            this.buttonOK = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // listBoxInfo
+            // 
+            this.listBoxInfo.Font = new System.Drawing.Font("Courier New", 8.25F);
+            this.listBoxInfo.Location = new System.Drawing.Point(8, 8);
+            this.listBoxInfo.Name = "listBoxInfo";
+            this.listBoxInfo.Size = new System.Drawing.Size(420, 140);
+            this.listBoxInfo.TabIndex = 0;
+            // 
+            // buttonOK
+            // 
+            this.buttonOK.Location = new System.Drawing.Point(333, 154);
+            this.buttonOK.Name = "buttonOK";
+            this.buttonOK.Size = new System.Drawing.Size(95, 22);
+            this.buttonOK.TabIndex = 1;
+            this.buttonOK.Text = "OK";
+            this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
+            // 
+            // DialogSVColorSpace
+            // 
+            this.AcceptButton = this.buttonOK;
+            this.ClientSize = new System.Drawing.Size(436, 184);
+            this.Controls.Add(this.listBoxInfo);
+            this.Controls.Add(this.buttonOK);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.Name = "DialogSVColorSpace";
+            this.Text = "SView5 ColorSpace Info";
+            this.ResumeLayout(false);
         }
 
         public unsafe void ShowDialogP(SVOSpecialInfo* info, SV_GfxBuffer* gfxb, string fileName, string fileInfo, string subType, int cmsactive)
@@ -42,6 +69,11 @@ namespace SView5
                 listBoxInfo.Items.Add("ICC profile:       none (sRGB assumed)");
             listBoxInfo.Items.Add("Colour management: " + (cmsactive != 0 ? "active (CM)" : "not active"));
             ShowDialog();
+        }
+
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            Close();
         }
     }
 }

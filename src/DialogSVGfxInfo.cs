@@ -13,15 +13,42 @@ namespace SView5
 
         public DialogSVGfxInfo()
         {
-            listBoxInfo = new ListBox { Location = new Point(8, 8), Size = new Size(420, 200), Font = new Font("Courier New", 8.25F) };
-            buttonOK = new Button { Text = "OK", Location = new Point(333, 214), Size = new Size(95, 22) };
-            buttonOK.Click += (s, e) => Close();
-            ClientSize = new Size(436, 244);
-            Controls.Add(listBoxInfo);
-            Controls.Add(buttonOK);
-            AcceptButton = buttonOK;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            Text = "SView5 GfxBuffer Info";
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.listBoxInfo = new System.Windows.Forms.ListBox();
+            this.buttonOK = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // listBoxInfo
+            // 
+            this.listBoxInfo.Font = new System.Drawing.Font("Courier New", 8.25F);
+            this.listBoxInfo.Location = new System.Drawing.Point(8, 8);
+            this.listBoxInfo.Name = "listBoxInfo";
+            this.listBoxInfo.Size = new System.Drawing.Size(420, 200);
+            this.listBoxInfo.TabIndex = 0;
+            // 
+            // buttonOK
+            // 
+            this.buttonOK.Location = new System.Drawing.Point(333, 214);
+            this.buttonOK.Name = "buttonOK";
+            this.buttonOK.Size = new System.Drawing.Size(95, 22);
+            this.buttonOK.TabIndex = 1;
+            this.buttonOK.Text = "OK";
+            this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
+            // 
+            // DialogSVGfxInfo
+            // 
+            this.AcceptButton = this.buttonOK;
+            this.ClientSize = new System.Drawing.Size(436, 244);
+            this.Controls.Add(this.listBoxInfo);
+            this.Controls.Add(this.buttonOK);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.Name = "DialogSVGfxInfo";
+            this.Text = "SView5 GfxBuffer Info";
+            this.ResumeLayout(false);
         }
 
         public unsafe void ShowDialogP(SV_GfxBuffer* gfxb, string fileName, string fileInfo, string subType)
@@ -41,6 +68,11 @@ namespace SView5
                 "EHB:            " + (Module1.IsEhbBuffer(gfxb) != 0 ? "yes" : "no"),
             });
             ShowDialog();
+        }
+
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            Close();
         }
     }
 }

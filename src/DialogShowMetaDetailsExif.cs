@@ -17,22 +17,81 @@ namespace SView5
 
         public DialogShowMetaDetailsExif()
         {
-            listViewTags = new ListView { Location = new Point(8, 8), Size = new Size(620, 330), View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false };
-            listViewTags.Columns.Add("IFD", 80);
-            listViewTags.Columns.Add("Tag", 60);
-            listViewTags.Columns.Add("Name", 180);
-            listViewTags.Columns.Add("Value", 280);
-            listViewTags.SelectedIndexChanged += listViewTags_SelectedIndexChanged;
-            textBoxValue = new TextBox { Location = new Point(8, 346), Size = new Size(420, 20) };
-            buttonSet = new Button { Text = "Set Value", Location = new Point(436, 345), Size = new Size(95, 22), Enabled = false };
-            buttonSet.Click += buttonSet_Click;
-            buttonOK = new Button { Text = "Done", Location = new Point(533, 345), Size = new Size(95, 22) };
-            buttonOK.Click += (s, e) => Close();
-            labelHint = new Label { Location = new Point(8, 372), Size = new Size(620, 16), Text = "Select a tag to edit its value: text, or for numeric tags numbers separated by commas (e.g. 48, 30, 12.5)." };
-            ClientSize = new Size(636, 394);
-            Controls.AddRange(new Control[] { listViewTags, textBoxValue, buttonSet, buttonOK, labelHint });
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            Text = "SView5 EXIF Details";
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.listViewTags = new System.Windows.Forms.ListView();
+            this.textBoxValue = new System.Windows.Forms.TextBox();
+            this.buttonSet = new System.Windows.Forms.Button();
+            this.buttonOK = new System.Windows.Forms.Button();
+            this.labelHint = new System.Windows.Forms.Label();
+            this.SuspendLayout();
+            // 
+            // listViewTags
+            // 
+            this.listViewTags.Columns.Add("IFD", 80);
+            this.listViewTags.Columns.Add("Tag", 60);
+            this.listViewTags.Columns.Add("Name", 180);
+            this.listViewTags.Columns.Add("Value", 280);
+            this.listViewTags.FullRowSelect = true;
+            this.listViewTags.HideSelection = false;
+            this.listViewTags.Location = new System.Drawing.Point(8, 8);
+            this.listViewTags.MultiSelect = false;
+            this.listViewTags.Name = "listViewTags";
+            this.listViewTags.Size = new System.Drawing.Size(620, 330);
+            this.listViewTags.TabIndex = 0;
+            this.listViewTags.View = System.Windows.Forms.View.Details;
+            this.listViewTags.SelectedIndexChanged += new System.EventHandler(this.listViewTags_SelectedIndexChanged);
+            // 
+            // textBoxValue
+            // 
+            this.textBoxValue.Location = new System.Drawing.Point(8, 346);
+            this.textBoxValue.Name = "textBoxValue";
+            this.textBoxValue.Size = new System.Drawing.Size(420, 20);
+            this.textBoxValue.TabIndex = 1;
+            // 
+            // buttonSet
+            // 
+            this.buttonSet.Enabled = false;
+            this.buttonSet.Location = new System.Drawing.Point(436, 345);
+            this.buttonSet.Name = "buttonSet";
+            this.buttonSet.Size = new System.Drawing.Size(95, 22);
+            this.buttonSet.TabIndex = 2;
+            this.buttonSet.Text = "Set Value";
+            this.buttonSet.Click += new System.EventHandler(this.buttonSet_Click);
+            // 
+            // buttonOK
+            // 
+            this.buttonOK.Location = new System.Drawing.Point(533, 345);
+            this.buttonOK.Name = "buttonOK";
+            this.buttonOK.Size = new System.Drawing.Size(95, 22);
+            this.buttonOK.TabIndex = 3;
+            this.buttonOK.Text = "Done";
+            this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
+            // 
+            // labelHint
+            // 
+            this.labelHint.Location = new System.Drawing.Point(8, 372);
+            this.labelHint.Name = "labelHint";
+            this.labelHint.Size = new System.Drawing.Size(620, 16);
+            this.labelHint.TabIndex = 4;
+            this.labelHint.Text = "Select a tag to edit its value: text, or for numeric tags numbers separated by commas (e.g. 48, 30, 12.5).";
+            // 
+            // DialogShowMetaDetailsExif
+            // 
+            this.ClientSize = new System.Drawing.Size(636, 394);
+            this.Controls.Add(this.listViewTags);
+            this.Controls.Add(this.textBoxValue);
+            this.Controls.Add(this.buttonSet);
+            this.Controls.Add(this.buttonOK);
+            this.Controls.Add(this.labelHint);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.Name = "DialogShowMetaDetailsExif";
+            this.Text = "SView5 EXIF Details";
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         public unsafe void ShowDialogP(SVOSpecialInfo* info)
@@ -69,8 +128,21 @@ namespace SView5
             var id = (int[])listViewTags.SelectedItems[0].Tag;
             var rc = SetValue(id[0], id[1], textBoxValue.Text);
             if (rc != 0)
-                MessageBox.Show("Cannot set this value: " + Module1._chartostring(Module1.SVL_GetErrorString(rc)) +
-                    (rc == 14 ? " (only text and numeric tags can be edited)" : rc == 13 ? " (give text, or numbers separated by commas for numeric tags)" : ""), "SView5 Error");
+            {
+                string hint;
+                if (rc == 14)
+                    hint = " (only text and numeric tags can be edited)";
+                else if (rc == 13)
+                    hint = " (give text, or numbers separated by commas for numeric tags)";
+                else
+                    hint = "";
+                MessageBox.Show("Cannot set this value: " + Module1._chartostring(Module1.SVL_GetErrorString(rc)) + hint, "SView5 Error");
+            }
+        }
+
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            Close();
         }
 
         /// <summary>Writes the value of tag in IFD ifd into the EXIF block of the unlinked record, then lists the block again.</summary>

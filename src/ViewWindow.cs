@@ -11,24 +11,19 @@ namespace SView5
     /// </summary>
     internal class ViewWindow : Form
     {
-        internal readonly PictureBox Box = new PictureBox { Dock = DockStyle.Fill };
+        internal PictureBox Box;
         private readonly Func<Image> next;
         private readonly Timer timer = new Timer();
         private readonly bool fit;
 
         internal ViewWindow(Image image, PictureBoxSizeMode mode, bool fullScreen, bool borderless, Size fixedSize, Func<Image> next, int seconds)
         {
+            InitializeComponent();
             this.next = next;
-            Text = "SView5 - View";
-            BackColor = Color.Black;
-            KeyPreview = true;
-            ShowInTaskbar = false;
             Box.SizeMode = mode;
             Box.Image = image;
-            Controls.Add(Box);
             if (fullScreen || borderless)
                 FormBorderStyle = FormBorderStyle.None;
-            StartPosition = FormStartPosition.CenterScreen;
             var screen = Screen.PrimaryScreen.Bounds;
             if (fullScreen)
             {
@@ -40,14 +35,49 @@ namespace SView5
             else
                 fit = true;
             FitTo(image);
-            KeyDown += (s, e) => Advance(e.KeyCode == Keys.Escape);
-            Box.Click += (s, e) => Advance(false);
             if (next != null && seconds > 0)
             {
                 timer.Interval = seconds * 1000;
                 timer.Tick += (s, e) => Advance(false);
                 timer.Start();
             }
+        }
+
+        private void InitializeComponent()
+        {
+            this.Box = new System.Windows.Forms.PictureBox();
+            ((System.ComponentModel.ISupportInitialize)(this.Box)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // Box
+            // 
+            this.Box.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.Box.Name = "Box";
+            this.Box.TabIndex = 0;
+            this.Box.Click += new System.EventHandler(this.Box_Click);
+            // 
+            // ViewWindow
+            // 
+            this.BackColor = System.Drawing.Color.Black;
+            this.Controls.Add(this.Box);
+            this.KeyPreview = true;
+            this.Name = "ViewWindow";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "SView5 - View";
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ViewWindow_KeyDown);
+            ((System.ComponentModel.ISupportInitialize)(this.Box)).EndInit();
+            this.ResumeLayout(false);
+        }
+
+        private void ViewWindow_KeyDown(object sender, KeyEventArgs e)
+        {
+            Advance(e.KeyCode == Keys.Escape);
+        }
+
+        private void Box_Click(object sender, EventArgs e)
+        {
+            Advance(false);
         }
 
         /// <summary>Closes the window, or in a dia show shows the next picture (the end closes it).</summary>
