@@ -150,33 +150,35 @@ internal partial class Module1
             {
                 int a = i >= bpp ? raw[row + i - bpp] : 0, b = y > 0 ? raw[row + i - stride - 1] : 0;
                 int c = i >= bpp && y > 0 ? raw[row + i - bpp - stride - 1] : 0, pa = Math.Abs(b - c), pb = Math.Abs(a - c), pc = Math.Abs(a + b - 2 * c);
+                var predictor = 0;
                 switch (filter)
                 {
                     case 1:
-                        raw[row + i] += (byte)a;
+                        predictor = a;
                         break;
                     case 2:
-                        raw[row + i] += (byte)b;
+                        predictor = b;
                         break;
                     case 3:
-                        raw[row + i] += (byte)((a + b) / 2);
+                        predictor = (a + b) / 2;
                         break;
                     case 4:
                         // Paeth: the neighbour nearest to a + b - c.
                         if (pa <= pb && pa <= pc)
                         {
-                            raw[row + i] += (byte)a;
+                            predictor = a;
                         }
                         else if (pb <= pc)
                         {
-                            raw[row + i] += (byte)b;
+                            predictor = b;
                         }
                         else
                         {
-                            raw[row + i] += (byte)c;
+                            predictor = c;
                         }
                         break;
                 }
+                raw[row + i] += (byte)predictor;
             }
             var dst = (ushort*)(p->pixelData + (long)y * p->bytesPerLine);
             for (var x = 0; x < w; x++)

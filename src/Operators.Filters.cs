@@ -29,15 +29,7 @@ internal static unsafe partial class SVOperators
     private static void SetPx(SV_GfxBuffer* p, int x, int y, int ch, double v)
     {
         var top = Top(p);
-        var i = 0;
-        if (v >= top)
-        {
-            i = top;
-        }
-        else if (v > 0)
-        {
-            i = (int)(v + 0.5);
-        }
+        var i = (int)Math.Max(0, Math.Min(top, v + 0.5));
         var row = p->pixelData + (long)y * p->bytesPerLine;
         if (p->rawDataSize >= 48)
             ((ushort*)row)[x * (p->rawDataSize / 16) + ch] = (ushort)i;

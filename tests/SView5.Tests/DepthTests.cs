@@ -117,7 +117,7 @@ namespace SView5.Tests
             Assert.Equal(0U, (uint)TestApp.Call(main, "PaletteDither", path));
             Assert.Equal(2, TestApp.Buffer->D);
             var reference = new[] { 0xFF0000, 0x00FF00, 0x0000FF, 0xFFFFFF };
-            Assert.Equal(reference, Enumerable.Range(0, 4).Select(i => (int)(((uint*)TestApp.Buffer->palette)[i] & 0xFFFFFF)).Select(v => v >> 16 | v & 0xFF00 | (v & 255) << 16));
+            Assert.Equal(reference, Enumerable.Range(0, 4).Select(i => TestApp.Buffer->palette[i * 4] << 16 | TestApp.Buffer->palette[i * 4 + 1] << 8 | TestApp.Buffer->palette[i * 4 + 2]));
             Assert.Subset(reference.ToHashSet(), Rgb(TestApp.Buffer).ToHashSet());
             var before = Rgb(TestApp.Buffer);
             TestApp.Call(main, "PaletteDither", path + ".missing");
