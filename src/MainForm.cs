@@ -308,6 +308,7 @@ namespace SView5
                         // D is at most 7 here, so the result never goes past 8 bits. Only the
                         // depth field changes; the palette and pixel data are not touched here.
                         p->D++;
+                        p->paletteCount = 0;
                     }
                 }
             }

@@ -88,6 +88,7 @@ internal partial class Module1
             return rc;
         if (indexed)
         {
+            p->paletteCount = count;
             var entries = bmp.Palette.Entries;
             for (var i = 0; i < entries.Length && i < count; i++)
             {

@@ -3,7 +3,7 @@
 using System.Runtime.InteropServices;
 
 /// <summary>The image buffer. Pixel data is chunky: one byte per pixel for palette images
-/// (D = 1..8, 256 palette entries of R, G, B, A, 2^D of them in use), 3 or 4 bytes (24 / 32 bit) or 6 or 8 bytes
+/// (D = 1..8, 256 palette entries of R, G, B, A, paletteSize of them in use), 3 or 4 bytes (24 / 32 bit) or 6 or 8 bytes
 /// (48 / 64 bit, native-endian 16-bit words) per pixel for true colour; rows are packed.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 1024)]
 public unsafe struct SV_GfxBuffer
@@ -21,8 +21,20 @@ public unsafe struct SV_GfxBuffer
     [FieldOffset(24)] public int bytesPerLine;
     [FieldOffset(28)] public byte* pixelData;
     [FieldOffset(32)] public byte* palette;
-    /// <summary>Entries of the palette in use: 2^D for palette depths (the palette holds 256).</summary>
-    public int paletteSize => D <= 8 ? 1 << D : 0;
+    /// <summary>Entries that the loaded file's palette holds (0 when it does not tell, or once the depth is changed).</summary>
+    [FieldOffset(36)] public int paletteCount;
+    /// <summary>Entries of the palette in use: paletteCount when set, else 2^D (the palette holds 256).</summary>
+    public int paletteSize
+    {
+        get
+        {
+            if (D > 8)
+            {
+                return 0;
+            }
+            return paletteCount > 0 ? paletteCount : 1 << D;
+        }
+    }
     [FieldOffset(40)] public uint dataSize;
     /// <summary>Amiga view flags: 128 HAM, 2048 EHB.</summary>
     [FieldOffset(136)] public int region134;

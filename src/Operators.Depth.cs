@@ -365,6 +365,7 @@ internal static unsafe partial class SVOperators
         while (1 << bits < colours.Count)
             bits++;
         s->D = bits;
+        s->paletteCount = 0;
         return 0;
     }
 

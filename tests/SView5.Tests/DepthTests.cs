@@ -147,6 +147,28 @@ namespace SView5.Tests
         }
 
         [Fact]
+        public void APalettePngWithFiveEntriesInvertsAndLendsOnlyThoseFive()
+        {
+            var main = TestApp.NewMain();
+            TestApp.Field<CheckBox>(main, "checkBoxAutoConv").Checked = false;
+            // 5 x 1 PNG whose palette holds red, green, blue, white, grey 128; pixel i uses entry i.
+            var path = Path.Combine(Path.GetTempPath(), "depth-p5.png");
+            File.WriteAllBytes(path, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAUAAAABCAMAAAAhIJTBAAAAD1BMVEX/AAAA/wAAAP////+AgIAc+73HAAAADklEQVR42mNgYGRiZgEAABoACy1G1HgAAAAASUVORK5CYII="));
+            var five = new[] { 0xFF0000, 0x00FF00, 0x0000FF, 0xFFFFFF, 0x808080 };
+            Assert.Equal(0U, main.LoadFile(path));
+            Assert.Equal(3, TestApp.Buffer->D);
+            TestApp.Click(main, "invertColors8BitToolStripMenuItem_Click");
+            Assert.Equal(Enumerable.Reverse(five), Rgb(TestApp.Buffer));
+            TestApp.Click(main, "increasePaletteToolStripMenuItem_Click");
+            Assert.Equal(16, TestApp.Buffer->paletteSize);
+            TestApp.SetImage(64, 32, (x, y) => (x, y, x));
+            TestApp.Call(main, "PaletteDither", path);
+            Assert.Subset(five.ToHashSet(), Rgb(TestApp.Buffer).ToHashSet());
+            File.Delete(path);
+            main.Close();
+        }
+
+        [Fact]
         public void AllOptionsOpensTheDitherSettingsThenConvertsUnlessCancelled()
         {
             var main = TestApp.NewMain();
