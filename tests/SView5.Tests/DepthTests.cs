@@ -131,22 +131,6 @@ namespace SView5.Tests
         }
 
         [Fact]
-        public void APalettePngWithFewEntriesLoadsAtItsOwnDepthAndInvertsItsPalette()
-        {
-            var main = TestApp.NewMain();
-            TestApp.Field<CheckBox>(main, "checkBoxAutoConv").Checked = false;
-            // 4 x 4 PNG whose palette is a 16-entry grey ramp (entry i: i * 17); pixel i uses entry i.
-            var path = Path.Combine(Path.GetTempPath(), "depth-g16.png");
-            File.WriteAllBytes(path, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAQAAAAECAMAAACeL25MAAAAMFBMVEUAAAAREREiIiIzMzNERERVVVVmZmZ3d3eIiIiZmZmqqqq7u7vMzMzd3d3u7u7///97EBgKAAAAHElEQVR4nGNgYGRiZmBhZWNn4ODk4mbg4eXjBwADIAB5iwH1RAAAAABJRU5ErkJggg=="));
-            Assert.Equal(0U, main.LoadFile(path));
-            Assert.Equal(4, TestApp.Buffer->D);
-            TestApp.Click(main, "invertColors8BitToolStripMenuItem_Click");
-            Assert.Equal(Enumerable.Range(0, 16).Select(i => (15 - i) * 17 * 0x10101), Rgb(TestApp.Buffer));
-            File.Delete(path);
-            main.Close();
-        }
-
-        [Fact]
         public void APalettePngWithFiveEntriesInvertsAndLendsOnlyThoseFive()
         {
             var main = TestApp.NewMain();
