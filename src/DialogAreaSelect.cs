@@ -537,6 +537,8 @@ namespace SView5
 					for (y=0; psy>0.0 && y<=2; y++) {
 						rect = new Rectangle(xL,xT+y,xW,xH-y*2);
 						color=Color.Red;
+						FP.Dispose();
+						pen.Dispose();
 						FP=System.Drawing.Graphics.FromImage(pictureBoxFull.Image);
 						pen = new Pen(color);
 						FP.DrawRectangle(pen,rect);
@@ -544,10 +546,14 @@ namespace SView5
 					for (x=0; psx>0.0 && x<=2; x++) {
 						rect = new Rectangle(xL+x,xT,xW-x*2,xH);
 						color=Color.Red;
+						FP.Dispose();
+						pen.Dispose();
 						FP=System.Drawing.Graphics.FromImage(pictureBoxFull.Image);
 						pen = new Pen(color);
 						FP.DrawRectangle(pen,rect);
 					}
+					FP.Dispose();
+					pen.Dispose();
 					pictureBoxFull.Invalidate();
 				}
 			}
@@ -841,6 +847,13 @@ namespace SView5
 			}
 			if (y < y0) {
 				y = y0;
+			}
+			// A release beyond the preview ends on its last pixel, as the frame does in MouseMove.
+			if (x >= pictureBoxPreview.Width) {
+				x = pictureBoxPreview.Width - 1;
+			}
+			if (y >= pictureBoxPreview.Height) {
+				y = pictureBoxPreview.Height - 1;
 			}
 
 			W=numericUpDownW.Value;

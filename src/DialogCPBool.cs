@@ -769,7 +769,10 @@ public class DialogCPListView : Form
         private unsafe void listBoxCP_SelectedValueChanged(Object sender, System.EventArgs e)
         {
             string itemstr = null;
-            // SelectedItem is null when the selection is cleared, which would throw here.
+            // SelectedItem is null when the selection is cleared (Items.Clear on a second showing).
+            if (listBoxCP.SelectedItem == null) {
+                return;
+            }
             itemstr = listBoxCP.SelectedItem.ToString();
             // _result starts as the caller's selval and is replaced by a newly converted string on
             // each selection change, even when the user then cancels; what owns that string is

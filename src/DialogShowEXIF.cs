@@ -1085,10 +1085,23 @@ namespace SView5
 				}
 				else
 				{
-					// This handler writes through the current _info without unlinking first,
-					// unlike the other delete handlers.
-					_info->OrientInfo = 0;
-					UpdateContent();
+					if (_cloned == 0)
+					{
+						Module1.SV_UnLinkMetaData();
+						_cloned = (int)Module1.SV_IsUnlinkedMetaData();
+					}
+					if (_cloned != 0)
+					{
+						if ( (_info = Module1.SV_GetMetaData()) != null )
+						{
+							_info->OrientInfo = 0;
+							UpdateContent();
+						}
+					}
+					else
+					{
+						checkBoxOrient.Checked = true;
+					}
 				}
 			}
 		}

@@ -100,7 +100,11 @@ namespace SView5
                     // is cleared again after the operation.
                     checkBoxArea.Checked = false;
                     checkBoxArea.Checked = true;
-                    DoOperation(p, 28);
+                    // A cancelled area dialog leaves the box unticked, and then nothing is fixed.
+                    if (checkBoxArea.Checked)
+                    {
+                        DoOperation(p, 28);
+                    }
                     checkBoxArea.Checked = false;
                 }
                 else

@@ -247,11 +247,14 @@ namespace SView5
 			}
 		}
 		/// <summary>
-		/// Sets _sorted even while Sorted is unticked, so ticking Desc alone leaves _sorted at 1 or
-		/// 2.
+		/// Sets _sorted to 1 or 2 only while Sorted is ticked; ticking Desc alone leaves it at 0.
 		/// </summary>
 		private void checkBoxDesc_CheckedChanged(object sender, System.EventArgs e)
 		{				
+			if (this.checkBoxSorted.Checked == false)
+			{
+				return;
+			}
 			if (this.checkBoxDesc.Checked == true)
 			{
 				this._sorted = 2;

@@ -75,8 +75,9 @@ namespace SView5.Tests
             TestApp.Click(main, "convertToGreyscaleToolStripMenuItem_Click");
             var p = TestApp.Buffer;
             Assert.True(preview);
-            Assert.Equal((4, 16, 255, 0), (p->D, p->paletteSize, (int)p->palette[0], (int)p->palette[15 * 4]));
-            Assert.Equal((10, 0), (GcImg.Get(p, 0, 0, 0), GcImg.Get(p, 1, 0, 0))); // red: 255 / 3 = level 5 of 15, index 15 - 5
+            // Desc counts only with Sorted, which the dialog leaves unticked: black to white.
+            Assert.Equal((4, 16, 0, 255), (p->D, p->paletteSize, (int)p->palette[0], (int)p->palette[15 * 4]));
+            Assert.Equal((5, 15), (GcImg.Get(p, 0, 0, 0), GcImg.Get(p, 1, 0, 0))); // red: 255 / 3 = level 5 of 15
             GcImg.Make(24, 1, 1, (x, y, i) => new[] { 255, 0, 0 }[i]);
             TestApp.WhenShown<DialogSVOExtractGray>(d => TestApp.Click(d, "buttonOK_Click"));
             TestApp.Click(main, "convertToGreyscaleToolStripMenuItem_Click");

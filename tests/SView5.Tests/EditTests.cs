@@ -193,6 +193,19 @@ namespace SView5.Tests
             Img.Tick(m, "checkBoxArea", false);
             Assert.True(m.area == null);
             Assert.False(TestApp.Field<Button>(m, "buttonCrop").Enabled);
+            // A drag released beyond the preview ends on its last pixel, not in the margin cut away.
+            decimal right = 0;
+            TestApp.WhenShown<DialogAreaSelect>(d =>
+            {
+                var box = TestApp.Field<PictureBox>(d, "pictureBoxPreview");
+                TestApp.Field<NumericUpDown>(d, "numericUpDownW").Value = 3;
+                TestApp.Call(d, "pictureBoxPreview_MouseDown", box, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                TestApp.Call(d, "pictureBoxPreview_MouseUp", box, new MouseEventArgs(MouseButtons.Left, 1, box.Width + 100, box.Height / 2, 0));
+                right = TestApp.Field<NumericUpDown>(d, "numericUpDownW").Value;
+                TestApp.Click(d, "buttonCancel_Click");
+            });
+            Img.Tick(m, "checkBoxArea", true);
+            Assert.Equal(2, right); // 10 - 7 * 300 / 301 - 1, truncated
             m.Close();
         }
 
@@ -254,6 +267,11 @@ namespace SView5.Tests
             TestApp.Click(m, "redEyeFixToolStripMenuItem_Click");
             Assert.True(asked);
             Assert.True(m.area == null && !TestApp.Field<CheckBox>(m, "checkBoxArea").Checked);
+            // Cancelling the area dialog fixes nothing, not even the whole image.
+            var before = Img.Bytes(TestApp.Buffer);
+            TestApp.WhenShown<DialogAreaSelect>(d => TestApp.Click(d, "buttonCancel_Click"));
+            TestApp.Click(m, "redEyeFixToolStripMenuItem_Click");
+            Assert.Equal(before, Img.Bytes(TestApp.Buffer));
             m.Close();
         }
 

@@ -304,7 +304,7 @@ namespace SView5.Tests
         public void AutoRotateRunsFixOrientationAfterLoading()
         {
             main.LoadFile(MetaJpeg());
-            // Fix Orientation marks the record upright once it has turned the image (Rotate 270 for code 6).
+            // Fix Orientation marks the record upright once it has turned the image (Rotate 90 for code 6).
             Assert.Equal(1, Module1.SV_GetMetaData()->OrientInfo);
             Assert.StartsWith("Loaded ", TestApp.Status(main));
             // The turn is part of the loading: no undo step brings the sideways pixels back under that record.

@@ -163,6 +163,16 @@ namespace SView5.Tests
             Assert.True(info->IptcInfo == null && link->IptcInfo != null);
             Assert.Equal("An author", Module1._chartostring(link->MetaAuthor));
             Assert.Equal(6, link->OrientInfo);
+            // Deleting the orientation as the first edit unlinks the record too.
+            link = MetaRecord.Make(true);
+            TestApp.WhenShown<DialogShowEXIF>(d =>
+            {
+                MetaRecord.WhenTitled("SView5 Request", f => f.DialogResult = DialogResult.Yes);
+                TestApp.Field<CheckBox>(d, "checkBoxOrient").Checked = false;
+                d.Close();
+            });
+            TestApp.Click(main, "showEXIFIPTCToolStripMenuItem_Click");
+            Assert.Equal((0, 6), (Module1.SV_GetMetaData()->OrientInfo, link->OrientInfo));
             File.Delete(gpx);
             main.Close();
         }
