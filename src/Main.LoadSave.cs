@@ -83,7 +83,7 @@ namespace SView5
             SVCore.SV_FreeMetaData(SVCore.svi_link);
             SVCore.svi_copy = null;
             SVCore.svi_link = meta;
-            SVCore.nj = 0;
+            SVCore.metaDataStripped = 0;
             subType = type;
             UpdateImageInfo(p, name);
             UpdatePreview(0, null);

@@ -9,25 +9,25 @@ internal partial class Module1
 {
     // Start-up state that the native start-up code kept; main runs the window while start is set.
     internal static int start;
-    internal static bool ci, ck, cq;
-    internal static int cl;
-    internal static uint cy;
-    internal static unsafe delegate*<void>* cz;
-    internal static unsafe delegate*<void>* da;
+    internal static bool perProcessInitialized, nativeInitialized, nativeInitializedFromCctor;
+    internal static int domainCount;
+    internal static uint __exit_list_size;
+    internal static unsafe delegate*<void>* __onexitbegin_m;
+    internal static unsafe delegate*<void>* __onexitend_m;
     internal static uint __native_dllmain_reason = uint.MaxValue;
     internal static uint __native_vcclrit_reason = uint.MaxValue;
     internal static __enative_startup_state __native_startup_state;
     internal enum __enative_startup_state { __uninitialized, __initializing, __initialized }
-    private static object domainObject;
+    private static object atExitLockObject;
 
-    internal static bool sh() => true;
-    internal static bool si() => false;
-    internal static void sk() { }
-    internal static unsafe void sy(b.LanguageSupport* buffer) { }
-    internal static void tb() { }
-    internal static void tm(object obj) => domainObject = obj;
-    internal static object tn() => domainObject;
-    internal static void to() => domainObject = null;
+    internal static bool HasPerProcess() => true;
+    internal static bool HasNative() => false;
+    internal static void InitializeDefaultAppDomainCore() { }
+    internal static unsafe void InitializeSteps(CrtImplementationDetails.LanguageSupport* instance) { }
+    internal static void UninitializeDefaultDomain() { }
+    internal static void AtExitLockSet(object obj) => atExitLockObject = obj;
+    internal static object AtExitLockGet() => atExitLockObject;
+    internal static void AtExitLockDestruct() => atExitLockObject = null;
     internal static void _app_exit_callback() { }
     internal static void _exit_callback() { }
 
@@ -40,7 +40,7 @@ internal partial class Module1
     internal static unsafe SVOSpecialInfo* svi_link;
     internal static unsafe SVOSpecialInfo* svi_copy;
     /// <summary>Set by SV_StripMetaData: the metadata is not shown or saved any more.</summary>
-    internal static int nj;
+    internal static int metaDataStripped;
     internal static int oper;
     /// <summary>The table of savers, 4-byte object pointers, ended by 0.</summary>
     internal static unsafe void* svoWrite;
@@ -171,7 +171,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe SVOSpecialInfo* SV_GetMetaDataCheck(int check)
     {
-        if (check != 0 && nj != 0)
+        if (check != 0 && metaDataStripped != 0)
             return null;
         return svi_copy != null ? svi_copy : svi_link;
     }

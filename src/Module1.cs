@@ -10,19 +10,19 @@ using System.Windows.Forms;
 internal partial class Module1
 {
     [FixedAddressValueType]
-    internal static int bp;
+    internal static int uninitialized;
     [FixedAddressValueType]
-    internal static b.Progress.State bs;
+    internal static CrtImplementationDetails.Progress.State initializedVtables;
     [FixedAddressValueType]
-    internal static bool bu;
+    internal static bool isDefaultDomain;
     [FixedAddressValueType]
-    internal static b.Progress.State bx;
+    internal static CrtImplementationDetails.Progress.State initializedNative;
     [FixedAddressValueType]
-    internal static int ca;
+    internal static int initialized;
     [FixedAddressValueType]
-    internal static b.Progress.State cd;
+    internal static CrtImplementationDetails.Progress.State initializedPerProcess;
     [FixedAddressValueType]
-    internal static b.Progress.State cg;
+    internal static CrtImplementationDetails.Progress.State initializedPerAppDomain;
     [FixedAddressValueType]
     internal static uint __exit_list_size_app_domain;
     [FixedAddressValueType]
@@ -30,9 +30,9 @@ internal partial class Module1
     [FixedAddressValueType]
     internal static unsafe delegate*<void>* __onexitend_app_domain;
     [FixedAddressValueType]
-    internal static unsafe void* db;
+    internal static unsafe void* atExitLock;
     [FixedAddressValueType]
-    internal static int dc;
+    internal static int atExitLockRefCount;
 
     /// <summary>
     /// Byte offsets of the pointer fields in the 112-byte metadata record that own separate
@@ -64,11 +64,11 @@ internal partial class Module1
     [DllImport(".", EntryPoint = "?ub@@$$HYAXV?$function@$$A6AXPBDPAVException@System@@@ZP6AXXZ@std@@@Z", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = CharSet.None, ExactSpelling = false)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void ub(string p0, System.Exception p1);
+    public static extern void ThrowModuleLoadException(string p0, System.Exception p1);
     [DllImport(".", EntryPoint = "?ub@@$$HYAXV?$function@$$A6AXPBD@ZP6AXXZ@std@@@Z", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = CharSet.None, ExactSpelling = false)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void ub(string p0);
+    public static extern void ThrowModuleLoadException(string p0);
     [DllImport(".", EntryPoint = "?uc@@$$HYAXV?$function@$$A6AXXZP6AXXZ@std@@@Z", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = CharSet.None, ExactSpelling = false)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -76,11 +76,11 @@ internal partial class Module1
     [DllImport(".", EntryPoint = "?ud@@$$HYAX$$QACPAVException@System@@0@Z", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = CharSet.None, ExactSpelling = false)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void ud(System.Exception p0, System.Exception p1);
+    public static extern void ThrowNestedModuleLoadException(System.Exception p0, System.Exception p1);
     [DllImport(".", EntryPoint = "?ue@@$$HYAXV?$function@$$A6AXP$AAVObject@System@@P$AAUEventArgs@2@@ZP6AXPAV23@1@Z@std@@@Z", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = CharSet.None, ExactSpelling = false)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void ue(System.EventHandler p0);
+    public static extern void RegisterModuleUninitializer(System.EventHandler p0);
     [DllImport(".", EntryPoint = "?_cexit@@$$J0YAXXZ", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = CharSet.None, ExactSpelling = false)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
@@ -115,34 +115,34 @@ internal partial class Module1
     public static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void ug(svpCrop* p0);
+    public static extern unsafe void svpCrop_Destructor(svpCrop* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpCrop* uh(svpCrop* p0, void* p1);
+    public static extern unsafe svpCrop* svpCrop_Constructor(svpCrop* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void ui(svpBrightness* p0);
+    public static extern unsafe void svpBrightness_Destructor(svpBrightness* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpBrightness* uj(svpBrightness* p0, void* p1);
+    public static extern unsafe svpBrightness* svpBrightness_Constructor(svpBrightness* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void uk(SVConfig* p0);
+    public static extern unsafe void SVConfig_Destructor(SVConfig* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void ul(svpRotate* p0);
+    public static extern unsafe void svpRotate_Destructor(svpRotate* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpRotate* um(svpRotate* p0, void* p1);
+    public static extern unsafe svpRotate* svpRotate_Constructor(svpRotate* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe SVConfig* un(SVConfig* p0, sbyte* p1, uint* p2);
+    public static extern unsafe SVConfig* SVConfig_Constructor(SVConfig* p0, sbyte* p1, uint* p2);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void uo(svpResize* p0);
+    public static extern unsafe void svpResize_Destructor(svpResize* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpResize* up(svpResize* p0, void* p1);
+    public static extern unsafe svpResize* svpResize_Constructor(svpResize* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint SVSUP_GetGfxBufferEndianess(SV_GfxBuffer* p0);
@@ -151,10 +151,10 @@ internal partial class Module1
     public static extern unsafe uint SVSUP_BitPlaneToOnePlane8(SV_GfxBuffer* p0, SV_GfxBuffer** p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void uq(svpAnyTo24Bit* p0);
+    public static extern unsafe void svpAnyTo24Bit_Destructor(svpAnyTo24Bit* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpAnyTo24Bit* ur(svpAnyTo24Bit* p0, void* p1);
+    public static extern unsafe svpAnyTo24Bit* svpAnyTo24Bit_Constructor(svpAnyTo24Bit* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern ushort EqEndianWORD(ushort p0, byte p1, byte p2);
@@ -290,16 +290,16 @@ internal partial class Module1
     [DllImport(".", EntryPoint = "strchr", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = CharSet.None, ExactSpelling = false)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe sbyte* yk(sbyte* p0, int p1);
+    public static extern unsafe sbyte* strchr_native(sbyte* p0, int p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe SVClass* us(SVClass* p0);
+    public static extern unsafe SVClass* SVClass_Constructor(SVClass* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void ut(svpAddAlpha* p0);
+    public static extern unsafe void svpAddAlpha_Destructor(svpAddAlpha* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpAddAlpha* uu(svpAddAlpha* p0, void* p1);
+    public static extern unsafe svpAddAlpha* svpAddAlpha_Constructor(svpAddAlpha* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void amClose(void* p0);
@@ -308,62 +308,62 @@ internal partial class Module1
     public static extern unsafe void* amOpen(byte* p0, byte* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void uv(svpAlphaBlend* p0);
+    public static extern unsafe void svpAlphaBlend_Destructor(svpAlphaBlend* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpAlphaBlend* uw(svpAlphaBlend* p0, void* p1);
+    public static extern unsafe svpAlphaBlend* svpAlphaBlend_Constructor(svpAlphaBlend* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void ux(svpAutoBorder* p0);
+    public static extern unsafe void svpAutoBorder_Destructor(svpAutoBorder* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpAutoBorder* uy(svpAutoBorder* p0, void* p1);
+    public static extern unsafe svpAutoBorder* svpAutoBorder_Constructor(svpAutoBorder* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void uz(svpAddBorder* p0);
+    public static extern unsafe void svpAddBorder_Destructor(svpAddBorder* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpAddBorder* va(svpAddBorder* p0, void* p1);
+    public static extern unsafe svpAddBorder* svpAddBorder_Constructor(svpAddBorder* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void vb(svpConvolveFloat* p0);
+    public static extern unsafe void svpConvolveFloat_Destructor(svpConvolveFloat* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpConvolveFloat* vc(svpConvolveFloat* p0, void* p1);
+    public static extern unsafe svpConvolveFloat* svpConvolveFloat_Constructor(svpConvolveFloat* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void vd(svpConvolve* p0);
+    public static extern unsafe void svpConvolve_Destructor(svpConvolve* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpConvolve* ve(svpConvolve* p0, void* p1);
+    public static extern unsafe svpConvolve* svpConvolve_Constructor(svpConvolve* p0, void* p1);
     [DllImport(".", EntryPoint = "stricmp", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = CharSet.None, ExactSpelling = false)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int stricmp(sbyte* p0, sbyte* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void vf(svpConvolveNxN* p0);
+    public static extern unsafe void svpConvolveNxN_Destructor(svpConvolveNxN* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpConvolveNxN* vg(svpConvolveNxN* p0, void* p1);
+    public static extern unsafe svpConvolveNxN* svpConvolveNxN_Constructor(svpConvolveNxN* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void vh(svpDitherFix24* p0);
+    public static extern unsafe void svpDitherFix24_Destructor(svpDitherFix24* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpDitherFix24* vi(svpDitherFix24* p0, void* p1);
+    public static extern unsafe svpDitherFix24* svpDitherFix24_Constructor(svpDitherFix24* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void vj(svpDither24Bit* p0);
+    public static extern unsafe void svpDither24Bit_Destructor(svpDither24Bit* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpDither24Bit* vk(svpDither24Bit* p0, void* p1);
+    public static extern unsafe svpDither24Bit* svpDither24Bit_Constructor(svpDither24Bit* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void vl(svpExtractGrayScales* p0);
+    public static extern unsafe void svpExtractGrayScales_Destructor(svpExtractGrayScales* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpExtractGrayScales* vm(svpExtractGrayScales* p0, void* p1);
+    public static extern unsafe svpExtractGrayScales* svpExtractGrayScales_Constructor(svpExtractGrayScales* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint amDeleteFile(byte* p0);
@@ -373,37 +373,37 @@ internal partial class Module1
     public static extern unsafe int atol(sbyte* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void vn(svpPaletteDither* p0);
+    public static extern unsafe void svpPaletteDither_Destructor(svpPaletteDither* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpPaletteDither* vo(svpPaletteDither* p0, void* p1);
+    public static extern unsafe svpPaletteDither* svpPaletteDither_Constructor(svpPaletteDither* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint amGetComment(byte* p0, byte* p1, uint p2);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void vp(svoRAW_Import* p0);
+    public static extern unsafe void svoRAW_Import_Destructor(svoRAW_Import* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svoRAW_Import* vq(svoRAW_Import* p0, void* p1);
+    public static extern unsafe svoRAW_Import* svoRAW_Import_Constructor(svoRAW_Import* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void vr(svpResetChannel* p0);
+    public static extern unsafe void svpResetChannel_Destructor(svpResetChannel* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpResetChannel* vs(svpResetChannel* p0, void* p1);
+    public static extern unsafe svpResetChannel* svpResetChannel_Constructor(svpResetChannel* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void vt(svpTiling* p0);
+    public static extern unsafe void svpTiling_Destructor(svpTiling* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpTiling* vu(svpTiling* p0, void* p1);
+    public static extern unsafe svpTiling* svpTiling_Constructor(svpTiling* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void vv(svpXOr* p0);
+    public static extern unsafe void svpXOr_Destructor(svpXOr* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpXOr* vw(svpXOr* p0, void* p1);
+    public static extern unsafe svpXOr* svpXOr_Constructor(svpXOr* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     public static extern uint EqEndianLONG(uint p0, byte p1, byte p2);
@@ -418,70 +418,70 @@ internal partial class Module1
     public static extern unsafe uint SVSUP_EndianConvertOneplane48(SV_GfxBuffer* p0, byte p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void vx(svoGS* p0);
+    public static extern unsafe void svoGS_Destructor(svoGS* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svoGS* vy(svoGS* p0, void* p1);
+    public static extern unsafe svoGS* svoGS_Constructor(svoGS* p0, void* p1);
     [DllImport(".", EntryPoint = "_getcwd", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = CharSet.None, ExactSpelling = false)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* _getcwd(sbyte* p0, int p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void vz(svpLeftToRight* p0);
+    public static extern unsafe void svpLeftToRight_Destructor(svpLeftToRight* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void wa(SVClass* p0);
+    public static extern unsafe void SVClass_Destructor(SVClass* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void wb(svpAnyTo48Bit* p0);
+    public static extern unsafe void svpAnyTo48Bit_Destructor(svpAnyTo48Bit* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpAnyTo48Bit* wc(svpAnyTo48Bit* p0, void* p1);
+    public static extern unsafe svpAnyTo48Bit* svpAnyTo48Bit_Constructor(svpAnyTo48Bit* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void wd(svpExtractAlpha* p0);
+    public static extern unsafe void svpExtractAlpha_Destructor(svpExtractAlpha* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpExtractAlpha* we(svpExtractAlpha* p0, void* p1);
+    public static extern unsafe svpExtractAlpha* svpExtractAlpha_Constructor(svpExtractAlpha* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void wf(svoPNG* p0);
+    public static extern unsafe void svoPNG_Destructor(svoPNG* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svoPNG* wg(svoPNG* p0, void* p1);
+    public static extern unsafe svoPNG* svoPNG_Constructor(svoPNG* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpLeftToRight* wh(svpLeftToRight* p0, void* p1);
+    public static extern unsafe svpLeftToRight* svpLeftToRight_Constructor(svpLeftToRight* p0, void* p1);
     [DllImport(".", EntryPoint = "?_calloc_crt@@YIPAXI@Z", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = CharSet.None, ExactSpelling = false)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void* wi(uint p0);
+    public static extern unsafe void* _calloc_crt(uint p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void wj(svpGamma* p0);
+    public static extern unsafe void svpGamma_Destructor(svpGamma* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpGamma* wk(svpGamma* p0, void* p1);
+    public static extern unsafe svpGamma* svpGamma_Constructor(svpGamma* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void wl(svpContrast* p0);
+    public static extern unsafe void svpContrast_Destructor(svpContrast* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpContrast* wm(svpContrast* p0, void* p1);
+    public static extern unsafe svpContrast* svpContrast_Constructor(svpContrast* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void wn(svpRotateFree* p0);
+    public static extern unsafe void svpRotateFree_Destructor(svpRotateFree* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe svpRotateFree* wo(svpRotateFree* p0, void* p1);
+    public static extern unsafe svpRotateFree* svpRotateFree_Constructor(svpRotateFree* p0, void* p1);
 
     /// <summary>
     /// Returns true when no DLL reason is recorded or when a vcclrit reason is set. Otherwise it
     /// returns true only for reasons other than 0 and 1.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool sf()
+    internal static bool NotUnderLoaderLock()
     {
         if (__native_dllmain_reason == uint.MaxValue)
             return true;
@@ -490,114 +490,115 @@ internal partial class Module1
         return __native_dllmain_reason != 1 && __native_dllmain_reason != 0;
     }
 
-    internal unsafe static int sg(void* cookie)
+    internal unsafe static int DoNothing(void* cookie)
     {
         GC.KeepAlive(int.MaxValue);
         return 0;
     }
 
     /// <summary>
-    /// True either when sh holds and ci is clear, or when si holds, ck is clear and native startup
-    /// is still uninitialized.
+    /// True either when HasPerProcess holds and perProcessInitialized is clear, or when HasNative
+    /// holds, nativeInitialized is clear and native startup is still uninitialized.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool sj()
+    internal static bool NeedsInitialization()
     {
-        return sh() && !ci
-            || si() && !ck && __native_startup_state == __enative_startup_state.__uninitialized;
+        return HasPerProcess() && !perProcessInitialized
+            || HasNative() && !nativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized;
     }
 
     /// <summary>
-    /// sl through sr each reset one static to its initial value: ca, bp and bu to zero or false,
-    /// and the progress states to Uninitialized.
+    /// ResetInitialized through ResetInitializedVtables each reset one static to its initial value:
+    /// initialized, uninitialized and isDefaultDomain to zero or false, and the progress states to
+    /// Uninitialized.
     /// </summary>
-    internal static void sl()
+    internal static void ResetInitialized()
     {
-        ca = 0;
+        initialized = 0;
     }
 
-    internal static void sm()
+    internal static void ResetUninitialized()
     {
-        bp = 0;
+        uninitialized = 0;
     }
 
-    internal static void sn()
+    internal static void ResetIsDefaultDomain()
     {
-        bu = false;
+        isDefaultDomain = false;
     }
 
-    internal static void so()
+    internal static void ResetInitializedPerProcess()
     {
-        cd = b.Progress.State.Uninitialized;
+        initializedPerProcess = CrtImplementationDetails.Progress.State.Uninitialized;
     }
 
-    internal static void sp()
+    internal static void ResetInitializedNative()
     {
-        bx = b.Progress.State.Uninitialized;
+        initializedNative = CrtImplementationDetails.Progress.State.Uninitialized;
     }
 
-    internal static void sq()
+    internal static void ResetInitializedPerAppDomain()
     {
-        cg = b.Progress.State.Uninitialized;
+        initializedPerAppDomain = CrtImplementationDetails.Progress.State.Uninitialized;
     }
 
-    internal static void sr()
+    internal static void ResetInitializedVtables()
     {
-        bs = b.Progress.State.Uninitialized;
+        initializedVtables = CrtImplementationDetails.Progress.State.Uninitialized;
     }
 
-    internal unsafe static void st(b.LanguageSupport* PassToNativeCodeOnly_buffer1)
+    internal unsafe static void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* instance)
     {
-        tj((d*)PassToNativeCodeOnly_buffer1, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        sk();
+        StringRoot_Set((StringRoot*)instance, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        InitializeDefaultAppDomainCore();
     }
 
     [DebuggerStepThrough]
-    internal unsafe static void sx(b.LanguageSupport* PassToNativeCodeOnly_buffer1)
+    internal unsafe static void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* instance)
     {
-        tj((d*)PassToNativeCodeOnly_buffer1, "The C++ module failed to load during registration for the unload events.\n");
-        ue(new EventHandler(tc));
+        StringRoot_Set((StringRoot*)instance, "The C++ module failed to load during registration for the unload events.\n");
+        RegisterModuleUninitializer(new EventHandler(DomainUnload));
     }
 
-    internal static void sz()
+    internal static void UninitializeAppDomain()
     {
         _app_exit_callback();
     }
 
     /// <summary>
-    /// Clears the per-domain state. _cexit and the reset of the startup state happen only when cq
-    /// was set, so repeated calls do not run them twice.
+    /// Clears the per-domain state. _cexit and the reset of the startup state happen only when
+    /// nativeInitializedFromCctor was set, so repeated calls do not run them twice.
     /// </summary>
-    internal unsafe static int ta(void* cookie)
+    internal unsafe static int UninitializeDefaultDomainCore(void* cookie)
     {
         _exit_callback();
-        ci = false;
-        if (cq)
+        perProcessInitialized = false;
+        if (nativeInitializedFromCctor)
         {
             _cexit();
             __native_startup_state = __enative_startup_state.__uninitialized;
-            cq = false;
+            nativeInitializedFromCctor = false;
         }
-        ck = false;
+        nativeInitialized = false;
         return 0;
     }
 
     [PrePrepareMethod]
     [ReliabilityContract
     (Consistency.WillNotCorruptState, Cer.Success)]
-    internal static void tc(object source, EventArgs arguments)
+    internal static void DomainUnload(object source, EventArgs arguments)
     {
-        if (ca != 0)
+        if (initialized != 0)
         {
-            var local1 =
-              Interlocked.Exchange(ref bp, 1) == 0;
-            if (local1)
+            var firstUnload =
+              Interlocked.Exchange(ref uninitialized, 1) == 0;
+            if (firstUnload)
             {
-                var cond1 =
-                    Interlocked.Decrement(ref cl) == 0;
+                var lastDomain =
+                    Interlocked.Decrement(ref domainCount) == 0;
                 _app_exit_callback();
-                if (cond1)
-                  tb();
+                if (lastDomain)
+                  UninitializeDefaultDomain();
             }
         }
     }
@@ -605,38 +606,38 @@ internal partial class Module1
     [ReliabilityContract
     (Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
-    internal unsafe static void td(b.LanguageSupport* PassToNativeCodeOnly_buffer1,
+    internal unsafe static void Cleanup(CrtImplementationDetails.LanguageSupport* instance,
       Exception innerException)
     {
         try
         {
-            var cond1 =
-              Interlocked.Decrement(ref cl) == 0;
-            sz();
-            if (cond1)
-                tb();
+            var lastDomain =
+              Interlocked.Decrement(ref domainCount) == 0;
+            UninitializeAppDomain();
+            if (lastDomain)
+                UninitializeDefaultDomain();
         }
         catch (Exception ex1)
         {
-            ud(innerException, ex1);
+            ThrowNestedModuleLoadException(innerException, ex1);
         }
         catch
         {
-            ud(innerException, null);
+            ThrowNestedModuleLoadException(innerException, null);
         }
     }
 
     [DebuggerStepThrough]
     [ReliabilityContract
     (Consistency.WillNotCorruptState, Cer.Success)]
-    internal unsafe static void te(b.LanguageSupport* PassToNativeCodeOnly_buffer1)
+    internal unsafe static void Initialize(CrtImplementationDetails.LanguageSupport* instance)
     {
         var flag = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            tj((d*)PassToNativeCodeOnly_buffer1, "The C++ module failed to load.\n");
-            // The increment of cl and the setting of flag sit in a finally inside a constrained
+            StringRoot_Set((StringRoot*)instance, "The C++ module failed to load.\n");
+            // The increment of domainCount and the setting of flag sit in a finally inside a constrained
             // region, so they cannot be split by an asynchronous abort. The catch then undoes the
             // count exactly when it was taken.
             RuntimeHelpers.PrepareConstrainedRegions();
@@ -644,90 +645,91 @@ internal partial class Module1
             }
             finally
             {
-                Interlocked.Increment(ref cl);
+                Interlocked.Increment(ref domainCount);
                 flag = true;
             }
-            sy(PassToNativeCodeOnly_buffer1);
+            InitializeSteps(instance);
         }
         catch (Exception ex1)
         {
-            // Rolls back the registration through td only if cl was already incremented. The
+            // Rolls back the registration through Cleanup only if domainCount was already incremented. The
             // failure is then reported with the last stored message.
             if (flag)
-              td(PassToNativeCodeOnly_buffer1, ex1);
-            ub(tk((d*)PassToNativeCodeOnly_buffer1), ex1);
+              Cleanup(instance, ex1);
+            ThrowModuleLoadException(StringRoot_Get((StringRoot*)instance), ex1);
         }
         catch
         {
             if (flag)
-              td(PassToNativeCodeOnly_buffer1, null);
-            ub(tk((d*)PassToNativeCodeOnly_buffer1), (Exception)null);
+              Cleanup(instance, null);
+            ThrowModuleLoadException(StringRoot_Get((StringRoot*)instance), (Exception)null);
         }
     }
 
-    internal unsafe static b.LanguageSupport* tf(b.LanguageSupport* PassToNativeCodeOnly_buffer1)
+    internal unsafe static CrtImplementationDetails.LanguageSupport* LanguageSupport_Constructor(CrtImplementationDetails.LanguageSupport* instance)
     {
-        th((d*)PassToNativeCodeOnly_buffer1);
-        return PassToNativeCodeOnly_buffer1;
+        StringRoot_Alloc((StringRoot*)instance);
+        return instance;
     }
 
-    internal unsafe static void tg(b.LanguageSupport* PassToNativeCodeOnly_buffer1)
+    internal unsafe static void LanguageSupport_Destructor(CrtImplementationDetails.LanguageSupport* instance)
     {
-        ti((d*)PassToNativeCodeOnly_buffer1);
+        StringRoot_Free((StringRoot*)instance);
     }
 
     /// <summary>
     /// Allocates a GCHandle and stores it as a 32-bit int in the first 4 bytes of the native
-    /// buffer. ti, tj and tk read it back from there, so it must be called before them.
+    /// buffer. StringRoot_Free, StringRoot_Set and StringRoot_Get read it back from there, so it
+    /// must be called before them.
     /// </summary>
     [DebuggerStepThrough]
-    internal unsafe static d* th(d* PassToNativeCodeOnly_buffer1)
+    internal unsafe static StringRoot* StringRoot_Alloc(StringRoot* instance)
     {
         var pointer = ((IntPtr)GCHandle.Alloc((object)null)).ToPointer();
-        *(int*)PassToNativeCodeOnly_buffer1 = (int)pointer;
-        return PassToNativeCodeOnly_buffer1;
+        *(int*)instance = (int)pointer;
+        return instance;
     }
 
     /// <summary>
-    /// Frees the handle stored by th and zeroes the slot, so a later read sees no handle rather
+    /// Frees the handle stored by StringRoot_Alloc and zeroes the slot, so a later read sees no handle rather
     /// than a freed one.
     /// </summary>
     [DebuggerStepThrough]
-    internal unsafe static void ti(d* PassToNativeCodeOnly_buffer1)
+    internal unsafe static void StringRoot_Free(StringRoot* instance)
     {
-        var handlePointer = new IntPtr(*(int*)PassToNativeCodeOnly_buffer1);
+        var handlePointer = new IntPtr(*(int*)instance);
         ((GCHandle)handlePointer).Free();
-        *(int*)PassToNativeCodeOnly_buffer1 = 0;
+        *(int*)instance = 0;
     }
 
     /// <summary>
-    /// Stores message as the handle's target, replacing any earlier one. When startup fails, tk
-    /// reads it back, so the message reported is the last one set before the failure.
+    /// Stores message as the handle's target, replacing any earlier one. When startup fails,
+    /// StringRoot_Get reads it back, so the message reported is the last one set before the failure.
     /// </summary>
     [DebuggerStepThrough]
-    internal unsafe static d* tj(d* PassToNativeCodeOnly_buffer1, string message)
+    internal unsafe static StringRoot* StringRoot_Set(StringRoot* instance, string message)
     {
-        var handlePointer = new IntPtr(*(int*)PassToNativeCodeOnly_buffer1);
+        var handlePointer = new IntPtr(*(int*)instance);
         var handle = (GCHandle)handlePointer;
         handle.Target = message;
-        return PassToNativeCodeOnly_buffer1;
+        return instance;
     }
 
-    internal unsafe static string tk(d* PassToNativeCodeOnly_buffer1)
+    internal unsafe static string StringRoot_Get(StringRoot* instance)
     {
-        var handlePointer = new IntPtr(*(int*)PassToNativeCodeOnly_buffer1);
+        var handlePointer = new IntPtr(*(int*)instance);
         return (string)((GCHandle)handlePointer).Target;
     }
 
     /// <summary>
-    /// Returns the handle stored in db, or null when db is zero.
+    /// Returns the handle stored in atExitLock, or null when atExitLock is zero.
     /// </summary>
     [DebuggerStepThrough]
-    internal unsafe static ValueType tl()
+    internal unsafe static ValueType AtExitLockHandle()
     {
-        if (db != (void*)0)
+        if (atExitLock != null)
         {
-            var handlePointer = new IntPtr(db);
+            var handlePointer = new IntPtr(atExitLock);
             return (ValueType)GCHandle.FromIntPtr(handlePointer);
         }
         return null;
@@ -735,84 +737,79 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool tp()
+    internal static bool AtExitLockIsInitialized()
     {
-        var flag =
-          ((object)tn() == null ? 0 : 1) != 0;
-        return flag;
+        return AtExitLockGet() != null;
     }
 
     /// <summary>
-    /// Counts users in dc. The first caller, when tp finds no object, creates one through tm and
-    /// restarts the count at 0 before incrementing. ts must be called once for every call here.
+    /// Counts users in atExitLockRefCount. The first caller, when AtExitLockIsInitialized finds no
+    /// object, creates one through AtExitLockSet and restarts the count at 0 before incrementing.
+    /// AtExitLockRemoveRef must be called once for every call here.
     /// </summary>
     [DebuggerStepThrough]
-    internal unsafe static void tq()
+    internal unsafe static void AtExitLockAddRef()
     {
-        if (!tp())
+        if (!AtExitLockIsInitialized())
         {
             object obtained =
               new object();
-            db = (void*)0;
-            tm(obtained);
-            dc = 0;
+            atExitLock = null;
+            AtExitLockSet(obtained);
+            atExitLockRefCount = 0;
         }
-        dc = dc + 1;
+        atExitLockRefCount = atExitLockRefCount + 1;
     }
 
     [DebuggerStepThrough]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool tr()
+    internal static bool AllocGlobalLock()
     {
-        tq();
-        return tp();
+        AtExitLockAddRef();
+        return AtExitLockIsInitialized();
     }
 
     /// <summary>
-    /// Releases one use. to runs only when the count returns to 0.
+    /// Releases one use. AtExitLockDestruct runs only when the count returns to 0.
     /// </summary>
     [DebuggerStepThrough]
-    internal static void ts()
+    internal static void AtExitLockRemoveRef()
     {
-        dc = dc - 1;
-        if (dc == 0)
-          to();
+        atExitLockRefCount = atExitLockRefCount - 1;
+        if (atExitLockRefCount == 0)
+          AtExitLockDestruct();
     }
 
     /// <summary>
     /// Sets up a 128-byte exit table, which holds 32 four-byte entries. The start and end pointers
-    /// are stored encoded and begin equal, meaning the table is empty. Returns 0 when tr fails, in
-    /// which case nothing is allocated.
+    /// are stored encoded and begin equal, meaning the table is empty. Returns 0 when
+    /// AllocGlobalLock fails, in which case nothing is allocated.
     /// </summary>
     [DebuggerStepThrough]
     internal unsafe static int _initatexit_m()
     {
-        var flag1 = true;
         var num = 0;
-        var flag2 = tr() == flag1;
-        if (flag2)
+        if (AllocGlobalLock())
         {
-            var pointer = Marshal.AllocHGlobal(128 ).ToPointer();
-            cz = (delegate*<void>*)_encode_pointer(pointer);
-            da = cz;
-            cy = 32;
+            var pointer = Marshal.AllocHGlobal(128).ToPointer();
+            __onexitbegin_m = (delegate*<void>*)_encode_pointer(pointer);
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32;
             num = 1;
         }
         return num;
     }
 
     /// <summary>
-    /// Same table setup as _initatexit_m, 32 entries in 128 bytes, but it returns 1 even when tr
-    /// fails.
+    /// Same table setup as _initatexit_m, 32 entries in 128 bytes, but it returns 1 even when
+    /// AllocGlobalLock fails.
     /// </summary>
     [DebuggerStepThrough]
     internal unsafe static int _initatexit_app_domain()
     {
-        var flag = true;
-        var flag2 = tr() == flag;
-        if (flag2)
+        if (AllocGlobalLock())
         {
-            var pointer = Marshal.AllocHGlobal(128 ).ToPointer();
+            var pointer = Marshal.AllocHGlobal(128).ToPointer();
             __onexitbegin_app_domain =
               (delegate*<void>*)_encode_pointer(pointer);
             __onexitend_app_domain =
@@ -823,59 +820,59 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal static ModuleHandle tt()
+    internal static ModuleHandle ThisModuleHandle()
     {
-        return typeof(b.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     /// <summary>
-    /// The token is truncated to int and resolved only against this module, through tt.
+    /// The token is truncated to int and resolved only against this module, through ThisModuleHandle.
     /// </summary>
     [DebuggerStepThrough]
-    internal unsafe static delegate*<void*> tu(delegate*<void*> methodToken)
+    internal unsafe static delegate*<void*> ResolveMethod(delegate*<void*> methodToken)
     {
-        var functionPointer = tt()
+        var functionPointer = ThisModuleHandle()
                                   .ResolveMethodHandle((int)methodToken)
                                   .GetFunctionPointer();
         return (delegate*<void*>)functionPointer.ToPointer();
     }
 
     /// <summary>
-    /// Calls uk on the object. The memory is released only when bit 0 of del_var is set. The same
-    /// pointer is always returned.
+    /// Calls SVConfig_Destructor on the object. The memory is released only when bit 0 of del_var
+    /// is set. The same pointer is always returned.
     /// </summary>
-    internal unsafe static void* tv(SVConfig* PassToNativeCodeOnly_buffer1,
+    internal unsafe static void* SVConfig_DeletingDestructor(SVConfig* instance,
       uint del_var)
     {
-        uk(PassToNativeCodeOnly_buffer1);
+        SVConfig_Destructor(instance);
         if ((del_var & 1) != 0)
         {
-            delete(PassToNativeCodeOnly_buffer1);
+            delete(instance);
         }
-        return PassToNativeCodeOnly_buffer1;
+        return instance;
     }
 
     /// <summary>
-    /// Forwards to yk, which is bound to the runtime strchr entry.
+    /// Forwards to strchr_native, which is bound to the runtime strchr entry.
     /// </summary>
     internal unsafe static sbyte* strchr(sbyte* _Str, int _Ch)
     {
-        return yk(_Str, _Ch);
+        return strchr_native(_Str, _Ch);
     }
 
     /// <summary>
-    /// Same pattern as tv: uq is always called, and the memory is deleted only when bit 0 of
-    /// del_var is set.
+    /// Same pattern as SVConfig_DeletingDestructor: svpAnyTo24Bit_Destructor is always called, and
+    /// the memory is deleted only when bit 0 of del_var is set.
     /// </summary>
-    internal unsafe static void* tw(
-      svpAnyTo24Bit* PassToNativeCodeOnly_buffer1, uint del_var)
+    internal unsafe static void* svpAnyTo24Bit_DeletingDestructor(
+      svpAnyTo24Bit* instance, uint del_var)
     {
-        uq(PassToNativeCodeOnly_buffer1);
+        svpAnyTo24Bit_Destructor(instance);
         if ((del_var & 1) != 0)
         {
-            delete(PassToNativeCodeOnly_buffer1);
+            delete(instance);
         }
-        return PassToNativeCodeOnly_buffer1;
+        return instance;
     }
 
     internal unsafe static void myInvalidParameterHandler(char* expression,
@@ -907,23 +904,23 @@ internal partial class Module1
       void* progressdata)
     {
         sv_value_progress = *(int*)
-                                             ((nint)(void*)pr + 4);
+                                             ((nint)pr + 4);
         sv_update_progress =
           sv_value_progress != 100 ? 1 : 2;
     }
 
     /// <summary>
-    /// Same pattern as tv, for vx.
+    /// Same pattern as SVConfig_DeletingDestructor, for svoGS_Destructor.
     /// </summary>
-    internal unsafe static void* tx(
-      svoGS* PassToNativeCodeOnly_buffer1, uint del_var)
+    internal unsafe static void* svoGS_DeletingDestructor(
+      svoGS* instance, uint del_var)
     {
-        vx(PassToNativeCodeOnly_buffer1);
+        svoGS_Destructor(instance);
         if ((del_var & 1) != 0)
         {
-            delete(PassToNativeCodeOnly_buffer1);
+            delete(instance);
         }
-        return PassToNativeCodeOnly_buffer1;
+        return instance;
     }
 
     /// <summary>
@@ -932,7 +929,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static SVObject* SV_GetSaveFormat(int num)
     {
-        return (SVObject*)*(int*)((nint)(void*)svoWrite +
+        return (SVObject*)*(int*)((nint)svoWrite +
                          (nint)((long)num * 4L));
     }
 
@@ -943,7 +940,7 @@ internal partial class Module1
     internal unsafe static void SV_SetGfxBuffer(
       SV_GfxBuffer* nb)
     {
-        if (sv_handle2 != (void*)0)
+        if (sv_handle2 != null)
         {
             SVSUP_FreeGfxBuffer(sv_handle2);
         }
@@ -959,7 +956,7 @@ internal partial class Module1
     /// <summary>
     /// Returns 1 while a record is held in svi_copy, otherwise 0.
     /// </summary>
-    internal unsafe static uint SV_IsUnlinkedMetaData() => svi_copy != (void*)0 ? 1U : 0U;
+    internal unsafe static uint SV_IsUnlinkedMetaData() => svi_copy != null ? 1U : 0U;
 
     /// <summary>
     /// Allocates the 112-byte record only when none exists. An existing record is kept and 0 is
@@ -967,13 +964,13 @@ internal partial class Module1
     /// </summary>
     internal unsafe static uint SV_CreateMetaData()
     {
-        var num = 0U;
-        if (svi_copy == (void*)0)
+        var result = 0U;
+        if (svi_copy == null)
         {
             svi_copy =
               (SVOSpecialInfo*)AllocVec(
                 112, 1);
-            if (svi_copy != (void*)0)
+            if (svi_copy != null)
             {
                 *MetaField(svi_copy, 16) = 0;
                 *MetaField(svi_copy, 20) = 0;
@@ -981,9 +978,9 @@ internal partial class Module1
                 *MetaField(svi_copy, 12) = 1;
             }
             else
-                num = 3U;
+                result = 3U;
         }
-        return num;
+        return result;
     }
 
     /// <summary>
@@ -1041,54 +1038,54 @@ internal partial class Module1
     internal unsafe static uint SV_CloneMetaData(
       SVOSpecialInfo* svi_in, SVOSpecialInfo** svi_out)
     {
-        var num1 = 0U;
+        var result = 0U;
         *(int*)svi_out = 0;
         if ((void*)svi_in == null) return 13;
-        var void1 =
+        var copy =
                    (SVOSpecialInfo*)AllocVec(112, 1);
-        if (void1 == null)
+        if (copy == null)
             return 3U;
 
-        *MetaField(void1, 0) = *MetaField(svi_in, 0);
-        *MetaField(void1, 4) = *MetaField(svi_in, 4);
-        *MetaField(void1, 8) = *MetaField(svi_in, 8);
-        *MetaField(void1, 12) = 1;
-        *MetaField(void1, 16) = *MetaField(svi_in, 16);
-        *MetaField(void1, 20) = *MetaField(svi_in, 20);
+        *MetaField(copy, 0) = *MetaField(svi_in, 0);
+        *MetaField(copy, 4) = *MetaField(svi_in, 4);
+        *MetaField(copy, 8) = *MetaField(svi_in, 8);
+        *MetaField(copy, 12) = 1;
+        *MetaField(copy, 16) = *MetaField(svi_in, 16);
+        *MetaField(copy, 20) = *MetaField(svi_in, 20);
         // Offsets 24 through 52 step by 4, so eight string pointers (24, 28, ... 52) are
         // deep-copied. Any failed copy only sets the result to 3 and the loop goes on, so every
         // field is still tried.
         for (var offset = 24; offset <= 52; offset += 4)
         {
-            if (!CloneMetaString(svi_in, void1, offset)) num1 = 3U;
+            if (!CloneMetaString(svi_in, copy, offset)) result = 3U;
         }
         // Each block pointer pairs with the size field 16 bytes after it: 56/72, 60/76, 64/80 and
         // 68/84. Offset 92 pairs with 96.
-        if (!CloneMetaBlock(svi_in, void1, 56, 72)) num1 = 3U;
-        if (!CloneMetaBlock(svi_in, void1, 60, 76)) num1 = 3U;
-        if (!CloneMetaBlock(svi_in, void1, 64, 80)) num1 = 3U;
-        if (!CloneMetaBlock(svi_in, void1, 68, 84)) num1 = 3U;
-        if (!CloneMetaString(svi_in, void1, 88)) num1 = 3U;
-        if (!CloneMetaBlock(svi_in, void1, 92, 96)) num1 = 3U;
-        *MetaField(void1, 72) = *MetaField(svi_in, 72);
-        *MetaField(void1, 76) = *MetaField(svi_in, 76);
-        *MetaField(void1, 80) = *MetaField(svi_in, 80);
-        *MetaField(void1, 84) = *MetaField(svi_in, 84);
-        *MetaField(void1, 96) = *MetaField(svi_in, 96);
-        *MetaField(void1, 100) = *MetaField(svi_in, 100);
-        if (!CloneMetaString(svi_in, void1, 104)) num1 = 3U;
-        *MetaField(void1, 108) = *MetaField(svi_in, 108);
+        if (!CloneMetaBlock(svi_in, copy, 56, 72)) result = 3U;
+        if (!CloneMetaBlock(svi_in, copy, 60, 76)) result = 3U;
+        if (!CloneMetaBlock(svi_in, copy, 64, 80)) result = 3U;
+        if (!CloneMetaBlock(svi_in, copy, 68, 84)) result = 3U;
+        if (!CloneMetaString(svi_in, copy, 88)) result = 3U;
+        if (!CloneMetaBlock(svi_in, copy, 92, 96)) result = 3U;
+        *MetaField(copy, 72) = *MetaField(svi_in, 72);
+        *MetaField(copy, 76) = *MetaField(svi_in, 76);
+        *MetaField(copy, 80) = *MetaField(svi_in, 80);
+        *MetaField(copy, 84) = *MetaField(svi_in, 84);
+        *MetaField(copy, 96) = *MetaField(svi_in, 96);
+        *MetaField(copy, 100) = *MetaField(svi_in, 100);
+        if (!CloneMetaString(svi_in, copy, 104)) result = 3U;
+        *MetaField(copy, 108) = *MetaField(svi_in, 108);
         // On any failure the partial copy is released through SV_FreeMetaData, so the caller never
         // receives a half-built record.
-        if (num1 == 0)
+        if (result == 0)
         {
-            *(int*)svi_out = (int)void1;
+            *(int*)svi_out = (int)copy;
         }
         else
         {
-            SV_FreeMetaData(void1);
+            SV_FreeMetaData(copy);
         }
-        return num1;
+        return result;
     }
 
     /// <summary>
@@ -1112,50 +1109,50 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Only sets the flag nj. No metadata is released here.
+    /// Only sets the flag metaDataStripped. No metadata is released here.
     /// </summary>
-    internal static void SV_StripMetaData() => nj = 1;
+    internal static void SV_StripMetaData() => metaDataStripped = 1;
 
     /// <summary>
-    /// Same pattern as tv, for wa.
+    /// Same pattern as SVConfig_DeletingDestructor, for SVClass_Destructor.
     /// </summary>
-    internal unsafe static void* ty(
-      SVClass* PassToNativeCodeOnly_buffer1, uint del_var)
+    internal unsafe static void* SVClass_DeletingDestructor(
+      SVClass* instance, uint del_var)
     {
-        wa(PassToNativeCodeOnly_buffer1);
+        SVClass_Destructor(instance);
         if ((del_var & 1) != 0)
         {
-            delete(PassToNativeCodeOnly_buffer1);
+            delete(instance);
         }
-        return PassToNativeCodeOnly_buffer1;
+        return instance;
     }
 
     /// <summary>
-    /// Same pattern as tv, for vz.
+    /// Same pattern as SVConfig_DeletingDestructor, for svpLeftToRight_Destructor.
     /// </summary>
-    internal unsafe static void* tz(
-      svpLeftToRight* PassToNativeCodeOnly_buffer1, uint del_var)
+    internal unsafe static void* svpLeftToRight_DeletingDestructor(
+      svpLeftToRight* instance, uint del_var)
     {
-        vz(PassToNativeCodeOnly_buffer1);
+        svpLeftToRight_Destructor(instance);
         if ((del_var & 1) != 0)
         {
-            delete(PassToNativeCodeOnly_buffer1);
+            delete(instance);
         }
-        return PassToNativeCodeOnly_buffer1;
+        return instance;
     }
 
     /// <summary>
-    /// Same pattern as tv, for ul.
+    /// Same pattern as SVConfig_DeletingDestructor, for svpRotate_Destructor.
     /// </summary>
-    internal unsafe static void* ua(svpRotate* PassToNativeCodeOnly_buffer1,
+    internal unsafe static void* svpRotate_DeletingDestructor(svpRotate* instance,
       uint del_var)
     {
-        ul(PassToNativeCodeOnly_buffer1);
+        svpRotate_Destructor(instance);
         if ((del_var & 1) != 0)
         {
-            delete(PassToNativeCodeOnly_buffer1);
+            delete(instance);
         }
-        return PassToNativeCodeOnly_buffer1;
+        return instance;
     }
 
     /// <summary>
@@ -1165,15 +1162,14 @@ internal partial class Module1
     [STAThread]
     internal static int main(string[] args)
     {
-        SView5.Main aView5Main = null;
         // Visual styles and the text rendering default must be set before the first form is
         // created, which is why they come before new Main.
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(false);
-        aView5Main = new SView5.Main();
-        if (aView5Main != null && start != 0)
+        var mainForm = new SView5.Main();
+        if (start != 0)
         {
-            Application.Run((Form)aView5Main);
+            Application.Run(mainForm);
         }
         return 0;
     }

@@ -209,9 +209,9 @@ public struct ExifRational { public uint numerator, denominator; }
 public struct ExifSRational { public int numerator, denominator; }
 
 /// <summary>The native start-up record that Module1's start-up code hands around.</summary>
-public struct d { public int handle; }
+public struct StringRoot { public int handle; }
 
-namespace b
+namespace CrtImplementationDetails
 {
     public static class Progress { public enum State { Uninitialized, Initialized, Started, Completed } }
     public struct LanguageSupport { public int handle; }

@@ -49,7 +49,7 @@ namespace SView5.Tests
             info->version = 1;
             Module1.svi_link = info;
             Module1.svi_copy = null;
-            Module1.nj = 0;
+            Module1.metaDataStripped = 0;
             if (!full)
                 return info;
             var d = (Module1.ExifDataRec*)Module1.exif_data_new();
