@@ -57,13 +57,13 @@ namespace SView5
                 listBoxInfo.Items.Add("File name:         " + fileName);
             if (gfxb != null)
                 listBoxInfo.Items.Add("Image:             " + gfxb->width + " x " + gfxb->height + " x " + gfxb->D);
-            if (info != null && info->HNDataBuf != null && info->HNLen != 0)
+            if (info != null && info->ICCProfile != null && info->ICCLen != 0)
             {
-                var icc = Module1.SV_ICCProfileInfo(info->HNDataBuf, info->HNLen);
+                var icc = Module1.SV_ICCProfileInfo(info->ICCProfile, info->ICCLen);
                 listBoxInfo.Items.Add("ICC profile:       embedded");
                 listBoxInfo.Items.Add("Description:       " + (icc != null ? icc[0] : "(not readable)"));
                 listBoxInfo.Items.Add("Colour space:      " + (icc != null ? icc[1] : "(not readable)"));
-                listBoxInfo.Items.Add("Profile size:      " + info->HNLen + " bytes");
+                listBoxInfo.Items.Add("Profile size:      " + info->ICCLen + " bytes");
             }
             else
                 listBoxInfo.Items.Add("ICC profile:       none (sRGB assumed)");

@@ -50,7 +50,7 @@ namespace SView5
             var exif = _info->ExifInfo != null && _info->ExifLen != 0;
             var iptc = _info->IptcInfo != null && _info->IptcLen != 0;
             var xmp = _info->XmpInfo != null || _info->XmpPacketInfo != null;
-            var icc = _info->HNDataBuf != null && _info->HNLen != 0;
+            var icc = _info->ICCProfile != null && _info->ICCLen != 0;
             checkBoxExif.Checked = checkBoxExif.Enabled = ShowEXIF.Enabled = buttonSaveEXIFData.Enabled = exif;
             checkBoxIptc.Checked = checkBoxIptc.Enabled = ShowIPTC.Enabled = buttonSaveIPTCData.Enabled = iptc;
             checkBoxXmp.Checked = checkBoxXmp.Enabled = ShowXMP.Enabled = buttonSaveXMP.Enabled = xmp;

@@ -15,10 +15,10 @@ namespace SView5
         {
             var p = area != null && showAreaPreview ? area : SVCore.SV_GetGfxBuffer();
             var meta = SVCore.SV_GetMetaData();
-            if (picture == null && p != null && checkBoxAutoCM.Checked && meta != null && meta->HNDataBuf != null && meta->HNLen != 0)
+            if (picture == null && p != null && checkBoxAutoCM.Checked && meta != null && meta->ICCProfile != null && meta->ICCLen != 0)
             {
                 var clone = SVCore.SV_CloneGfxBuffer(p);
-                if (clone != null && SVCore.SVSUP_ApplyCMSProfile(clone, 0, 0, 0, (int)meta->HNLen, meta->HNDataBuf, 0) == 0)
+                if (clone != null && SVCore.SVSUP_ApplyCMSProfile(clone, 0, 0, 0, (int)meta->ICCLen, meta->ICCProfile, 0) == 0)
                     picture = PreviewBitmap(clone);
                 SVCore.SVSUP_FreeGfxBuffer(clone);
             }

@@ -11,7 +11,7 @@ namespace SView5
         private unsafe void iCCPCMSDataToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             var info = SVCore.SV_GetMetaData();
-            if (info == null || info->HNDataBuf == null || info->HNLen == 0)
+            if (info == null || info->ICCProfile == null || info->ICCLen == 0)
             {
                 MessageBox.Show("The image has no embedded ICC profile - nothing to export.", "SView5 Info");
                 return;
@@ -25,10 +25,10 @@ namespace SView5
         internal unsafe uint SaveICCProfileFile(string path)
         {
             var info = SVCore.SV_GetMetaData();
-            if (info == null || info->HNDataBuf == null || info->HNLen == 0)
+            if (info == null || info->ICCProfile == null || info->ICCLen == 0)
                 return 12;
-            var bytes = new byte[info->HNLen];
-            System.Runtime.InteropServices.Marshal.Copy((IntPtr)info->HNDataBuf, bytes, 0, bytes.Length);
+            var bytes = new byte[info->ICCLen];
+            System.Runtime.InteropServices.Marshal.Copy((IntPtr)info->ICCProfile, bytes, 0, bytes.Length);
             try
             {
                 File.WriteAllBytes(path, bytes);
@@ -93,9 +93,9 @@ namespace SView5
                 return rc != 0 ? rc : 12;
             var copy = (byte*)SVCore.AllocVec((uint)bytes.Length, 0);
             System.Runtime.InteropServices.Marshal.Copy(bytes, 0, (IntPtr)copy, bytes.Length);
-            SVCore.FreeVec(info->HNDataBuf);
-            info->HNDataBuf = copy;
-            info->HNLen = (uint)bytes.Length;
+            SVCore.FreeVec(info->ICCProfile);
+            info->ICCProfile = copy;
+            info->ICCLen = (uint)bytes.Length;
             SVCore.FreeVec(info->ICCName);
             info->ICCName = SVCore._stringtochar(Path.GetFileName(path));
             labelStatus.Text = "ICC profile loaded: " + Path.GetFileName(path);

@@ -173,21 +173,21 @@ namespace SView5
                 {
                     // Each flag is cleared with XOR only after testing that it is set. XOR on a
                     // clear bit would set it instead.
-                    if ((p->region134 & 128) != 0)
+                    if ((p->viewModes & 128) != 0)
                     {
-                        p->region134 = p->region134 ^ 128;
+                        p->viewModes = p->viewModes ^ 128;
                     }
-                    if ((p->region134 & 2048) != 0)
+                    if ((p->viewModes & 2048) != 0)
                     {
-                        p->region134 = p->region134 ^ 2048;
+                        p->viewModes = p->viewModes ^ 2048;
                     }
-                    if ((p->huffmantable[201] & 8) != 0)
+                    if ((p->modeInfo[201] & 8) != 0)
                     {
-                        p->huffmantable[201] = p->huffmantable[201] ^ 8;
+                        p->modeInfo[201] = p->modeInfo[201] ^ 8;
                     }
-                    if ((p->huffmantable[201] & 4096) != 0)
+                    if ((p->modeInfo[201] & 4096) != 0)
                     {
-                        p->huffmantable[201] = p->huffmantable[201] ^ 4096;
+                        p->modeInfo[201] = p->modeInfo[201] ^ 4096;
                     }
                 }
             }
@@ -227,7 +227,7 @@ namespace SView5
                             // again. The old p must not be used after this point.
                             p = SVCore.SV_GetGfxBuffer();
                         }
-                        num2 = SVCore.SVSUP_ApplyCMSProfile(p, 0, 0, 0, (int) p2->HNLen, p2->HNDataBuf, 0);
+                        num2 = SVCore.SVSUP_ApplyCMSProfile(p, 0, 0, 0, (int) p2->ICCLen, p2->ICCProfile, 0);
                         if (num2 != 0)
                         {
                             labelStatus.Text = "Error: " + SVCore._chartostring(SVCore.SVL_GetErrorString(num2));
@@ -503,7 +503,7 @@ namespace SView5
                     if (checkBoxRotate.Checked && checkBoxMetaLoad.Checked)
                     {
                         p2 = SVCore.SV_GetMetaData();
-                        if ((p2 != null) && (p2->Region90 > 1))
+                        if ((p2 != null) && (p2->OrientInfo > 1))
                         {
                             // One undo step is recorded before the transforms. undoskip is then
                             // set to 1 so that the rotate and flip handlers called below can skip
@@ -511,12 +511,12 @@ namespace SView5
                             // assumes those handlers check undoskip, as editPal does.
                             AddUndoStep(p);
                             undoskip = 1;
-                            // Region90 holds an orientation code. Values 0 and 1 are filtered out
+                            // OrientInfo holds an orientation code. Values 0 and 1 are filtered out
                             // by the check above, and subtracting 2 maps codes 2 to 8 onto cases 0
                             // to 6. For example, code 6 becomes case 4, a 90 degree (clockwise) rotation.
                             // Codes above 8 match no case, so the image is left as it is, but
-                            // Region90 is still reset to 1 below.
-                            num = (uint) p2->Region90;
+                            // OrientInfo is still reset to 1 below.
+                            num = (uint) p2->OrientInfo;
                             num -= 2;
                             switch (num)
                             {
@@ -557,7 +557,7 @@ namespace SView5
                             // Marking the orientation as normal means a repeated Fix Orientation
                             // reports "Orientation OK" and does not rotate the image a second
                             // time.
-                            p2->Region90 = 1;
+                            p2->OrientInfo = 1;
                             return;
                         }
                     }

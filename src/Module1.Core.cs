@@ -114,10 +114,10 @@ internal partial class Module1
     }
 
     internal static unsafe uint IsHamBuffer(SV_GfxBuffer* p) =>
-        (p->region134 & 128) != 0 || (p->huffmantable[201] & 8) != 0 ? 1U : 0U;
+        (p->viewModes & 128) != 0 || (p->modeInfo[201] & 8) != 0 ? 1U : 0U;
 
     internal static unsafe uint IsEhbBuffer(SV_GfxBuffer* p) =>
-        (p->region134 & 2048) != 0 || (p->huffmantable[201] & 4096) != 0 ? 1U : 0U;
+        (p->viewModes & 2048) != 0 || (p->modeInfo[201] & 4096) != 0 ? 1U : 0U;
 
     /// <summary>
     /// Allocates an image of width x height at the given depth (1..8, 24, 32, 48, 64), cleared,

@@ -274,7 +274,7 @@ internal partial class Module1
         var profile = new MemoryStream();
         foreach (var chunk in icc.Values)
             profile.Write(chunk, 0, chunk.Length);
-        m->HNDataBuf = Block(icc.Count > 0 ? profile.ToArray() : null, &m->HNLen);
+        m->ICCProfile = Block(icc.Count > 0 ? profile.ToArray() : null, &m->ICCLen);
         if (comment != null)
             m->MetaComment = _stringtochar(Encoding.Default.GetString(comment).TrimEnd('\0'));
         var le = false;
@@ -365,7 +365,7 @@ internal partial class Module1
                         data = Bytes(meta->XmpPacketInfo, meta->XmpPacketLen) ?? Bytes(meta->XmpInfo, meta->XmpLen);
                         break;
                     case "ICC":
-                        data = Bytes(meta->HNDataBuf, meta->HNLen);
+                        data = Bytes(meta->ICCProfile, meta->ICCLen);
                         break;
                     default:
                         data = Bytes(meta->ExifInfo, meta->ExifLen);
@@ -591,7 +591,7 @@ internal partial class Module1
             WriteBE32(size, iptc.Length);
             Segment(0xED, Concat(Latin1.GetBytes("Photoshop 3.0\08BIM\x04\x04\0\0"), size.ToArray(), iptc, new byte[iptc.Length & 1]));
         }
-        var icc = Bytes(m->HNDataBuf, m->HNLen);
+        var icc = Bytes(m->ICCProfile, m->ICCLen);
         for (int i = 0, count = icc != null ? (icc.Length + 65518) / 65519 : 0; i < count; i++)
         {
             var chunk = Slice(icc, i * 65519, Math.Min(65519, icc.Length - i * 65519));

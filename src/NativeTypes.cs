@@ -37,8 +37,9 @@ public unsafe struct SV_GfxBuffer
     }
     [FieldOffset(40)] public uint dataSize;
     /// <summary>Amiga view flags: 128 HAM, 2048 EHB.</summary>
-    [FieldOffset(136)] public int region134;
-    [FieldOffset(140)] public fixed int huffmantable[220];
+    [FieldOffset(136)] public int viewModes;
+    /// <summary>Entry 201 holds the loader's view flags: 8 HAM, 4096 EHB.</summary>
+    [FieldOffset(140)] public fixed int modeInfo[220];
 }
 
 /// <summary>The 112-byte metadata record (see Module1.SV_CloneMetaData for its offsets).</summary>
@@ -69,11 +70,10 @@ public unsafe struct SVOSpecialInfo
     [FieldOffset(84)] public uint XmpPacketLen;
     [FieldOffset(88)] public sbyte* CompInfo;
     /// <summary>The embedded ICC profile and its length.</summary>
-    [FieldOffset(92)] public byte* HNDataBuf;
-    [FieldOffset(96)] public uint HNLen;
+    [FieldOffset(92)] public byte* ICCProfile;
+    [FieldOffset(96)] public uint ICCLen;
     /// <summary>The EXIF orientation code (1 = upright, 0 = none).</summary>
     [FieldOffset(100)] public int OrientInfo;
-    [FieldOffset(100)] public int Region90;
     [FieldOffset(104)] public sbyte* ICCName;
     [FieldOffset(108)] public int reserved108;
 }

@@ -46,8 +46,8 @@ internal static unsafe partial class SVOperators
             return null;
         if (p->palette != null)
             Module1.CopyMem(p->palette, r->palette, 256 * 4);
-        r->region134 = p->region134;
-        r->huffmantable[201] = p->huffmantable[201];
+        r->viewModes = p->viewModes;
+        r->modeInfo[201] = p->modeInfo[201];
         var bpp = p->rawDataSize / 8;
         for (var y = 0; y < h; y++)
             Module1.CopyMem(p->pixelData + (long)(t + y) * p->bytesPerLine + (long)l * bpp, r->pixelData + (long)y * r->bytesPerLine, (uint)(w * bpp));

@@ -19,8 +19,8 @@ internal static unsafe partial class SVOperators
         if (rc != 0)
             return rc;
         p->flags = src->flags;
-        p->region134 = src->region134;
-        p->huffmantable[201] = src->huffmantable[201];
+        p->viewModes = src->viewModes;
+        p->modeInfo[201] = src->modeInfo[201];
         if (p->palette != null && src->palette != null)
             Module1.CopyMem(src->palette, p->palette, 256 * 4);
         result = p;

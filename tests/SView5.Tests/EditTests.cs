@@ -146,9 +146,9 @@ namespace SView5.Tests
             Img.Tick(m, "checkBoxMetaLoad", true);
             Img.Tick(m, "checkBoxRotate", true);
             Module1.SV_CreateMetaData();
-            Module1.svi_copy->Region90 = 6;
+            Module1.svi_copy->OrientInfo = 6;
             TestApp.Click(m, "fixOrientationToolStripMenuItem_Click");
-            Assert.Equal(1, Module1.svi_copy->Region90);
+            Assert.Equal(1, Module1.svi_copy->OrientInfo);
             TestApp.Click(m, "undoToolStripMenuItem_Click");
             Assert.Equal(6, TestApp.Buffer->width);
             Assert.Equal(new[] { Img.V(5, 0, 0), Img.V(5, 0, 1), Img.V(5, 0, 2), 255 }, TestApp.Px(5, 0));

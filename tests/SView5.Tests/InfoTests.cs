@@ -17,7 +17,7 @@ namespace SView5.Tests
             var main = TestApp.NewMain();
             SV_GfxBuffer* p;
             Module1.SVSUP_AllocGfxBuffer(&p, 3, 2, 4, 0);
-            p->region134 |= 128;
+            p->viewModes |= 128;
             Module1.SV_SetGfxBuffer(p);
             string[] gfx = null, cs = null, none = null;
             TestApp.WhenShown<DialogSVGfxInfo>(d => { gfx = Lines(d.listBoxInfo); d.Close(); });
@@ -28,7 +28,7 @@ namespace SView5.Tests
             TestApp.Field<CheckBox>(main, "checkBoxAutoCM").Checked = true;
             TestApp.WhenShown<DialogSVColorSpace>(d => { cs = Lines(d.listBoxInfo); d.Close(); });
             TestApp.Click(main, "colorSpaceInfoToolStripMenuItem_Click");
-            Assert.Equal(new[] { "ICC profile: embedded", "Description: sRGB built-in", "Colour space: RGB", "Profile size: " + info->HNLen + " bytes", "Colour management: active (CM)" }, cs.Skip(2));
+            Assert.Equal(new[] { "ICC profile: embedded", "Description: sRGB built-in", "Colour space: RGB", "Profile size: " + info->ICCLen + " bytes", "Colour management: active (CM)" }, cs.Skip(2));
 
             MetaRecord.Make(false);
             TestApp.Field<CheckBox>(main, "checkBoxAutoCM").Checked = false;

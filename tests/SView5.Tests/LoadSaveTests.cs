@@ -249,7 +249,7 @@ namespace SView5.Tests
             Assert.Equal("Exif\0\0II*\0", Encoding.ASCII.GetString(Block(m->ExifInfo, m->ExifLen), 0, 10));
             Assert.Equal("<x:xmpmeta/>", Encoding.ASCII.GetString(Block(m->XmpPacketInfo, m->XmpPacketLen)));
             Assert.Equal(new byte[] { 0x1c, 2, 5, 0, 0 }, Block(m->IptcInfo, m->IptcLen));
-            Assert.Equal(Profile, Block(m->HNDataBuf, m->HNLen));
+            Assert.Equal(Profile, Block(m->ICCProfile, m->ICCLen));
             Assert.Equal("A comment", Module1._chartostring(m->MetaComment));
             Assert.True(TestApp.Field<Button>(main, "buttonMeta").Visible);
             Box("checkBoxMetaLoad").Checked = false;
@@ -270,7 +270,7 @@ namespace SView5.Tests
             Assert.Equal(0U, main.LoadFile(PathOf("saved.jpg")));
             var m = Module1.SV_GetMetaData();
             Assert.Equal(1, m->OrientInfo);
-            Assert.Equal(Profile, Block(m->HNDataBuf, m->HNLen));
+            Assert.Equal(Profile, Block(m->ICCProfile, m->ICCLen));
             Assert.Equal(new byte[] { 0x1c, 2, 5, 0, 0 }, Block(m->IptcInfo, m->IptcLen));
             Assert.Equal("<x:xmpmeta/>", Encoding.ASCII.GetString(Block(m->XmpPacketInfo, m->XmpPacketLen)));
             Assert.Equal("A comment", Module1._chartostring(m->MetaComment));

@@ -74,8 +74,8 @@ namespace SView5.Tests
             info->CompInfo = Module1._stringtochar("JPEG quality 90");
             info->OrientInfo = 6;
             var icc = Icc();
-            info->HNDataBuf = Copy(icc);
-            info->HNLen = (uint)icc.Length;
+            info->ICCProfile = Copy(icc);
+            info->ICCLen = (uint)icc.Length;
             return info;
         }
 
@@ -251,8 +251,8 @@ namespace SView5.Tests
             }
             var info = MetaRecord.Make(false);
             var icc = MetaRecord.Icc(linear: true);
-            info->HNDataBuf = MetaRecord.Copy(icc);
-            info->HNLen = (uint)icc.Length;
+            info->ICCProfile = MetaRecord.Copy(icc);
+            info->ICCLen = (uint)icc.Length;
             TestApp.Click(main, "stripMetaApplyColorSpaceToolStripMenuItem_Click");
             var p = Module1.SV_GetGfxBuffer();
             Module1.SV_GetPixel(p, 0, 0, out var r, out var g, out var b, out _);
@@ -295,7 +295,7 @@ namespace SView5.Tests
             // With CM ticked the preview is drawn through the new profile (grey 128 at gamma 1.0 is about 188 in sRGB).
             Assert.InRange(((Bitmap)TestApp.Field<PictureBox>(main, "pictureBoxPreview").Image).GetPixel(0, 0).R, 185, 190);
             var info = Module1.SV_GetMetaData();
-            Assert.Equal((uint)icc.Length, info->HNLen);
+            Assert.Equal((uint)icc.Length, info->ICCLen);
             Assert.Equal(Path.GetFileName(file), Module1._chartostring(info->ICCName));
             Assert.Equal(0u, main.SaveICCProfileFile(copy));
             Assert.Equal(icc, File.ReadAllBytes(copy));
