@@ -50,13 +50,13 @@ namespace SView5
             _exit = 1;
             labelName.Text = Module1._chartostring(name);
             labelDesc.Text = Module1._chartostring(desc);
-            checkBoxSwitch.Checked = (((@checked) != 0) ? (1) : (0)) != 0;
+            checkBoxSwitch.Checked = @checked != 0;
             ShowDialog();
         }
 
         private void DisposeComponents()
         {
-            if ((null != components)) {
+            if (null != components) {
                 components.Dispose();
                 
             }
@@ -165,7 +165,7 @@ namespace SView5
         {
             // Updated on click rather than on CheckedChanged, so setting Checked in ShowDialogP
             // does not touch _result; it keeps the caller's original value until the user clicks.
-            _result = ((checkBoxSwitch.Checked) ? (1) : (0));
+            _result = checkBoxSwitch.Checked ? 1 : 0;
         }
         
         private void buttonOK_Click(Object sender, System.EventArgs e)
@@ -278,7 +278,7 @@ public partial class DialogCPColor : Form
             _I = -1;
             // initimg marks whether a source buffer was given; with null, clicks on the preview
             // are ignored.
-            if ((src != null)) {
+            if (src != null) {
                 initimg = 1;
             }
             UpdatePreview();
@@ -289,7 +289,7 @@ public partial class DialogCPColor : Form
 
         private void DisposeComponents()
         {
-            if ((null != components)) {
+            if (null != components) {
                 components.Dispose();
                 
             }
@@ -465,7 +465,7 @@ public partial class DialogCPColor : Form
             // Reads the picture's horizontal and vertical pixel counts as 32-bit ints at byte
             // offsets 8 and 12 of the buffer; the layout of the buffer type must keep these
             // offsets.
-            resX = (*((int *) ((byte*)_gfxb + 8)));
+            resX = *(int *)((byte*)_gfxb + 8);
             resY = *(int *)((byte*)_gfxb + 12);
             // Zoom mode shows the picture scaled to fit the box's client area and centred in it:
             // the click is mapped back through that scale and offset; a click beside the picture
@@ -529,7 +529,6 @@ public class DialogCPListView : Form
         }
         
         public unsafe void ShowDialogP(List *selectlist, int selindex, sbyte *selval, sbyte *name, sbyte *desc) {
-            List *slist = null;
             _result = selval;
             _exit = 1;
             labelName.Text = Module1._chartostring(name);
@@ -537,21 +536,21 @@ public class DialogCPListView : Form
             // Rebuilds the list box items from the source list; the designer's placeholder items
             // are cleared there. When the header cannot be allocated, the dialog is not shown and
             // _exit stays 1.
-            slist = SV_WizCPList((selectlist));
-            if ((slist != null)) {
+            List *slist = SV_WizCPList(selectlist);
+            if (slist != null) {
                 // selindex must lie within the entries just added or within -1, otherwise the list
                 // box throws.
                 listBoxCP.SelectedIndex = selindex;
                 ShowDialog();
                 // Frees only the wrapper nodes and header; the section entries they pointed to
                 // belong to the caller.
-                SV_FreeWizList((slist));
+                SV_FreeWizList(slist);
             }
         }
 
         private void DisposeComponents()
         {
-            if ((null != components)) {
+            if (null != components) {
                 components.Dispose();
                 
             }
@@ -666,9 +665,8 @@ public class DialogCPListView : Form
             uint i;
             WizCPNode *wlnode;
             CPSection *cpentry;
-            List *returnval;
 
-            if ((slist != (List*)0)) {
+            if (slist != null) {
                 listBoxCP.Items.Clear();
                 // Counts once and then fetches each entry by index, so filling the list walks the
                 // source list again for every entry (quadratic in its length).
@@ -677,33 +675,32 @@ public class DialogCPListView : Form
                 *(int*)((byte*)slist + 4) = 0;
                 *(int*)((byte*)slist + 8) = (int)slist;
                 for (i = 0; i < numentries; i++) {
-                    cpentry = SV_GetCPSectionEntry(mlist, ((int)(i)));
+                    cpentry = SV_GetCPSectionEntry(mlist, (int)i);
                     // Each 20-byte node keeps the section pointer at offset 16; it borrows the
                     // pointer and does not copy the section, so the source list must outlive this
                     // one.
                     wlnode = (WizCPNode*)Module1.AllocVec(20, 1);
-                    if ((wlnode != (WizCPNode*)0)) {
+                    if (wlnode != null) {
                         *(int *)((byte*)wlnode + 16) = (int)cpentry;
                         // The display text is the string whose pointer sits at offset 12 of the
                         // section entry. A node that fails to allocate is skipped, so the list box
                         // and the node list stay the same length.
                         listBoxCP.Items.Add(Module1._chartostring((sbyte*)*(int *)((byte*)cpentry + 12)));
-                        Module1.AddTail(slist, ((Node*)(wlnode)));
+                        Module1.AddTail(slist, (Node*)wlnode);
                     }
                 }
             }
-            returnval = slist;
-            return returnval;
+            return slist;
         }
         
         private unsafe void SV_FreeWizList(List *WizList)
         {
-            if ((WizList != (List*)0)) {
+            if (WizList != null) {
                 Node* wlnode = (Node*)*(int*)WizList;
                 // Stops at the sentinel at offset 4 of the header, which marks the end of an empty
                 // or fully walked list; each pass removes the current head, so the head is reread
                 // after every removal.
-                while ((wlnode != null && (byte*)wlnode != (byte*)WizList + 4)) {
+                while (wlnode != null && (byte*)wlnode != (byte*)WizList + 4) {
                     Module1.Remove(wlnode);
                     Module1.FreeVec(wlnode);
                     wlnode = (Node*)*(int*)WizList;
@@ -715,43 +712,38 @@ public class DialogCPListView : Form
         private unsafe uint SV_CountListEntries(List *mlist) {
             CPSection *cpnode;
             uint numentries = 0;
-            uint returnvalue;
-            if ((mlist == null)) {
+            if (mlist == null) {
                 return 0;
             }
             cpnode = (CPSection*)*(int*)mlist;
             // Counts nodes by following the first word of each node until it reaches the header's
             // sentinel; a null source list counts as zero.
-            while ((cpnode != null && (byte*)cpnode != (byte*)mlist + 4)) {
+            while (cpnode != null && (byte*)cpnode != (byte*)mlist + 4) {
                 cpnode = (CPSection*)*(int*)cpnode;
-                numentries = (numentries + 1);
+                numentries++;
             }
-            returnvalue = (numentries);
-            return returnvalue;
+            return numentries;
         }
         
         private unsafe CPSection *SV_GetCPSectionEntry(List *CPSectionList, int entrynum)
         {
             CPSection *cpnode;
             uint count = 0;
-            CPSection *returnval;
-            CPSection *returnvalue = null;
-            count = 0;
-            if ((CPSectionList == null))
+            CPSection *entry = null;
+            if (CPSectionList == null)
                 return null;
             cpnode = (CPSection*)*(int*)CPSectionList;
             // Returns null when entrynum is negative or past the end, and the caller passes that
             // null on into the node.
-            while ((cpnode != null && (byte*)cpnode != (byte*)CPSectionList + 4)) {
-                if (((int)count == entrynum)) {
-                    returnvalue = cpnode;
+            while (cpnode != null && (byte*)cpnode != (byte*)CPSectionList + 4) {
+                if ((int)count == entrynum) {
+                    entry = cpnode;
                     break;
                 }
                 cpnode = (CPSection*)*(int*)cpnode;
-                count = (count + 1);
+                count++;
             }
-            returnval = returnvalue;
-            return returnval;
+            return entry;
         }
         
         private void buttonOK_Click(Object sender, System.EventArgs e)
@@ -768,16 +760,15 @@ public class DialogCPListView : Form
         
         private unsafe void listBoxCP_SelectedValueChanged(Object sender, System.EventArgs e)
         {
-            string itemstr = null;
             // SelectedItem is null when the selection is cleared (Items.Clear on a second showing).
             if (listBoxCP.SelectedItem == null) {
                 return;
             }
-            itemstr = listBoxCP.SelectedItem.ToString();
+            string itemstr = listBoxCP.SelectedItem.ToString();
             // _result starts as the caller's selval and is replaced by a newly converted string on
             // each selection change, even when the user then cancels; what owns that string is
             // decided by Module1.
-            _result = Module1._stringtochar((itemstr));
+            _result = Module1._stringtochar(itemstr);
         }
         
         
