@@ -82,8 +82,7 @@ namespace SView5
 
             // NumericUpDown throws ArgumentOutOfRangeException when the value is outside its
             // range. The limit must be 1..999 and both levels 1..9, or the dialog never opens.
-            decimal d = (decimal)(_undolimit);
-            numericUnDoLimit.Value = d;
+            numericUnDoLimit.Value = (decimal)_undolimit;
      
              _logstart = logstart;
             _loglevel = loglevel;
@@ -92,8 +91,7 @@ namespace SView5
             else
                 checkBoxLogStart.Checked = false;
 
-            decimal l = (decimal)(_loglevel);
-            numericLogLevel.Value = l;
+            numericLogLevel.Value = (decimal)_loglevel;
 
             _undocomp = undocomp;
             _undocomplevel = undocomplevel;
@@ -102,8 +100,7 @@ namespace SView5
             else
                 checkBoxCompressUnDo.Checked = false;
 
-            decimal dd = (decimal)(_undocomplevel);
-            numericUnDoComp.Value = dd;
+            numericUnDoComp.Value = (decimal)_undocomplevel;
 
             ShowDialog();
         }
@@ -393,8 +390,7 @@ namespace SView5
         private void buttonOK_Click(object sender, EventArgs e)
         {
             _exit = 0;
-            decimal d = numericUnDoLimit.Value;
-            this._undolimit = (int)d;
+            this._undolimit = (int)numericUnDoLimit.Value;
 
             if (checkBoxUnDo.Checked == true)
             {
@@ -410,16 +406,14 @@ namespace SView5
             else
                 this._logstart = 0;
 
-            decimal l = numericLogLevel.Value;
-            this._loglevel = (int)l;
+            this._loglevel = (int)numericLogLevel.Value;
 
             if (checkBoxCompressUnDo.Checked == true)
                 this._undocomp = 1;
             else
                 this._undocomp = 0;
 
-            decimal dd = numericUnDoComp.Value;
-            this._undocomplevel = (int)dd;
+            this._undocomplevel = (int)numericUnDoComp.Value;
 
             this.Close();
         }
@@ -442,12 +436,11 @@ namespace SView5
 
         private unsafe void buttonAllSettings_Click(object sender, EventArgs e)
         {
-			DialogSVPreferences dialog = null;
-            dialog = new DialogSVPreferences();
+			var dialog = new DialogSVPreferences();
             // The preferences dialog gets no image and zero area values rather than this dialog's values,
             // and its results are discarded.
             dialog.ShowDialogP("SView5", this.progdir, this.envdir, this.envarcdir, null, 0, 0, 0, 0, 0);
-            ((IDisposable)dialog).Dispose();
+            dialog.Dispose();
         }
 	}
 }
