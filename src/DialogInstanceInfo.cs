@@ -178,11 +178,10 @@ namespace SView5
         private void buttonCopyAllToClip_Click(object sender, EventArgs e)
         {
             int i;
-            string data = null;
+            string data = "";
             save_mode = 1;
             int old_index = listBoxTags.SelectedIndex;
 
-            data = "";
             // Each index change fires SelectedValueChanged, which rewrites textBoxTag. Every line
             // ends in CRLF: items "1","2","3" give "1\r\n2\r\n3\r\n".
             for (i = 0; i < max_index; i++)
