@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -163,7 +162,7 @@ namespace SView5
 				// Called directly so the _p*, _div, _add (and float) fields match the controls
 				// before display; setting Value earlier also raises ValueChanged, which is why the
 				// label is reset afterwards.
-				this.numericUpDown_ValueChanged(RuntimeHelpers.GetObjectValue(new object()), new EventArgs());
+				this.numericUpDown_ValueChanged(new object(), new EventArgs());
 				// initimg stays 0 while the initial values are loaded.
 				this.initimg = 1;
 				this.UpdatePreview();
@@ -396,54 +395,32 @@ namespace SView5
 		/// </summary>
 		private void numericUpDown_ValueChanged(object sender, EventArgs e)
 		{
-			decimal num = this.numericUpDown1.Value;
 			// The decimal-to-int cast truncates toward zero, e.g. 1.75 gives 1 and -1.75 gives -1,
 			// so the int fields lose the fraction in fractional mode.
-			this._p1 = (int)num;
-			num = this.numericUpDown2.Value;
-			this._p2 = (int)num;
-			num = this.numericUpDown3.Value;
-			this._p3 = (int)num;
-			num = this.numericUpDown4.Value;
-			this._p4 = (int)num;
-			num = this.numericUpDown5.Value;
-			this._p5 = (int)num;
-			num = this.numericUpDown6.Value;
-			this._p6 = (int)num;
-			num = this.numericUpDown7.Value;
-			this._p7 = (int)num;
-			num = this.numericUpDown8.Value;
-			this._p8 = (int)num;
-			num = this.numericUpDown9.Value;
-			this._p9 = (int)num;
-			num = this.numericUpDown10.Value;
-			this._div = (int)num;
-			num = this.numericUpDown11.Value;
-			this._add = (int)num;
+			this._p1 = (int)this.numericUpDown1.Value;
+			this._p2 = (int)this.numericUpDown2.Value;
+			this._p3 = (int)this.numericUpDown3.Value;
+			this._p4 = (int)this.numericUpDown4.Value;
+			this._p5 = (int)this.numericUpDown5.Value;
+			this._p6 = (int)this.numericUpDown6.Value;
+			this._p7 = (int)this.numericUpDown7.Value;
+			this._p8 = (int)this.numericUpDown8.Value;
+			this._p9 = (int)this.numericUpDown9.Value;
+			this._div = (int)this.numericUpDown10.Value;
+			this._add = (int)this.numericUpDown11.Value;
 			checked {
 				if (this._flag != 0) {
-					num = this.numericUpDown1.Value;
-					this._pf1 = (float)num;
-					num = this.numericUpDown2.Value;
-					this._pf2 = (float)num;
-					num = this.numericUpDown3.Value;
-					this._pf3 = (float)num;
-					num = this.numericUpDown4.Value;
-					this._pf4 = (float)num;
-					num = this.numericUpDown5.Value;
-					this._pf5 = (float)num;
-					num = this.numericUpDown6.Value;
-					this._pf6 = (float)num;
-					num = this.numericUpDown7.Value;
-					this._pf7 = (float)num;
-					num = this.numericUpDown8.Value;
-					this._pf8 = (float)num;
-					num = this.numericUpDown9.Value;
-					this._pf9 = (float)num;
-					num = this.numericUpDown10.Value;
-					this._divf = (float)num;
-					num = this.numericUpDown11.Value;
-					this._addf = (float)num;
+					this._pf1 = (float)this.numericUpDown1.Value;
+					this._pf2 = (float)this.numericUpDown2.Value;
+					this._pf3 = (float)this.numericUpDown3.Value;
+					this._pf4 = (float)this.numericUpDown4.Value;
+					this._pf5 = (float)this.numericUpDown5.Value;
+					this._pf6 = (float)this.numericUpDown6.Value;
+					this._pf7 = (float)this.numericUpDown7.Value;
+					this._pf8 = (float)this.numericUpDown8.Value;
+					this._pf9 = (float)this.numericUpDown9.Value;
+					this._divf = (float)this.numericUpDown10.Value;
+					this._addf = (float)this.numericUpDown11.Value;
 				}
 				this.UpdatePreview();
 				// Any edit, including the programmatic ones during setup, marks the matrix as
@@ -458,7 +435,7 @@ namespace SView5
 				this._exit = 0;
 				// Refreshes all fields one last time before closing so the caller reads the values
 				// shown on screen.
-				this.numericUpDown_ValueChanged(RuntimeHelpers.GetObjectValue(sender), e);
+				this.numericUpDown_ValueChanged(sender, e);
 				base.Close();
 			}
 		}
