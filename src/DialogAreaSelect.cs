@@ -578,19 +578,19 @@ namespace SView5
 			// Each margin's Maximum is the image size minus the opposite margin minus 1, so that
 			// at least one pixel row or column always remains. Example: width 640 and right margin
 			// 100 give a left maximum of 539.
-			max=(decimal)(((uint)gfxb->width-W)-pmin);
+			max=((uint)gfxb->width-W)-pmin;
 			numericUpDownL.Maximum=max;
 
 			H=numericUpDownH.Value;
-			max=(decimal)(((uint)gfxb->height-H)-pmin);
+			max=((uint)gfxb->height-H)-pmin;
 			numericUpDownT.Maximum=max;
 
 			L=numericUpDownL.Value;
-			max=(decimal)(((uint)gfxb->width-L)-pmin);
+			max=((uint)gfxb->width-L)-pmin;
 			numericUpDownW.Maximum=max;
 
 			T=numericUpDownT.Value;
-			max=(decimal)(((uint)gfxb->height-T)-pmin);
+			max=((uint)gfxb->height-T)-pmin;
 			numericUpDownH.Maximum=max;
 
 			W=numericUpDownW.Value;
@@ -624,31 +624,19 @@ namespace SView5
 		}
 
 		private void buttonT_Click(object sender, System.EventArgs e) {
-			decimal V;
-
-			V=0;
-			numericUpDownT.Value=V;
+			numericUpDownT.Value=0;
 		}
 
 		private void buttonL_Click(object sender, System.EventArgs e) {
-			decimal V;
-
-			V=0;
-			numericUpDownL.Value=V;
+			numericUpDownL.Value=0;
 		}
 
 		private void buttonW_Click(object sender, System.EventArgs e) {
-			decimal V;
-
-			V=0;
-			numericUpDownW.Value=V;
+			numericUpDownW.Value=0;
 		}
 
 		private void buttonH_Click(object sender, System.EventArgs e) {
-			decimal V;
-
-			V=0;
-			numericUpDownH.Value=V;
+			numericUpDownH.Value=0;
 		}
 
 		/// <summary>
@@ -910,11 +898,8 @@ namespace SView5
 
 			int ix = (int)sx;
 			int iy = (int)sy;
-			decimal V;
-			V=(decimal)ix;
-			numericUpDownW.Value=V;
-			V=(decimal)iy;
-			numericUpDownH.Value=V;
+			numericUpDownW.Value=ix;
+			numericUpDownH.Value=iy;
 			chkval=1;
 			numericUpDownLTWH_ValueChanged(sender,e);
 		}
