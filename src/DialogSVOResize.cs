@@ -35,8 +35,8 @@ namespace SView5 {
         /// <summary> 
         /// Clean up any resources being used. 
         /// </summary> 
-        protected override void Dispose(bool p0) {
-            if (p0) {
+        protected override void Dispose(bool disposing) {
+            if (disposing) {
                 try {
                     DisposeComponents();
                 } finally {
@@ -292,14 +292,9 @@ namespace SView5 {
         /// made by the percent spinner and the reset buttons.
         /// </summary>
         private void newValueChanged(object sender, EventArgs e) {
-            decimal nw;
-            decimal nh;
+            _ew = (int)newWidth.Value;
 
-            nw = newWidth.Value;
-            _ew = (int)nw;
-
-            nh = newHeight.Value;
-            _eh = (int)nh;
+            _eh = (int)newHeight.Value;
         }
 
         private void buttonOK_Click(object sender, EventArgs e) {
