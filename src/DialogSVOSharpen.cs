@@ -34,8 +34,8 @@ namespace SView5 {
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>
-        protected override void Dispose(bool p0) {
-            if (p0) {
+        protected override void Dispose(bool disposing) {
+            if (disposing) {
                 try {
                     DisposeComponents();
                 } finally {
@@ -130,9 +130,7 @@ namespace SView5 {
         /// </summary>
         private void buttonOK_Click(object sender, EventArgs e) {
             _exit = 0;
-            decimal nsh;
-            nsh = newWidth.Value;
-            _sh = (int)nsh;
+            _sh = (int)newWidth.Value;
             this.Close();
         }
     }
