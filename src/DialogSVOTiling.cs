@@ -38,8 +38,8 @@ namespace SView5 {
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>
-        protected override void Dispose(bool p0) {
-            if (p0) {
+        protected override void Dispose(bool disposing) {
+            if (disposing) {
                 try {
                     DisposeComponents();
                 } finally {
@@ -199,9 +199,7 @@ namespace SView5 {
         /// also the range the preview handles.
         /// </summary>
         private void numericUpDown_ValueChanged(object sender, EventArgs e) {
-            decimal nx;
-            nx = numericXOR.Value;
-            _p1 = (int)nx;
+            _p1 = (int)numericXOR.Value;
             UpdatePreview();
         }
 
