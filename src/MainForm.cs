@@ -13,12 +13,10 @@ namespace SView5
         {
             unsafe
             {
-                SV_GfxBuffer *p;
-                uint w = 0;
-                p = SVCore.SV_GetGfxBuffer();
+                SV_GfxBuffer *p = SVCore.SV_GetGfxBuffer();
                 if (p != null)
                 {
-                    w = DoOperation(p, 26);
+                    DoOperation(p, 26);
                 }
             }
         }
@@ -210,13 +208,11 @@ namespace SView5
         {
             unsafe
             {
-                SVOSpecialInfo *p2;
-                uint num2;
                 SV_GfxBuffer *p = SVCore.SV_GetGfxBuffer();
                 if (p != null)
                 {
-                    p2 = SVCore.SV_GetMetaData();
-                    if (p2 != null)
+                    SVOSpecialInfo *meta = SVCore.SV_GetMetaData();
+                    if (meta != null)
                     {
                         // The colour profile is applied only to images of 24 bits or more, so
                         // lower depths are converted first.
@@ -227,10 +223,10 @@ namespace SView5
                             // again. The old p must not be used after this point.
                             p = SVCore.SV_GetGfxBuffer();
                         }
-                        num2 = SVCore.SVSUP_ApplyCMSProfile(p, 0, 0, 0, (int) p2->ICCLen, p2->ICCProfile, 0);
-                        if (num2 != 0)
+                        uint rc = SVCore.SVSUP_ApplyCMSProfile(p, 0, 0, 0, (int) meta->ICCLen, meta->ICCProfile, 0);
+                        if (rc != 0)
                         {
-                            labelStatus.Text = "Error: " + SVCore._chartostring(SVCore.SVL_GetErrorString(num2));
+                            labelStatus.Text = "Error: " + SVCore._chartostring(SVCore.SVL_GetErrorString(rc));
                         }
                     }
                     // Metadata is stripped whether or not a profile was applied, so the embedded
@@ -261,9 +257,7 @@ namespace SView5
         {
             unsafe
             {
-                SV_GfxBuffer *p;
-                DialogPalette palette = null;
-                p = SVCore.SV_GetGfxBuffer();
+                SV_GfxBuffer *p = SVCore.SV_GetGfxBuffer();
                 if (p != null)
                 {
                     // Only images of 8 bits or fewer have a palette to edit.
@@ -273,20 +267,17 @@ namespace SView5
                     }
                     else
                     {
-                        palette = new DialogPalette();
-                        if (palette != null)
+                        var palette = new DialogPalette();
+                        // The undo step is taken before the dialog opens, since the dialog
+                        // edits the palette in place through p. It is skipped while
+                        // undoskip is set, so a batch operation does not add extra steps.
+                        if ((checkBoxUndo.Checked) && (undoskip == 0))
                         {
-                                // The undo step is taken before the dialog opens, since the dialog
-                                // edits the palette in place through p. It is skipped while
-                                // undoskip is set, so a batch operation does not add extra steps.
-                                if ((checkBoxUndo.Checked) && (undoskip == 0))
-                                {
-                                     AddUndoStep(p);
-                                }
-                                palette.ShowDialogP(p);
-                                UpdatePreview(0, null);
-                                palette.Dispose();
+                            AddUndoStep(p);
                         }
+                        palette.ShowDialogP(p);
+                        UpdatePreview(0, null);
+                        palette.Dispose();
                     }
                 }
             }
@@ -353,7 +344,7 @@ namespace SView5
             unsafe
             {
                 SV_GfxBuffer *p;
-                uint num = 0;
+                uint rc = 0;
                 DialogSVPList list = null;
                 p = SVCore.SV_GetGfxBuffer();
                 if (p != null)
@@ -361,114 +352,102 @@ namespace SView5
                     list = new DialogSVPList();
                     if (list != null)
                     {
-                        SV_GfxBuffer *p2;
-                        int num2;
+                        SV_GfxBuffer *target;
+                        int areaMode;
                         if (this.area != null)
                         {
-                            num2 = 1;
+                            areaMode = 1;
                         }
                         else
                         {
-                            num2 = 0;
+                            areaMode = 0;
                         }
                         // When an area is selected, the operator runs on the area buffer and the
-                        // dialog is told area mode is on (num2 = 1) along with the area bounds.
+                        // dialog is told area mode is on (areaMode = 1) along with the area bounds.
                         // Otherwise it runs on the whole image.
                         if (this.area != null)
                         {
-                            p2 = this.area;
+                            target = this.area;
                         }
                         else
                         {
-                            p2 = p;
+                            target = p;
                         }
-                        list.ShowDialogP(p2, progdir, envdir, envarcdir, xpappdir, num2, this.areaL, this.areaT, this.areaW, this.areaH);
+                        list.ShowDialogP(target, progdir, envdir, envarcdir, xpappdir, areaMode, this.areaL, this.areaT, this.areaW, this.areaH);
                         if (list._exit == 0)
                         {
-                            SV_GfxBuffer *p3;
+                            SV_GfxBuffer *runTarget;
                             if (this.area != null)
                             {
-                                p3 = this.area;
+                                runTarget = this.area;
                             }
                             else
                             {
-                                p3 = p;
+                                runTarget = p;
                             }
-                            p = p3;
+                            p = runTarget;
                             if (p != null)
                             {
-                                num = DoOperation(p, list._svpnum, 0);
+                                rc = DoOperation(p, list._svpnum, 0);
                             }
                             else
                             {
-                                num = 9;
+                                rc = 9;
                             }
                         }
                         else
                         {
                             // A cancelled dialog (_exit not 0) is reported through the same error
                             // code 9 used when no image is loaded.
-                            num = 9;
+                            rc = 9;
                         }
                         list.Dispose();
                     }
                 }
                 else
                 {
-                    num = 9;
+                    rc = 9;
                 }
-                if (num != 0)
+                if (rc != 0)
                 {
-                    labelStatus.Text = "Error: " + SVCore._chartostring(SVCore.SVL_GetErrorString(num));
+                    labelStatus.Text = "Error: " + SVCore._chartostring(SVCore.SVL_GetErrorString(rc));
                 }
             }
         }
 
         private void sVOperatorDefaultsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DialogSVPList list = null;
-            list = new DialogSVPList();
-            if (list != null)
-            {
-                list.ShowDialogS(progdir, envdir, envarcdir, xpappdir);
-                list.Dispose();
-            }
+            var list = new DialogSVPList();
+            list.ShowDialogS(progdir, envdir, envarcdir, xpappdir);
+            list.Dispose();
         }
 
         private void sVObjectDefaultsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DialogSVOList list = null;
-            list = new DialogSVOList();
-            if (list != null)
-            {
-                list.ShowDialogS(progdir, envdir, envarcdir, xpappdir);
-                list.Dispose();
-            }
+            var list = new DialogSVOList();
+            list.ShowDialogS(progdir, envdir, envarcdir, xpappdir);
+            list.Dispose();
         }
 
         private void colorAnalyzerToolStripMenuItem_Click(object sender, EventArgs e)
         {
             unsafe
             {
-                DialogCPColor color = null;
-                uint num = 0;
+                uint rc = 0;
                 SV_GfxBuffer *p = SVCore.SV_GetGfxBuffer();
                 if (p != null)
                 {
-                    color = new DialogCPColor();
-                    if (color != null)
-                    {
-                        color.ShowDialogS(p, progdir, envdir);
-                        color.Dispose();
-                    }
+                    var color = new DialogCPColor();
+                    color.ShowDialogS(p, progdir, envdir);
+                    color.Dispose();
                 }
                 else
                 {
-                    num = 9;
+                    rc = 9;
                 }
-                if (num != 0)
+                if (rc != 0)
                 {
-                    labelStatus.Text = "Error: " + SVCore._chartostring(SVCore.SVL_GetErrorString(num));
+                    labelStatus.Text = "Error: " + SVCore._chartostring(SVCore.SVL_GetErrorString(rc));
                 }
             }
         }
@@ -491,19 +470,18 @@ namespace SView5
         {
             unsafe
             {
-                SVOSpecialInfo *p2;
-                uint num;
+                SVOSpecialInfo *meta;
                 SV_GfxBuffer *p = SVCore.SV_GetGfxBuffer();
                 if (p != null)
                 {
-                    p2 = null;
+                    meta = null;
                     // Orientation is read from metadata only when both metadata loading and
-                    // auto-rotate are enabled. Otherwise p2 stays null and the status reads "No
+                    // auto-rotate are enabled. Otherwise meta stays null and the status reads "No
                     // metadata" even if metadata exists.
                     if (checkBoxRotate.Checked && checkBoxMetaLoad.Checked)
                     {
-                        p2 = SVCore.SV_GetMetaData();
-                        if ((p2 != null) && (p2->OrientInfo > 1))
+                        meta = SVCore.SV_GetMetaData();
+                        if ((meta != null) && (meta->OrientInfo > 1))
                         {
                             // One undo step is recorded before the transforms. undoskip is then
                             // set to 1 so that the rotate and flip handlers called below can skip
@@ -516,9 +494,9 @@ namespace SView5
                             // to 6. For example, code 6 becomes case 4, a 90 degree (clockwise) rotation.
                             // Codes above 8 match no case, so the image is left as it is, but
                             // OrientInfo is still reset to 1 below.
-                            num = (uint) p2->OrientInfo;
-                            num -= 2;
-                            switch (num)
+                            uint orientCase = (uint) meta->OrientInfo;
+                            orientCase -= 2;
+                            switch (orientCase)
                             {
                                 case 0:
                                     flipXLeftToRightToolStripMenuItem_Click(null, null);
@@ -557,11 +535,11 @@ namespace SView5
                             // Marking the orientation as normal means a repeated Fix Orientation
                             // reports "Orientation OK" and does not rotate the image a second
                             // time.
-                            p2->OrientInfo = 1;
+                            meta->OrientInfo = 1;
                             return;
                         }
                     }
-                    if (p2 != null)
+                    if (meta != null)
                     {
                         labelStatus.Text = "Orientation OK. Nothing changed.";
                     }
@@ -581,25 +559,21 @@ namespace SView5
         {
             unsafe
             {
-                DialogSVGfxInfo info = null;
-                uint num = 0;
+                uint rc = 0;
                 SV_GfxBuffer *p = SVCore.SV_GetGfxBuffer();
                 if (p != null)
                 {
-                    info = new DialogSVGfxInfo();
-                    if (info != null)
-                    {
-                        info.ShowDialogP(p, labelFileName.Text, labelFileInfo.Text, labelSubType.Text);
-                        info.Dispose();
-                    }
+                    var info = new DialogSVGfxInfo();
+                    info.ShowDialogP(p, labelFileName.Text, labelFileInfo.Text, labelSubType.Text);
+                    info.Dispose();
                 }
                 else
                 {
-                    num = 9;
+                    rc = 9;
                 }
-                if (num != 0)
+                if (rc != 0)
                 {
-                    labelStatus.Text = "Error: " + SVCore._chartostring(SVCore.SVL_GetErrorString(num));
+                    labelStatus.Text = "Error: " + SVCore._chartostring(SVCore.SVL_GetErrorString(rc));
                 }
             }
         }
@@ -608,26 +582,22 @@ namespace SView5
         {
             unsafe
             {
-                DialogSVColorSpace space = null;
-                uint num = 0;
+                uint rc = 0;
                 SV_GfxBuffer *p = SVCore.SV_GetGfxBuffer();
                 if (p != null)
                 {
-                    space = new DialogSVColorSpace();
-                    if (space != null)
-                    {
-                        SVOSpecialInfo *p2 = SVCore.SV_GetMetaData();
-                        space.ShowDialogP(p2, p, labelFileName.Text, labelFileInfo.Text, labelSubType.Text, checkBoxAutoCM.Checked ? 1 : 0);
-                        space.Dispose();
-                    }
+                    var space = new DialogSVColorSpace();
+                    SVOSpecialInfo *meta = SVCore.SV_GetMetaData();
+                    space.ShowDialogP(meta, p, labelFileName.Text, labelFileInfo.Text, labelSubType.Text, checkBoxAutoCM.Checked ? 1 : 0);
+                    space.Dispose();
                 }
                 else
                 {
-                    num = 9;
+                    rc = 9;
                 }
-                if (num != 0)
+                if (rc != 0)
                 {
-                    labelStatus.Text = "Error: " + SVCore._chartostring(SVCore.SVL_GetErrorString(num));
+                    labelStatus.Text = "Error: " + SVCore._chartostring(SVCore.SVL_GetErrorString(rc));
                 }
             }
         }
@@ -636,13 +606,9 @@ namespace SView5
         {
             unsafe
             {
-                DialogInstanceInfo info = null;
-                info = new DialogInstanceInfo();
-                if (info != null)
-                {
-                    info.ShowDialogP(this.svclass, loadRememberPath, saveRememberPath, diaRememberPath, progdir, atomstr, iccdir, logstart, loglevel);
-                    info.Dispose();
-                }
+                var info = new DialogInstanceInfo();
+                info.ShowDialogP(this.svclass, loadRememberPath, saveRememberPath, diaRememberPath, progdir, atomstr, iccdir, logstart, loglevel);
+                info.Dispose();
             }
         }
 
@@ -703,11 +669,11 @@ namespace SView5
         {
             unsafe
             {
-                ushort *numRef;
+                ushort *word;
                 SV_GfxBuffer *p;
-                int num;
-                int num2;
-                uint num3 = 0;
+                int x;
+                int y;
+                uint rc = 0;
                 p = SVCore.SV_GetGfxBuffer();
                 if (p != null)
                 {
@@ -721,17 +687,17 @@ namespace SView5
                     }
                     // The walk assumes the rows are tightly packed, W*3 words per row with no
                     // padding. For a 4x2 image, that is 24 words swapped in place.
-                    numRef = (ushort*) p->pixelData;
-                    for (num2 = 0; num2 < p->H; num2++)
+                    word = (ushort*) p->pixelData;
+                    for (y = 0; y < p->H; y++)
                     {
-                        for (num = 0; num < p->W; num++)
+                        for (x = 0; x < p->W; x++)
                         {
-                            SVCore.EndianWORD(numRef, 1, 2);
-                            numRef++;
-                            SVCore.EndianWORD(numRef, 1, 2);
-                            numRef++;
-                            SVCore.EndianWORD(numRef, 1, 2);
-                            numRef++;
+                            SVCore.EndianWORD(word, 1, 2);
+                            word++;
+                            SVCore.EndianWORD(word, 1, 2);
+                            word++;
+                            SVCore.EndianWORD(word, 1, 2);
+                            word++;
                         }
                     }
                     labelStatus.Text = "Done.";
@@ -739,11 +705,11 @@ namespace SView5
                 }
                 else
                 {
-                    num3 = 9;
+                    rc = 9;
                 }
-                if (num3 != 0)
+                if (rc != 0)
                 {
-                    labelStatus.Text = "Error: " + SVCore._chartostring(SVCore.SVL_GetErrorString(num3));
+                    labelStatus.Text = "Error: " + SVCore._chartostring(SVCore.SVL_GetErrorString(rc));
                 }
             }
         }
@@ -831,10 +797,9 @@ namespace SView5
             [SpecialName]
             protected void raise_HotKeyPressed(int value0)
             {
-                HotKeyPressedEventHandler handler = null;
                 // Copying the handler to a local first means a handler removed on another thread
                 // cannot turn it null between the check and the call.
-                handler = hotKeyPressedHandler;
+                HotKeyPressedEventHandler handler = hotKeyPressedHandler;
                 if (handler != null)
                 {
                     handler(value0);
@@ -863,7 +828,6 @@ namespace SView5
 
             public virtual bool PreFilterMessage(ref Message m)
             {
-                bool flag;
                 if (m.Msg == WM_HOTKEY)
                 {
                     IntPtr wParam = m.WParam;
@@ -872,8 +836,7 @@ namespace SView5
                 }
                 // Returning false lets every message, WM_HOTKEY included, continue to normal
                 // dispatch.
-                flag = false;
-                return flag;
+                return false;
             }
 
             private static int WM_HOTKEY = 0x312;
