@@ -213,9 +213,7 @@ namespace SView5
 		#endregion
 		private void numericUpDown_ValueChanged(object sender, System.EventArgs e)
 		{
-			decimal num = numericDepth.Value;
-			
-			this._depth = (int) num;
+			this._depth = (int) numericDepth.Value;
 
 			this.UpdatePreview();
 		}
