@@ -285,15 +285,15 @@ namespace SView5
 		unsafe uint SV_GetNodeNum(List *NodeList, byte* content)
 		{
 			Node* tnode;
-			uint i = 0, num = 0;
+			uint i = 0, matchIndex = 0;
 			if (NodeList != null) 
 			{
 				tnode = (Node*) NodeList->mlh.head; 
 				while ((tnode != null) && (tnode != (Node*) ((nint) NodeList + 4)))
 				{
-					if (Module1.stricmp((sbyte *) tnode->mln.name, (sbyte *) content) == 0)
+					if (Module1.stricmp(tnode->mln.name, (sbyte *) content) == 0)
 					{
-						num = i;
+						matchIndex = i;
 						break;
 					}
 					tnode = (Node*) tnode->mln.succ; 				
@@ -302,12 +302,12 @@ namespace SView5
 			}
 			// Returns 0 both for a match on the first node and for no match, so the caller cannot
 			// tell them apart.
-			return(num);
+			return(matchIndex);
 		}
 		unsafe uint SV_GetArrayNum(uint* array, byte* content)
 		{
 			int i = 0;
-			uint num = 0;
+			uint matchIndex = 0;
 			if (array != null)
 			{			
 				// The array ends at the first zero entry and is read in 4-byte steps through an
@@ -316,24 +316,23 @@ namespace SView5
 				{
 					if (Module1.stricmp((sbyte*) (((uint *) ((int) array + (i * 4)))[0]), (sbyte *) content) == 0)
 					{
-						num = (uint) i;
+						matchIndex = (uint) i;
 						break;
 					}
 					i++;				
 				}					
 			}
 			// As in SV_GetNodeNum, index 0 also stands for "not found".
-			return(num);
+			return(matchIndex);
 		}
 		unsafe List *SV_WizCPList(List *mlist)
 		{
-			uint i, num;
+			uint i, count;
 			CPSection *node;
 			WizCPNode *wnode;
-			List *WizList = null;
 
 			// Allocates 16 bytes for the header; AllocVec's second argument is 1 in every call.
-			WizList = (List *) Module1.AllocVec(16u, 1u); 
+			List *WizList = (List *) Module1.AllocVec(16u, 1u); 
 			
 			if (WizList != null) 
 			{
@@ -341,14 +340,14 @@ namespace SView5
 				// the WizCPList order, and SV_GetCPSectionEntry uses the same order.
 				listBoxCP.Items.Clear();
 				
-				num = SV_CountListEntries(mlist);		
+				count = SV_CountListEntries(mlist);		
 				// An empty list: head points at the tail field (offset 4), tail is 0, and tailpred
 				// points back at the header. Every walk in this file relies on this layout.
 				WizList->mlh.head = (nint) WizList + 4;
 				WizList->mlh.tail = 0;
 				WizList->mlh.tailpred = (nint) WizList;
 
-				for (i = 0; i < num; i++)
+				for (i = 0; i < count; i++)
 				{					
 					node = SV_GetCPSectionEntry(mlist, (int) i);
 					// If a node cannot be allocated, that section is skipped, so the list box then
@@ -447,20 +446,18 @@ namespace SView5
 		unsafe CPSection *SV_GetCPSectionName(List *CPSectionList, sbyte *entryname)
 		{			
 			CPSection* tnode;
-			uint i = 0;
 			CPSection* node = null;
 			if (CPSectionList != null) 
 			{
 				tnode = (CPSection*) CPSectionList->mlh.head; 
 				while ((tnode != null) && (tnode != (CPSection*) ((nint) CPSectionList + 4)))
 				{
-					if (Module1.stricmp(entryname, (sbyte *) tnode->mln.name) == 0)
+					if (Module1.stricmp(entryname, tnode->mln.name) == 0)
 					{
 						node = tnode;
 						break;
 					}
 					tnode = (CPSection*) tnode->mln.succ; 				
-					i++;
 				}					
 			}	
 			return(node);
@@ -468,10 +465,9 @@ namespace SView5
 
 		unsafe void buttonDisable_Click(object sender, EventArgs e)
 		{
-			string s = null;
 			if (listBoxCP.SelectedItem == null)
 				return;
-			s = listBoxCP.SelectedItem.ToString();	
+			string s = listBoxCP.SelectedItem.ToString();	
 			selindex = listBoxCP.SelectedIndex;		
 			actcpsect = SV_GetCPSectionName(CPList, Module1._stringtochar(s));
 			if (actcpsect != null) 
@@ -492,9 +488,7 @@ namespace SView5
 			
 		private unsafe int ColorSelect(SV_GfxBuffer *source, int* R, int *G, int *B, int *A, int *I)
 		{
-			DialogCPColor c = null;
-
-			c = new DialogCPColor();
+			DialogCPColor c = new DialogCPColor();
 
 			c.ShowDialogP(source, this.progdir, this.envdir);
 
