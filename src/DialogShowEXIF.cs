@@ -759,31 +759,25 @@ namespace SView5
 
 		private void buttonShowGPS_Click(object sender, System.EventArgs e)
 		{
-			String text;
-
 			// GPSText is expected to already be a query string for this service. Each map button
 			// uses its own prepared string, GPSText, GPSText2 or GPSText3.
-			text = "http://www.openstreetmap.org/index.html?"+GPSText;
+			String url = "http://www.openstreetmap.org/index.html?"+GPSText;
 			// The program's opener hands the URL to the default browser (Mono's Process.Start
 			// cannot shell-execute a URL).
-			Main.OpenInBrowser(text);
+			Main.OpenInBrowser(url);
 
 		}
 
 		private void buttonShowGPS2_Click(object sender, System.EventArgs e)
 		{
-			String text;
-
-			text = "http://maps.google.com/maps?"+GPSText2;
-			Main.OpenInBrowser(text);
+			String url = "http://maps.google.com/maps?"+GPSText2;
+			Main.OpenInBrowser(url);
 		}
 
 		private void showGPS3_Click(object sender, System.EventArgs e)
 		{
-			String text;
-
-			text = "http://maps.live.de/LiveSearch.LocalLive?"+GPSText3;
-			Main.OpenInBrowser(text);
+			String url = "http://maps.live.de/LiveSearch.LocalLive?"+GPSText3;
+			Main.OpenInBrowser(url);
 		}
 
 		private unsafe void ShowEXIF_Click(object sender, System.EventArgs e)
@@ -1481,13 +1475,10 @@ namespace SView5
 			{
 				if ( (_info = Module1.SV_GetMetaData()) != null )
 				{
-						uint _temp;
-
 						// The control's range is 0 to 8 (Maximum 8, default Minimum 0), so the
-						// cast to uint cannot wrap. 0 stands for no orientation, matching the
+						// cast to int cannot overflow. 0 stands for no orientation, matching the
 						// delete handler.
-						_temp = (uint)numericOrientation.Value;
-						_info->OrientInfo = (int)_temp;
+						_info->OrientInfo = (int)numericOrientation.Value;
 						UpdateContent();
 				}
 			}
