@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Microsoft.VisualC;
 using System.Diagnostics;
 using System;
 using System.Drawing;
@@ -462,11 +461,9 @@ public partial class DialogCPColor : Form
             if (_gfxb == null) {
                 return;
             }
-            // Reads the picture's horizontal and vertical pixel counts as 32-bit ints at byte
-            // offsets 8 and 12 of the buffer; the layout of the buffer type must keep these
-            // offsets.
-            resX = *(int *)((byte*)_gfxb + 8);
-            resY = *(int *)((byte*)_gfxb + 12);
+            // The picture's horizontal and vertical pixel counts.
+            resX = _gfxb->width;
+            resY = _gfxb->height;
             // Zoom mode shows the picture scaled to fit the box's client area and centred in it:
             // the click is mapped back through that scale and offset; a click beside the picture
             // picks no pixel.
@@ -658,9 +655,8 @@ public class DialogCPListView : Form
         }
         
         private unsafe List *SV_WizCPList(List *mlist) {
-            // The 16-byte block is laid out as an empty circular list header: word 0 points to the
-            // tail sentinel at offset 4, offset 4 holds null, and offset 8 points back to the
-            // header. The casts to int assume 32-bit pointers.
+            // The 16-byte block is laid out as an empty list header: head points to the tail
+            // sentinel at offset 4, tail holds null, and tailpred points back to the header.
             List *slist = (List*)Module1.AllocVec(16, 1);
             uint i;
             WizCPNode *wlnode;
@@ -671,21 +667,20 @@ public class DialogCPListView : Form
                 // Counts once and then fetches each entry by index, so filling the list walks the
                 // source list again for every entry (quadratic in its length).
                 uint numentries = SV_CountListEntries(mlist);
-                *(int *)slist = (int)((byte*)slist + 4);
-                *(int*)((byte*)slist + 4) = 0;
-                *(int*)((byte*)slist + 8) = (int)slist;
+                slist->mlh.head = (nint)slist + 4;
+                slist->mlh.tail = 0;
+                slist->mlh.tailpred = (nint)slist;
                 for (i = 0; i < numentries; i++) {
                     cpentry = SV_GetCPSectionEntry(mlist, (int)i);
-                    // Each 20-byte node keeps the section pointer at offset 16; it borrows the
+                    // Each 20-byte node keeps the section pointer in mlnode; it borrows the
                     // pointer and does not copy the section, so the source list must outlive this
                     // one.
                     wlnode = (WizCPNode*)Module1.AllocVec(20, 1);
                     if (wlnode != null) {
-                        *(int *)((byte*)wlnode + 16) = (int)cpentry;
-                        // The display text is the string whose pointer sits at offset 12 of the
-                        // section entry. A node that fails to allocate is skipped, so the list box
-                        // and the node list stay the same length.
-                        listBoxCP.Items.Add(Module1._chartostring((sbyte*)*(int *)((byte*)cpentry + 12)));
+                        wlnode->mlnode = cpentry;
+                        // The display text is the name of the section entry. A node that fails to
+                        // allocate is skipped, so the list box and the node list stay the same length.
+                        listBoxCP.Items.Add(Module1._chartostring(cpentry->mln.name));
                         Module1.AddTail(slist, (Node*)wlnode);
                     }
                 }

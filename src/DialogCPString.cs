@@ -23,7 +23,7 @@ namespace SView5
         private Label labelMin;
 
         public int _exit = 0;
-        public unsafe sbyte* _result = (sbyte*)0;
+        public unsafe sbyte* _result = null;
 
         private Button buttonCancel;
         private Button buttonOK;

@@ -892,19 +892,18 @@ internal partial class Module1
 
     internal unsafe static sbyte* _getcurdir(sbyte* buffer)
     {
-        return _getcwd((sbyte*)0, 0);
+        return _getcwd(null, 0);
     }
 
     /// <summary>
-    /// Reads the int at byte 4 of the progress record as the current value. Exactly 100 sets the
+    /// Reads the value of the progress record as the current value. Exactly 100 sets the
     /// update flag to 2, and any other value sets it to 1, so the window can tell completion from
     /// an ordinary step.
     /// </summary>
     internal unsafe static void MyProgress(SVProgress* pr,
       void* progressdata)
     {
-        sv_value_progress = *(int*)
-                                             ((nint)pr + 4);
+        sv_value_progress = pr->value;
         sv_update_progress =
           sv_value_progress != 100 ? 1 : 2;
     }
