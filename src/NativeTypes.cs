@@ -208,7 +208,7 @@ public enum IptcTag { }
 public struct ExifRational { public uint numerator, denominator; }
 public struct ExifSRational { public int numerator, denominator; }
 
-/// <summary>The native start-up record that Module1's start-up code hands around.</summary>
+/// <summary>Holds the handle of the last start-up message (see Module1.StringRoot_Alloc).</summary>
 public struct StringRoot { public int handle; }
 
 namespace CrtImplementationDetails
