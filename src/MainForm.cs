@@ -343,66 +343,61 @@ namespace SView5
         {
             unsafe
             {
-                SV_GfxBuffer *p;
+                SV_GfxBuffer *p = SVCore.SV_GetGfxBuffer();
                 uint rc = 0;
-                DialogSVPList list = null;
-                p = SVCore.SV_GetGfxBuffer();
                 if (p != null)
                 {
-                    list = new DialogSVPList();
-                    if (list != null)
+                    var list = new DialogSVPList();
+                    SV_GfxBuffer *target;
+                    int areaMode;
+                    if (this.area != null)
                     {
-                        SV_GfxBuffer *target;
-                        int areaMode;
+                        areaMode = 1;
+                    }
+                    else
+                    {
+                        areaMode = 0;
+                    }
+                    // When an area is selected, the operator runs on the area buffer and the
+                    // dialog is told area mode is on (areaMode = 1) along with the area bounds.
+                    // Otherwise it runs on the whole image.
+                    if (this.area != null)
+                    {
+                        target = this.area;
+                    }
+                    else
+                    {
+                        target = p;
+                    }
+                    list.ShowDialogP(target, progdir, envdir, envarcdir, xpappdir, areaMode, this.areaL, this.areaT, this.areaW, this.areaH);
+                    if (list._exit == 0)
+                    {
+                        SV_GfxBuffer *runTarget;
                         if (this.area != null)
                         {
-                            areaMode = 1;
+                            runTarget = this.area;
                         }
                         else
                         {
-                            areaMode = 0;
+                            runTarget = p;
                         }
-                        // When an area is selected, the operator runs on the area buffer and the
-                        // dialog is told area mode is on (areaMode = 1) along with the area bounds.
-                        // Otherwise it runs on the whole image.
-                        if (this.area != null)
+                        p = runTarget;
+                        if (p != null)
                         {
-                            target = this.area;
+                            rc = DoOperation(p, list._svpnum, 0);
                         }
                         else
                         {
-                            target = p;
-                        }
-                        list.ShowDialogP(target, progdir, envdir, envarcdir, xpappdir, areaMode, this.areaL, this.areaT, this.areaW, this.areaH);
-                        if (list._exit == 0)
-                        {
-                            SV_GfxBuffer *runTarget;
-                            if (this.area != null)
-                            {
-                                runTarget = this.area;
-                            }
-                            else
-                            {
-                                runTarget = p;
-                            }
-                            p = runTarget;
-                            if (p != null)
-                            {
-                                rc = DoOperation(p, list._svpnum, 0);
-                            }
-                            else
-                            {
-                                rc = 9;
-                            }
-                        }
-                        else
-                        {
-                            // A cancelled dialog (_exit not 0) is reported through the same error
-                            // code 9 used when no image is loaded.
                             rc = 9;
                         }
-                        list.Dispose();
                     }
+                    else
+                    {
+                        // A cancelled dialog (_exit not 0) is reported through the same error
+                        // code 9 used when no image is loaded.
+                        rc = 9;
+                    }
+                    list.Dispose();
                 }
                 else
                 {
