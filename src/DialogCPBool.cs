@@ -655,8 +655,7 @@ public class DialogCPListView : Form
         }
         
         private unsafe List *SV_WizCPList(List *mlist) {
-            // The 16-byte block is laid out as an empty list header: head points to the tail
-            // sentinel at offset 4, tail holds null, and tailpred points back to the header.
+            // The 16-byte block becomes an empty list header through Module1.InitList.
             List *slist = (List*)Module1.AllocVec(16, 1);
             uint i;
             WizCPNode *wlnode;
@@ -667,9 +666,7 @@ public class DialogCPListView : Form
                 // Counts once and then fetches each entry by index, so filling the list walks the
                 // source list again for every entry (quadratic in its length).
                 uint numentries = SV_CountListEntries(mlist);
-                slist->mlh.head = (nint)slist + 4;
-                slist->mlh.tail = 0;
-                slist->mlh.tailpred = (nint)slist;
+                Module1.InitList(slist);
                 for (i = 0; i < numentries; i++) {
                     cpentry = SV_GetCPSectionEntry(mlist, (int)i);
                     // Each 20-byte node keeps the section pointer in mlnode; it borrows the

@@ -62,7 +62,7 @@ namespace SView5
                 }
                 s->choices = (List*)at;
                 at += sizeof(List);
-                InitList(s->choices);
+                Module1.InitList(s->choices);
                 for (var i = 0; i < choices.Length; i++)
                     Module1.AddTail(s->choices, (Node*)(at + i * sizeof(Node)));
                 var nodes = (Node*)at;
@@ -78,17 +78,10 @@ namespace SView5
                 int.TryParse(f[1], out s->min);
                 int.TryParse(f[2], out s->max);
                 if (list == null)
-                    InitList(list = (List*)Module1.AllocVec((uint)sizeof(List), 1));
+                    Module1.InitList(list = (List*)Module1.AllocVec((uint)sizeof(List), 1));
                 Module1.AddTail(list, (Node*)s);
             }
             return list;
-        }
-
-        private static unsafe void InitList(List* list)
-        {
-            list->mlh.head = (nint)list + 4;
-            list->mlh.tail = 0;
-            list->mlh.tailpred = (nint)list;
         }
 
         /// <summary>

@@ -343,9 +343,7 @@ namespace SView5
 				count = SV_CountListEntries(mlist);		
 				// An empty list: head points at the tail field (offset 4), tail is 0, and tailpred
 				// points back at the header. Every walk in this file relies on this layout.
-				WizList->mlh.head = (nint) WizList + 4;
-				WizList->mlh.tail = 0;
-				WizList->mlh.tailpred = (nint) WizList;
+				Module1.InitList(WizList);
 
 				for (i = 0; i < count; i++)
 				{					

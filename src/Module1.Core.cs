@@ -87,6 +87,14 @@ internal partial class Module1
         Buffer.MemoryCopy(source, dest, size, size);
     }
 
+    /// <summary>Makes the list empty: head points at the tail field, tail is 0, tailpred at the header.</summary>
+    internal static unsafe void InitList(List* list)
+    {
+        list->mlh.head = (nint)list + 4;
+        list->mlh.tail = 0;
+        list->mlh.tailpred = (nint)list;
+    }
+
     internal static unsafe void AddTail(List* list, Node* node)
     {
         var last = (Node*)list->mlh.tailpred;
